@@ -1,0 +1,1107 @@
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+	internal unsafe static sbyte* fib(std.ky* allocator, uint _Count)
+	{
+		return fij(_Count, null);
+	}
+
+	internal unsafe static uint fic(std.ky* _Al)
+	{
+		return fid(_Al);
+	}
+
+	internal unsafe static uint fid(std.ky* allocator)
+	{
+		return uint.MaxValue;
+	}
+
+	internal unsafe static void fih(std.la* allocator, sbyte** _Ptr, sbyte** value)
+	{
+		fiq((std.ky*)allocator, _Ptr, fip(value));
+	}
+
+	internal unsafe static void fii(std.la* allocator, sbyte** _Ptr)
+	{
+		fir((std.ky*)allocator, _Ptr);
+	}
+
+	/// <summary>
+	/// Zero bytes yields null rather than an allocation. A failed allocation goes to iji instead of
+	/// returning null.
+	/// </summary>
+	internal unsafe static sbyte* fij(uint _Count, sbyte* hint)
+	{
+		void* memory = null;
+		if (_Count != 0U)
+		{
+			if (uint.MaxValue >= _Count)
+			{
+				memory = @new(_Count);
+			}
+			if (memory == null)
+			{
+				iji();
+			}
+		}
+		return (sbyte*)memory;
+	}
+
+	internal unsafe static sbyte** fip(sbyte** _Arg)
+	{
+		return _Arg;
+	}
+
+	internal unsafe static void fiq(std.ky* _Al, sbyte** _Ptr, sbyte** value)
+	{
+		fis(_Al, _Ptr, fip(value));
+	}
+
+	internal unsafe static void fir(std.ky* _Al, sbyte** _Ptr)
+	{
+		fit(_Al, _Ptr);
+	}
+
+	internal unsafe static void fit(std.ky* allocator, sbyte** _Ptr)
+	{
+	}
+
+	internal unsafe static void fiu(sbyte* _Left, sbyte* _Right)
+	{
+		*_Left = *_Right;
+	}
+
+	/// <summary>
+	/// A zero count returns _First1 unchanged, so pointers are never passed to memmove for an empty
+	/// range.
+	/// </summary>
+	internal unsafe static sbyte* fiv(sbyte* _First1, sbyte* _First2, uint _Count)
+	{
+		if (_Count == 0U)
+		{
+			return _First1;
+		}
+		return (sbyte*)memmove((void*)_First1, (void*)_First2, _Count);
+	}
+
+	internal unsafe static sbyte* fiw(sbyte* _First1, sbyte* _First2, uint _Count)
+	{
+		if (_Count == 0U)
+		{
+			return _First1;
+		}
+		return (sbyte*)memcpy((void*)_First1, (void*)_First2, _Count);
+	}
+
+	/// <summary>
+	/// An empty string returns 0 without calling strlen.
+	/// </summary>
+	internal unsafe static uint fix(sbyte* _First)
+	{
+		if (*_First == 0)
+		{
+			return 0U;
+		}
+		return (uint)(int)strlen(_First);
+	}
+
+	internal unsafe static sbyte* fiy(sbyte* _Val)
+	{
+		return _Val;
+	}
+
+	/// <summary>
+	/// Buffers of 16 or more chars live on the heap behind the first word. Shorter ones are stored
+	/// inline in the object itself, so the object address is the data.
+	/// </summary>
+	internal unsafe static sbyte* ivz(std.lm* str)
+	{
+		if (16U <= *(uint*)((nint)str + 20))
+		{
+			return fiy(*(sbyte**)str);
+		}
+		return (sbyte*)str;
+	}
+
+	internal unsafe static void fiz(std.runtime_error* error)
+	{
+		ina((std.exception*)error);
+	}
+
+	internal unsafe static int fjb(CMainuaApp* app)
+	{
+		return *(int*)((nint)app + 4652);
+	}
+
+	internal unsafe static void fjf(EvalDialog* dialog, CDataExchange* pDX)
+	{
+		ehq((CWnd*)dialog, pDX);
+		DDX_Text(pDX, 1003, (ATL.ci*)((nint)dialog + 152));
+	}
+
+	internal unsafe static AFX_MSGMAP* fjg(EvalDialog* dialog)
+	{
+		return fjh();
+	}
+
+	internal unsafe static void fjj(EvalDialog* dialog)
+	{
+	}
+
+	internal unsafe static void fjk(EvalDialog* dialog)
+	{
+	}
+
+	/// <summary>
+	/// An empty or null app name leaves the log unregistered, with handle 0 and no name buffer.
+	/// </summary>
+	internal unsafe static CEventLog* fjl(CEventLog* log, char* lpszApp, char* lpszEventMessageDll)
+	{
+		*(int*)log = 0;
+		*(char**)((nint)log + 4) = null;
+		if (lpszApp != null && *lpszApp != '\0')
+		{
+			fjp(log, lpszApp, lpszEventMessageDll);
+		}
+		return log;
+	}
+
+	/// <summary>
+	/// The name buffer is freed and set to null, so repeated calls are harmless.
+	/// </summary>
+	internal unsafe static void fjm(CEventLog* log)
+	{
+		fjn(log);
+		if (*(char**)((nint)log + 4) != null)
+		{
+			ijc(*(char**)((nint)log + 4));
+		}
+		*(char**)((nint)log + 4) = null;
+	}
+
+	internal unsafe static void fjn(CEventLog* log)
+	{
+		if (*(int*)log != 0)
+		{
+			DeregisterEventSource(*(int*)log);
+		}
+		*(int*)log = 0;
+	}
+
+	internal unsafe static char* fjo(CEventLog* log)
+	{
+		return *(char**)((nint)log + 4);
+	}
+
+	/// <summary>
+	/// Any earlier handle is released first, so registering again never leaks an event source.
+	/// </summary>
+	internal unsafe static int fjp(CEventLog* log, char* lpszApp, char* lpszEventMessageDll)
+	{
+		if (lpszApp == null || *lpszApp == '\0')
+		{
+			return 0;
+		}
+		fjn(log);
+		fjt(log, lpszApp);
+		*(int*)log = RegisterEventSourceW(0, lpszApp);
+		return (*(int*)log != 0) ? 1 : 0;
+	}
+
+	/// <summary>
+	/// The 1040-byte buffer holds 520 wide chars. It is zeroed and at most 518 chars are copied, so
+	/// the name always ends in a null char.
+	/// </summary>
+	internal unsafe static void fjt(CEventLog* log, char* lpszApp)
+	{
+		if (lpszApp != null)
+		{
+			if (*(char**)((nint)log + 4) == null)
+			{
+				*(char**)((nint)log + 4) = (char*)inb(1040U);
+			}
+			if (*(char**)((nint)log + 4) != null)
+			{
+				memset(*(char**)((nint)log + 4), 0, 1040U);
+				wcsncpy(*(char**)((nint)log + 4), lpszApp, 518U);
+			}
+		}
+	}
+
+	internal unsafe static char* wcsrchr(char* _Str, [MarshalAs(UnmanagedType.U2)] char _Ch)
+	{
+		return iwa(_Str, _Ch);
+	}
+
+	internal unsafe static void fjv(HttpsConnection* connection, void* session)
+	{
+		*(void**)((nint)connection + 12) = session;
+	}
+
+	internal unsafe static void fjw(HttpsConnection* connection, [MarshalAs(UnmanagedType.U1)] bool started)
+	{
+		*(bool*)((nint)connection + 22) = started;
+	}
+
+	internal unsafe static void* fjx(HttpsConnection* connection)
+	{
+		return *(void**)((nint)connection + 16);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool fjz(HttpsConnection* connection)
+	{
+		return *(byte*)((nint)connection + 21) != 0;
+	}
+
+	internal unsafe static char* AfxGetAppName()
+	{
+		return *(char**)((nint)AfxGetModuleState() + 16);
+	}
+
+	internal unsafe static CRuntimeClass* fkj()
+	{
+		return ijb();
+	}
+
+	internal unsafe static void fkp(CHTTPSDlg* dialog, CDataExchange* pDX)
+	{
+		ehq((CWnd*)dialog, pDX);
+		DDX_Text(pDX, 1099, (ATL.ci*)((nint)dialog + 152));
+		DDX_Text(pDX, 1098, (ATL.ci*)((nint)dialog + 156));
+	}
+
+	internal unsafe static AFX_MSGMAP* fkq(CHTTPSDlg* dialog)
+	{
+		return fkr();
+	}
+
+	internal unsafe static void fkt(CHTTPSDlg* dialog)
+	{
+	}
+
+	internal unsafe static CRuntimeClass* fku()
+	{
+		return ijb();
+	}
+
+	internal unsafe static void fla(HTTPSDlg* dialog, CDataExchange* pDX)
+	{
+		ehq((CWnd*)dialog, pDX);
+	}
+
+	internal unsafe static AFX_MSGMAP* flb(HTTPSDlg* dialog)
+	{
+		return flc();
+	}
+
+	internal unsafe static CRuntimeClass* flf()
+	{
+		return imq();
+	}
+
+	internal unsafe static void fll(CIdentityTheftDlg* dialog, CDataExchange* pDX)
+	{
+		ehq((CWnd*)dialog, pDX);
+		DDX_Text(pDX, 1161, (ATL.ci*)((nint)dialog + 188));
+		DDX_Text(pDX, 1098, (ATL.ci*)((nint)dialog + 192));
+		DDX_Text(pDX, 1163, (ATL.ci*)((nint)dialog + 196));
+	}
+
+	/// <summary>
+	/// Limits the first edit to 8 chars and the second to 4 after base init and fly setup.
+	/// </summary>
+	internal unsafe static int flm(CIdentityTheftDlg* dialog)
+	{
+		iix((CDialog*)dialog);
+		flq(dialog);
+		CEdit* firstEdit = (CEdit*)iir((CWnd*)dialog, 1161);
+		CEdit* secondEdit = (CEdit*)iir((CWnd*)dialog, 1098);
+		enl(firstEdit, 8U);
+		enl(secondEdit, 4U);
+		return 1;
+	}
+
+	internal unsafe static AFX_MSGMAP* fln(CIdentityTheftDlg* dialog)
+	{
+		return flo();
+	}
+
+	internal unsafe static void* flt(asynchData* data, uint flags)
+	{
+		flu(data);
+		if ((flags & 1U) != 0U)
+		{
+			delete((void*)data);
+		}
+		return (void*)data;
+	}
+
+	/// <summary>
+	/// While the 1161 field is disabled, clicks on any control but id 2 are taken by ine and go no
+	/// further.
+	/// </summary>
+	internal unsafe static int flw(CIdentityTheftDlg* dialog, CWnd* pWnd, uint nHitTest, uint message)
+	{
+		if (fly(dialog) == 0 && pWnd != iir((CWnd*)dialog, 2))
+		{
+			ine((CCmdTarget*)dialog);
+			return 1;
+		}
+		return fmd((CWnd*)dialog, pWnd, nHitTest, message);
+	}
+
+	internal unsafe static void flx(CIdentityTheftDlg* dialog, int value)
+	{
+		ikj(iir((CWnd*)dialog, 1161), value);
+		ikj(iir((CWnd*)dialog, 1098), value);
+		ikj(iir((CWnd*)dialog, 1), value);
+	}
+
+	internal unsafe static int fly(CIdentityTheftDlg* dialog)
+	{
+		return ind(iir((CWnd*)dialog, 1161));
+	}
+
+	/// <summary>
+	/// If the 1161 field is disabled on closing, bir is set before the dialog ends.
+	/// </summary>
+	internal unsafe static void fma(CIdentityTheftDlg* dialog)
+	{
+		if (fly(dialog) == 0)
+		{
+			bir = true;
+		}
+		inc((CDialog*)dialog);
+	}
+
+	internal unsafe static void fmb(CIdentityTheftDlg* dialog)
+	{
+		if (fly(dialog) == 0)
+		{
+			bir = true;
+		}
+		fmc((CWnd*)dialog);
+	}
+
+	internal unsafe static void fmc(CWnd* wnd)
+	{
+		iiu(wnd);
+	}
+
+	internal unsafe static int fmd(CWnd* wnd, CWnd* pWnd, uint nHitTest, uint message)
+	{
+		return iiu(wnd);
+	}
+
+	internal unsafe static int fme(CWnd* wnd, uint message, uint wParam, int lParam)
+	{
+		return PostMessageW(*(int*)((nint)wnd + 32), message, wParam, lParam);
+	}
+
+	internal unsafe static Jre32bitsCheck* fmg(Jre32bitsCheck* check)
+	{
+		return check;
+	}
+
+	internal unsafe static void fmh(Jre32bitsCheck* check)
+	{
+	}
+
+	internal unsafe static void fmj(std.om* stream)
+	{
+		fmm((std.om*)((nint)stream + 104));
+		inp((std.ko*)((nint)stream + 104));
+	}
+
+	/// <summary>
+	/// Read side of an underflow. It returns the next char, or -1 (fop) when none. The seek-high
+	/// mark at +56 lets the read window grow to the bytes written since the last read.
+	/// </summary>
+	internal unsafe static int fmr(std.oo* buffer)
+	{
+		std.kg* streamBuffer = (std.kg*)buffer;
+		sbyte** seekHigh = (sbyte**)((nint)buffer + 56);
+		if (inv(streamBuffer) == null)
+		{
+			return fop();
+		}
+		if (inv(streamBuffer) < iny(streamBuffer))
+		{
+			return fon(inv(streamBuffer));
+		}
+		// Flag 4 blocks reading. Without a put area or any written data past the read position
+		// there is nothing new, so this is end of input.
+		if ((*(int*)((nint)buffer + 60) & 4) != 0 || inx(streamBuffer) == null || (inx(streamBuffer) <= inv(streamBuffer) && !(*seekHigh > inv(streamBuffer))))
+		{
+			return fop();
+		}
+		// The high-water mark only moves forward, so bytes already written are never hidden by a
+		// later seek.
+		if (*seekHigh < inx(streamBuffer))
+		{
+			*seekHigh = inx(streamBuffer);
+		}
+		ioa(streamBuffer, inu(streamBuffer), inv(streamBuffer), *seekHigh);
+		return fon(inv(streamBuffer));
+	}
+
+	internal unsafe static std.lo* fmx(std.jq* str, std.lo* iterator)
+	{
+		fnh(iterator, fht((std.lm*)str), (std._Container_base0*)str);
+		return iterator;
+	}
+
+	internal unsafe static std.lo* fmy(std.jq* str, std.lo* iterator)
+	{
+		fnh(iterator, fht((std.lm*)str) + *(int*)((nint)str + 16), (std._Container_base0*)str);
+		return iterator;
+	}
+
+	internal unsafe static void fmz(std.kz* allocator, std.la* other)
+	{
+	}
+
+	/// <summary>
+	/// Flag 1 marks memory this buffer allocated. It is freed with a length up to the put end when
+	/// one exists, else the get end. Every pointer is then cleared and flag 1 dropped, so a second
+	/// call frees nothing.
+	/// </summary>
+	internal unsafe static void fnc(std.oo* buffer)
+	{
+		std.kg* streamBuffer = (std.kg*)buffer;
+		if ((*(int*)((nint)buffer + 60) & 1) != 0)
+		{
+			sbyte* end;
+			if (inx(streamBuffer) != null)
+			{
+				end = iob(streamBuffer);
+			}
+			else
+			{
+				end = iny(streamBuffer);
+			}
+			fhx((std.ky*)((nint)buffer + 64), inu(streamBuffer), (uint)(end - inu(streamBuffer)));
+		}
+		ioa(streamBuffer, null, null, null);
+		iod(streamBuffer, null, null);
+		*(sbyte**)((nint)buffer + 56) = null;
+		*(int*)((nint)buffer + 60) &= -2;
+	}
+
+	internal unsafe static std.kv* fnd(std.kv* position, long _Off)
+	{
+		*(long*)position = _Off;
+		*(long*)((nint)position + 8) = 0L;
+		*(int*)((nint)position + 16) = 0;
+		return position;
+	}
+
+	internal unsafe static long fne(std.kv* position)
+	{
+		return *(long*)position + *(long*)((nint)position + 8);
+	}
+
+	/// <summary>
+	/// Sets up the buffer from _Count bytes. Flag 4 leaves the get area unset and flag 2 the put
+	/// area. With both set (6) nothing is copied and no memory is allocated.
+	/// </summary>
+	internal unsafe static void fnf(std.oo* buffer, sbyte* _Ptr, uint _Count, int _State)
+	{
+		std.kg* streamBuffer = (std.kg*)buffer;
+		int* state = (int*)((nint)buffer + 60);
+		*(sbyte**)((nint)buffer + 56) = null;
+		*state = _State;
+		if (_Count != 0U && (*state & 6) != 6)
+		{
+			sbyte* data = fib((std.ky*)((nint)buffer + 64), _Count);
+			fiw(data, _Ptr, _Count);
+			*(sbyte**)((nint)buffer + 56) = data + _Count;
+			if ((*state & 4) == 0)
+			{
+				ioa(streamBuffer, data, data, data + _Count);
+			}
+			if ((*state & 2) == 0)
+			{
+				sbyte* next;
+				// Append or at-end modes (8 or 16) start writing after the copied data, otherwise
+				// writing starts at the front and overwrites it.
+				if ((*state & 24) != 0)
+				{
+					next = data + _Count;
+				}
+				else
+				{
+					next = data;
+				}
+				iod(streamBuffer, data, next, data + _Count);
+				// A write-only buffer still gets a get area of data..data holding no chars, so
+				// later reads see the start without exposing data.
+				if (inv(streamBuffer) == null)
+				{
+					ioa(streamBuffer, data, null, data);
+				}
+			}
+			*state |= 1;
+		}
+	}
+
+	/// <summary>
+	/// Maps open mode bits to buffer state: missing in → 4 (no read), missing out → 2 (no write), 8
+	/// → 8, 4 → 16.
+	/// </summary>
+	internal unsafe static int fng(std.oo* buffer, int _Mode)
+	{
+		int state = 0;
+		if ((_Mode & 1) == 0)
+		{
+			state |= 4;
+		}
+		if ((_Mode & 2) == 0)
+		{
+			state |= 2;
+		}
+		if ((_Mode & 8) != 0)
+		{
+			state |= 8;
+		}
+		if ((_Mode & 4) != 0)
+		{
+			state |= 16;
+		}
+		return state;
+	}
+
+	internal unsafe static std.lo* fnh(std.lo* iterator, sbyte* _Parg, std._Container_base0* _Pstring)
+	{
+		fni((std.jo*)iterator, _Parg, _Pstring);
+		return iterator;
+	}
+
+	internal unsafe static std.jo* fni(std.jo* iterator, sbyte* _Parg, std._Container_base0* _Pstring)
+	{
+		emh((std._Iterator_base0*)iterator, (void*)_Pstring);
+		*(sbyte**)iterator = _Parg;
+		return iterator;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool fnl(std.ka.sentry* sentry)
+	{
+		return *(byte*)((nint)sentry + 4) != 0;
+	}
+
+	/// <summary>
+	/// The iterators are compared through their first int, so both must point into the same buffer.
+	/// </summary>
+	internal unsafe static int fnp(std.jo* iterator, std.jo* _Right)
+	{
+		fnq(iterator, _Right);
+		return *(int*)iterator - *(int*)_Right;
+	}
+
+	internal unsafe static void fnq(std.jo* iterator, std.jo* right)
+	{
+	}
+
+	internal unsafe static std.jq* fnv(std.jq* _Arg)
+	{
+		return _Arg;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool fnw(std.la* _Left, std.la* _Right)
+	{
+		return !foi(_Left, _Right);
+	}
+
+	internal unsafe static sbyte* foc(std.lo* iterator)
+	{
+		return fof((std.jo*)iterator);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool foe(std.jo* iterator, std.jo* _Right)
+	{
+		fnq(iterator, _Right);
+		return *(int*)iterator == *(int*)_Right;
+	}
+
+	/// <summary>
+	/// Replaces _N0 chars at _Off with _Count chars of _Right starting at _Roff. Both lengths are
+	/// first clamped to what is really available, e.g. size 10, _Off 8, _N0 5 gives _N0 2.
+	/// </summary>
+	internal unsafe static std.jq* fob(std.jq* str, uint _Off, uint _N0, std.jq* _Right, uint _Roff, uint _Count)
+	{
+		uint size = *(uint*)((nint)str + 16);
+		if (size < _Off || fhd(_Right) < _Roff)
+		{
+			fho(str);
+		}
+		if (size - _Off < _N0)
+		{
+			_N0 = size - _Off;
+		}
+		uint available = fhd(_Right) - _Roff;
+		if (available < _Count)
+		{
+			_Count = available;
+		}
+		// Rejects a result that would reach uint.MaxValue before any buffer is grown, so the later
+		// size arithmetic cannot wrap.
+		if (uint.MaxValue - _Count <= size - _N0)
+		{
+			fhn(str);
+		}
+		uint tailLength = size - _N0 - _Off;
+		uint newSize = size + _Count - _N0;
+		if (size < newSize)
+		{
+			fhl(str, newSize, false);
+		}
+		sbyte* data = fht((std.lm*)str);
+		// With separate strings the source cannot overlap this buffer, so the tail is shifted
+		// first and the new text copied straight in.
+		if (str != _Right)
+		{
+			fiv(data + _Off + _Count, data + _Off + _N0, tailLength);
+			fiw(data + _Off, ivz((std.lm*)_Right) + _Roff, _Count);
+		}
+		else if (_Count <= _N0)
+		{
+			fiv(data + _Off, data + _Roff, _Count);
+			fiv(data + _Off + _Count, data + _Off + _N0, tailLength);
+		}
+		else if (_Roff <= _Off)
+		{
+			fiv(data + _Off + _Count, data + _Off + _N0, tailLength);
+			fiv(data + _Off, data + _Roff, _Count);
+		}
+		else if (_Off + _N0 <= _Roff)
+		{
+			fiv(data + _Off + _Count, data + _Off + _N0, tailLength);
+			fiv(data + _Off, data + (_Roff + _Count - _N0), _Count);
+		}
+		else
+		{
+			fiv(data + _Off, data + _Roff, _N0);
+			fiv(data + _Off + _Count, data + _Off + _N0, tailLength);
+			fiv(data + _Off + _N0, data + _Roff + _Count, _Count - _N0);
+		}
+		fhk(str, newSize);
+		return str;
+	}
+
+	internal unsafe static sbyte* fof(std.jo* iterator)
+	{
+		return *(sbyte**)iterator;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool foj(std.ky* left, std.ky* right)
+	{
+		return true;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool fol(sbyte* _Left, sbyte* _Right)
+	{
+		return *_Left == *_Right;
+	}
+
+	/// <summary>
+	/// Maps the -1 end marker to 0 so the result is never -1, and returns other values unchanged.
+	/// </summary>
+	internal unsafe static int fom(int* _Meta)
+	{
+		if (*_Meta != fop())
+		{
+			return *_Meta;
+		}
+		return (fop() == 0) ? 1 : 0;
+	}
+
+	/// <summary>
+	/// The char goes through byte so that high chars come back as 128..255 and never collide with
+	/// -1.
+	/// </summary>
+	internal unsafe static int fon(sbyte* _Ch)
+	{
+		return (byte)*_Ch;
+	}
+
+	internal unsafe static sbyte foo(int* _Meta)
+	{
+		return (sbyte)*_Meta;
+	}
+
+	internal static int fop()
+	{
+		return -1;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool foq(int* _Left, int* _Right)
+	{
+		return *_Left == *_Right;
+	}
+
+	internal unsafe static sbyte* fos(std.jq* str)
+	{
+		return ivz((std.lm*)str);
+	}
+
+	internal unsafe static AFX_MSGMAP* fow(KeysShortCuts* shortcuts)
+	{
+		return fox();
+	}
+
+	internal unsafe static void foz(KeysShortCuts* shortcuts, uint nFlags, CPoint point)
+	{
+	}
+
+	internal unsafe static void fpa(KeysShortCuts* shortcuts, CMenu* taskBar)
+	{
+	}
+
+	/// <summary>
+	/// Returns a non-null marker only when the map has entries. The -1 value serves only as a start
+	/// position and is never dereferenced here.
+	/// </summary>
+	internal unsafe static __POSITION* frd(CMapStringToString* map)
+	{
+		if (*(int*)((nint)map + 12) == 0)
+		{
+			return null;
+		}
+		return (__POSITION*)(nint)(-1);
+	}
+
+	internal unsafe static int fre(CMapStringToString* map)
+	{
+		return *(int*)((nint)map + 12);
+	}
+
+	internal unsafe static uint frf(CMenu* menu, uint nIDEnableItem, uint nEnable)
+	{
+		return (uint)EnableMenuItem(*(int*)((nint)menu + 4), nIDEnableItem, nEnable);
+	}
+
+	internal unsafe static void frg(CMapStringToString* map, char* key, char* newValue)
+	{
+		ikv(ior(map, key), newValue);
+	}
+
+	internal unsafe static int frh(CMenu* menu, uint nFlags, uint nIDNewItem, char* lpszNewItem)
+	{
+		return AppendMenuW(*(int*)((nint)menu + 4), nFlags, nIDNewItem, lpszNewItem);
+	}
+
+	internal unsafe static int fri(CMenu* menu)
+	{
+		return ilm(menu, CreatePopupMenu());
+	}
+
+	/// <summary>
+	/// Index to window mapping: 0→+140, 1→+132, 2→+128, 3→+124, 4→+120, 5→+136. Other indices only
+	/// reset the states.
+	/// </summary>
+	internal unsafe static void frm(LEDComponant* led, int ledElem)
+	{
+		frl(led, ledElem, 0);
+		frs(led, ledElem, 0);
+		switch (ledElem)
+		{
+		case 0:
+			ikj(*(CWnd**)((nint)led + 140), 1);
+			break;
+		case 1:
+			ikj(*(CWnd**)((nint)led + 132), 1);
+			break;
+		case 2:
+			ikj(*(CWnd**)((nint)led + 128), 1);
+			break;
+		case 3:
+			ikj(*(CWnd**)((nint)led + 124), 1);
+			break;
+		case 4:
+			ikj(*(CWnd**)((nint)led + 120), 1);
+			break;
+		case 5:
+			ikj(*(CWnd**)((nint)led + 136), 1);
+			break;
+		}
+	}
+
+	internal unsafe static void frn(LEDComponant* led, int ledElem)
+	{
+		frl(led, ledElem, 0);
+		frs(led, ledElem, 0);
+		switch (ledElem)
+		{
+		case 0:
+			ikj(*(CWnd**)((nint)led + 140), 0);
+			break;
+		case 1:
+			ikj(*(CWnd**)((nint)led + 132), 0);
+			break;
+		case 2:
+			ikj(*(CWnd**)((nint)led + 128), 0);
+			break;
+		case 3:
+			ikj(*(CWnd**)((nint)led + 124), 0);
+			break;
+		case 4:
+			ikj(*(CWnd**)((nint)led + 120), 0);
+			break;
+		case 5:
+			ikj(*(CWnd**)((nint)led + 136), 0);
+			break;
+		}
+	}
+
+	/// <summary>
+	/// Returns 1 when the LED window for ledElem is hidden by ind, and 0 for any index outside
+	/// 0..5.
+	/// </summary>
+	internal unsafe static int frq(LEDComponant* led, int ledElem)
+	{
+		int num;
+		switch (ledElem)
+		{
+		case 0:
+			num = (ind(*(CWnd**)((nint)led + 140)) == 0) ? 1 : 0;
+			break;
+		case 1:
+			num = (ind(*(CWnd**)((nint)led + 132)) == 0) ? 1 : 0;
+			break;
+		case 2:
+			num = (ind(*(CWnd**)((nint)led + 128)) == 0) ? 1 : 0;
+			break;
+		case 3:
+			num = (ind(*(CWnd**)((nint)led + 124)) == 0) ? 1 : 0;
+			break;
+		case 4:
+			num = (ind(*(CWnd**)((nint)led + 120)) == 0) ? 1 : 0;
+			break;
+		case 5:
+			num = (ind(*(CWnd**)((nint)led + 136)) == 0) ? 1 : 0;
+			break;
+		default:
+			num = 0;
+			break;
+		}
+		return num;
+	}
+
+	/// <summary>
+	/// Later checks override earlier ones, so when several patterns match the last one wins. When
+	/// none match the state stays at the enum default.
+	/// </summary>
+	internal unsafe static void frt(LEDComponant* led)
+	{
+		LEDComponant.LEDICONSTATE lEDICONSTATE = default(LEDComponant.LEDICONSTATE);
+		if (frq(led, 0) == 0 && frq(led, 1) == 0 && frq(led, 2) == 0)
+		{
+			lEDICONSTATE = LEDComponant.LEDICONSTATE.LEDICONSTATE_OFFH;
+		}
+		if (frr(led, 0) != 0 && frr(led, 1) != 0)
+		{
+			lEDICONSTATE = LEDComponant.LEDICONSTATE.LEDICONSTATE_ONH;
+		}
+		if (frq(led, 1) != 0 && frq(led, 0) == 0 && frq(led, 2) == 0)
+		{
+			lEDICONSTATE = LEDComponant.LEDICONSTATE.LEDICONSTATE_OFFHON;
+		}
+		if (frq(led, 0) == 0 && frq(led, 1) != 0 && frq(led, 2) != 0)
+		{
+			lEDICONSTATE = LEDComponant.LEDICONSTATE.LEDICONSTATE_ONHOFFH;
+		}
+		*(int*)((nint)led + 152) = (int)lEDICONSTATE;
+	}
+
+	internal unsafe static int fru(di* buttons, CSkinButton* newElement)
+	{
+		return emi((CPtrArray*)buttons, (void*)newElement);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool frz(std.dk* vector, CSkinButton** _Ptr)
+	{
+		return _Ptr < *(CSkinButton***)((nint)vector + 4) && *(CSkinButton***)vector <= _Ptr;
+	}
+
+	/// <summary>
+	/// Only reallocates when spare room is under _Count. A request past the maximum count goes to
+	/// fsi before any allocation.
+	/// </summary>
+	internal unsafe static void fsa(std.dk* vector, uint _Count)
+	{
+		if (fsd(vector) < _Count)
+		{
+			if (fsf(vector) - fse(vector) < _Count)
+			{
+				fsi(vector);
+			}
+			fsh(vector, fsg(vector, fse(vector) + _Count));
+		}
+	}
+
+	internal unsafe static void fsb(std.dk* vector, CSkinButton** first, CSkinButton** last)
+	{
+	}
+
+	internal unsafe static std.pd* fsc(std.pc* vector, std.pd* allocator)
+	{
+		fsj(allocator);
+		return allocator;
+	}
+
+	internal unsafe static uint fsd(std.dk* vector)
+	{
+		// Unused slots: (end of storage - last) / 4, since each element is a 4-byte pointer.
+		return (uint)(*(int*)((nint)vector + 8) - *(int*)((nint)vector + 4) >> 2);
+	}
+
+	internal unsafe static uint fse(std.dk* vector)
+	{
+		return (uint)(*(int*)((nint)vector + 4) - *(int*)vector >> 2);
+	}
+
+	/// <summary>
+	/// Growth is by half the current capacity. If that would pass the maximum count, it falls back
+	/// to the exact request, e.g. capacity 8 wanted 9 gives 12.
+	/// </summary>
+	internal unsafe static uint fsg(std.dk* vector, uint _Count)
+	{
+		uint capacity = fsk(vector);
+		if (fsf(vector) - capacity / 2U < capacity)
+		{
+			capacity = 0U;
+		}
+		else
+		{
+			capacity += capacity / 2U;
+		}
+		if (capacity < _Count)
+		{
+			capacity = _Count;
+		}
+		return capacity;
+	}
+
+	internal unsafe static std.pd* fsj(std.pd* allocator)
+	{
+		fsl((std.pg*)allocator);
+		return allocator;
+	}
+
+	internal unsafe static uint fsk(std.dk* vector)
+	{
+		return (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 2);
+	}
+
+	internal unsafe static std.pg* fsl(std.pg* allocator)
+	{
+		return allocator;
+	}
+
+	internal unsafe static CSkinButton** fsm(std.pd* allocator, uint _Count)
+	{
+		return fsq((std.pg*)allocator, _Count);
+	}
+
+	internal unsafe static void fsn(std.pd* allocator, CSkinButton** _Ptr, uint _Count)
+	{
+		fsp((std.pg*)allocator, _Ptr, _Count);
+	}
+
+	internal unsafe static uint fso(std.pd* allocator)
+	{
+		return fsr((std.pg*)allocator);
+	}
+
+	internal unsafe static void fsp(std.pg* allocator, CSkinButton** _Ptr, uint count)
+	{
+		delete((void*)_Ptr);
+	}
+
+	internal unsafe static CSkinButton** fsq(std.pg* allocator, uint _Count)
+	{
+		return fsz(_Count, null);
+	}
+
+	internal unsafe static uint fsr(std.pg* _Al)
+	{
+		return fss(_Al);
+	}
+
+	internal unsafe static uint fss(std.pg* allocator)
+	{
+		return 1073741823U;
+	}
+
+	internal unsafe static CSkinButton** fst(CSkinButton** _Val)
+	{
+		return _Val;
+	}
+
+	internal unsafe static void fsu(std.pd* allocator, CSkinButton** _Ptr, CSkinButton** value)
+	{
+		ftb((std.pg*)allocator, _Ptr, fta(value));
+	}
+
+	internal unsafe static void fsv(std.pd* allocator, CSkinButton** _Ptr, CSkinButton** value)
+	{
+		ftd((std.pg*)allocator, _Ptr, ftc(value));
+	}
+
+	internal unsafe static CSkinButton** fsw(CSkinButton** _First, CSkinButton** _Last, CSkinButton** _Dest)
+	{
+		std._Scalar_ptr_iterator_tag tag = fte(_First, _Dest);
+		return fsw(_First, _Last, _Dest, tag);
+	}
+
+	internal unsafe static void fsx(CSkinButton** _First, CSkinButton** _Last, std.pd* _Al)
+	{
+		std._Scalar_ptr_iterator_tag tag = fte(_First, _Last);
+		fsx(_First, _Last, _Al, tag);
+	}
+
+	/// <summary>
+	/// 1073741823 is uint.MaxValue / 4, so _Count * 4 cannot overflow. A zero count returns null
+	/// with no allocation, and a failed allocation calls iji.
+	/// </summary>
+	internal unsafe static CSkinButton** fsz(uint _Count, CSkinButton** hint)
+	{
+		void* memory = null;
+		if (_Count != 0U)
+		{
+			if (1073741823U >= _Count)
+			{
+				memory = @new(_Count * 4U);
+			}
+			if (memory == null)
+			{
+				iji();
+			}
+		}
+		return (CSkinButton**)memory;
+	}
+
+	internal unsafe static CSkinButton** fta(CSkinButton** _Arg)
+	{
+		return _Arg;
+	}
+
+	internal unsafe static void ftb(std.pg* _Al, CSkinButton** _Ptr, CSkinButton** value)
+	{
+		fth(_Al, _Ptr, fta(value));
+	}
+
+	internal unsafe static CSkinButton** ftc(CSkinButton** _Arg)
+	{
+		return _Arg;
+	}
+}
