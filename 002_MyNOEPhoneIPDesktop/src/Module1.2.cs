@@ -554,7 +554,7 @@ internal partial class Module1
 
     internal static unsafe std.fc* NodeAllocatorAllocate(std.fj* allocator, uint _Count)
     {
-        std.fc* nodes = AllocateNodes(_Count, null);
+        std.fc* nodes = AllocateNodes(_Count, (std.fc*)null);
         return nodes;
     }
 

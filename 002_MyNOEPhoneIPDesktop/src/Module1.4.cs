@@ -723,7 +723,7 @@ internal partial class Module1
     }
     internal static unsafe std.uu* WrapAllocatorAllocate(std.vb* a, uint _Count)
     {
-        std.uu* b = AllocateNodes(_Count, null);
+        std.uu* b = AllocateNodes(_Count, (std.uu*)null);
         return b;
     }
     internal static unsafe std.vc* TupleConstructFrom(std.vc* a, ATL.ci* b)
@@ -991,11 +991,6 @@ internal partial class Module1
         std.dg* b = (std.dg*)a;
         return b;
     }
-    internal static unsafe ATL.ci* ForwardString(ATL.ci* _Arg)
-    {
-        ATL.ci* a = _Arg;
-        return a;
-    }
     internal static unsafe std.vc* MoveTuple(std.vc* _Arg)
     {
         std.vc* a = _Arg;
@@ -1022,7 +1017,7 @@ internal partial class Module1
     internal static unsafe void ConfirmChangeSkinDlgEmptyHandler(ConfirmChangeSkinDlg* a)
     {
     }
-    internal static unsafe CRuntimeClass* GetDialogRuntimeClass()
+    internal static unsafe CRuntimeClass* GetDialogRuntimeClass2()
     {
         CRuntimeClass* a = imq();
         return a;

@@ -86,6 +86,8 @@ namespace AlsaVo {
                             // isSimpleCall set to 0 means no call is counted as answered yet. The
                             // next START_RTP can then count an answer.
                             isSimpleCall = 0;
+                            // The call is over: the next one takes its type from RING or START_TONE.
+                            currentCallType = 0;
                             break;
                         }
                     case 1200:
@@ -125,6 +127,9 @@ namespace AlsaVo {
                     case 1203:
                         {
                             log.Info("UA_START_TONE");
+                            // A tone heard before any ring is an outgoing call's.
+                            if (currentCallType == 0)
+                                currentCallType = 2;
                             break;
                         }
                     case 1204:
@@ -150,12 +155,21 @@ namespace AlsaVo {
                     case 1053:
                         {
                             log.Info("received a RING");
+                            currentCallType = 1;
                             byte[] bRinFile = System.Text.Encoding.UTF8.GetBytes("ring.wav"+'\0');
+                            // WParam is the melody type: 0 Ringing/Sound, 1 Ringing/externalSound, 2 the default file.
+                            RingingManager.Instance().melodyType = (int)msg.WParam;
+                            RingingManager.Instance().PlayRingerOnConfiguredDevices();
                             break;
                         }
                     case 1054:
                         {
                             log.Info("received a RING_STOP");
+                            RingingManager.Instance().StopRingingOnAllDevices();
+                            // Stop returns early when no device played, so the temporary ringer file is removed
+                            // here too; the next RING then chooses its file anew.
+                            RingingManager.Instance().RemoveTempRingerFiles();
+                            RingingManager.Instance().ringingFileName = null;
                             break;
                         }
                     case 1044:

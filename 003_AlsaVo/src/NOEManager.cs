@@ -1,20 +1,11 @@
 using System;
 using System.Windows.Forms;
-using NOEDiagnosticTool.Source;
 using System.Diagnostics;
-using NOEFrameworkCShell.Source;
 using System.Resources;
 using System.Windows.Forms.VisualStyles;
-using NOE;
 using System.Xml.Serialization;
 using System.Windows.Forms.Layout;
-using NOE.Drives;
-using NOE.Source.Base;
-using NOEResources.Resource;
 using System.Runtime.CompilerServices;
-using NOE.Source.Util;
-using NOEFramework.Source.Util;
-using NOE.Source.Monitoring;
 
 
 namespace AlsaVo

@@ -1,4 +1,4 @@
-using RestServer;
+using ZalmeTro;
 using System.Xml.Serialization;
 
 namespace AlsaVo

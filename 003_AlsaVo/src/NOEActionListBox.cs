@@ -1,0 +1,53 @@
+using System.Collections;
+using System.Drawing;
+
+namespace AlsaVo
+{
+    /// <summary>
+    /// A list of actions; clicking one sends it to the server that owns it.
+    /// </summary>
+    public class NOEActionListBox : NOEWidget
+    {
+        public ArrayList items;
+
+        protected byte _count;
+
+        public byte count
+        {
+            get { return _count; }
+            set { _count = value; hasChanged = true; }
+        }
+
+        /// <summary>
+        /// Draws the border when there is one, and the actions one a row from the first.
+        /// </summary>
+        public override void paint(Graphics g)
+        {
+            if (_visible)
+                if (_hasChanged || _redraw)
+                {
+                    NOEGraphics.drawBox(g, area, null, _border != 0);
+                    drawItems(g, items, 0, -1);
+                }
+            base.paint(g);
+        }
+
+        public void clear()
+        {
+            items.Clear();
+            hasChanged = true;
+        }
+
+        public void insertItem(byte index, string label, string value, byte ownership)
+        {
+            items.Insert(index, new NOEListBox.ListBoxItem(0, label, value, ownership));
+            hasChanged = true;
+        }
+
+        public NOEActionListBox(ushort __objectid, ushort __anchorid)
+            : base(__objectid, __anchorid)
+        {
+            items = new ArrayList();
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Drawing;
+
+namespace AlsaVo
+{
+    /// <summary>
+    /// A whole display: the root screen, and the CS and PS screens it holds, one for each server.
+    /// </summary>
+    public class NOEScreen : NOEContainer
+    {
+        public const int WIDTH = 320;
+        public const int HEIGHT = 240;
+
+        /// <summary>
+        /// The engine's last screen struct.
+        /// </summary>
+        public IntPtr unsafe_item;
+
+        protected bool _clearscreen;
+
+        /// <summary>
+        /// While set, the screen is drawn empty; its widgets stay and show again once it is cleared.
+        /// </summary>
+        public bool clearscreen
+        {
+            get { return _clearscreen; }
+            set { _clearscreen = value; redraw = true; }
+        }
+
+        public override int absoluteX { get { return 0; } }
+        public override int absoluteY { get { return 0; } }
+        public override int absoluteWidth { get { return WIDTH; } }
+        public override int absoluteHeight { get { return HEIGHT; } }
+
+        public override void paint(Graphics g)
+        {
+            if (_clearscreen && _visible)
+            {
+                drawBackground(g, area);
+                hide(g);
+            }
+            else
+                base.paint(g);
+        }
+
+        public void Refresh()
+        {
+            NOEManager.getStaticThis().Refresh();
+        }
+
+        public NOEScreen(ushort __objectid, ushort __anchorid)
+            : base(__objectid, __anchorid)
+        {
+        }
+    }
+}
