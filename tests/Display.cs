@@ -33,6 +33,26 @@ public class Display : IDisposable
     }
 
     /// <summary>
+    /// A key pressed and released on the display, as the window system delivers it.
+    /// </summary>
+    public void Key(System.Windows.Forms.Keys key)
+    {
+        player.Post(0x100, (IntPtr)key, IntPtr.Zero);
+        player.Post(0x101, (IntPtr)key, IntPtr.Zero);
+    }
+
+    public void Type(char c)
+    {
+        player.Post(0x102, (IntPtr)c, IntPtr.Zero);
+    }
+
+    public void Click(int x, int y)
+    {
+        player.Post(0x201, (IntPtr)1, (IntPtr)((y << 16) | x));
+        player.Post(0x202, IntPtr.Zero, (IntPtr)((y << 16) | x));
+    }
+
+    /// <summary>
     /// What the UA stack stand-in printed since the display was made.
     /// </summary>
     public string Events

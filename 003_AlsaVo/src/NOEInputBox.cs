@@ -15,7 +15,15 @@ namespace AlsaVo
         public string mask
         {
             get { return _mask; }
-            set { _mask = value; hasChanged = true; }
+            set { _mask = value; hideTyping(); hasChanged = true; }
+        }
+
+        /// <summary>
+        /// A mask made of stars hides what is typed, as for a password.
+        /// </summary>
+        protected void hideTyping()
+        {
+            inputBox.PasswordChar = (_mask.Length > 0 && _mask.Trim('*').Length == 0) ? '*' : '\0';
         }
 
         public string value
@@ -25,25 +33,47 @@ namespace AlsaVo
         }
 
         /// <summary>
-        /// The TextBox lies over the widget's area, in its font, and shows only with it. A mask
-        /// made of stars hides what is typed, as for a password.
+        /// Whether the TextBox was last shown, and where.
+        /// </summary>
+        protected bool shown;
+        protected Rectangle shownArea;
+
+        /// <summary>
+        /// Lays the TextBox over the widget's area, in its font, and shows or hides it. Under Mono a
+        /// TextBox shown or hidden paints the display at once, so the change waits until the
+        /// paint is over.
+        /// </summary>
+        protected void place(bool __shown)
+        {
+            Rectangle r = area;
+            if (__shown == shown && (!__shown || r == shownArea))
+                return;
+            shown = __shown;
+            shownArea = r;
+            NOEManager.getStaticThis().BeginInvoke(new MethodInvoker(delegate
+            {
+                if (inputBox.IsDisposed)
+                    return;
+                inputBox.Bounds = r;
+                inputBox.Font = _font;
+                inputBox.Visible = __shown;
+            }));
+        }
+
+        /// <summary>
+        /// The TextBox shows only with the widget, and not while the connect dialog box covers it
+        /// (a control would lie over the dialog's drawing).
         /// </summary>
         public override void paint(Graphics g)
         {
-            if (_visible)
-                if (_hasChanged || _redraw)
-                {
-                    inputBox.Bounds = area;
-                    inputBox.Font = _font;
-                    inputBox.PasswordChar = (_mask.Length > 0 && _mask.Trim('*').Length == 0) ? '*' : '\0';
-                }
-            inputBox.Visible = _visible;
+            NOEDialogBox dialog = NOEManager.ConnectDialogBox;
+            place(_visible && !(dialog.visible && dialog.area.IntersectsWith(area)));
             base.paint(g);
         }
 
         public override void hide(Graphics g)
         {
-            inputBox.Visible = false;
+            place(false);
             base.hide(g);
         }
 
@@ -60,6 +90,7 @@ namespace AlsaVo
             inputBox.BorderStyle = BorderStyle.FixedSingle;
             inputBox.Visible = false;
             _mask = __mask;
+            hideTyping();
             inputBox.Text = __value;
         }
     }

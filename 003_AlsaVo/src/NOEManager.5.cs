@@ -39,7 +39,7 @@ namespace AlsaVo
             }
             catch (Exception e)
             {
-                log.Error("setHandsfreeSet Exception --> " + e.Message);
+                log.Error("setHandsfreeSet Exception --> " + e.GetType().Name + ": " + e.Message);
             }
         }
 
@@ -55,7 +55,7 @@ namespace AlsaVo
             }
             catch (Exception e)
             {
-                log.Error("viewHPVolumeNotificationIfMuted Exception --> " + e.Message);
+                log.Error("viewHPVolumeNotificationIfMuted Exception --> " + e.GetType().Name + ": " + e.Message);
             }
         }
     }

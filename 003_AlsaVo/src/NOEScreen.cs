@@ -40,7 +40,21 @@ namespace AlsaVo
                 hide(g);
             }
             else
+            {
+                // Popups and dialog boxes (the connect dialog box too) come to the front, keeping
+                // their order, so they are painted last, over the other widgets.
+                object[] widgets = _children.ToArray();
+                for (int i = widgets.Length - 1; i >= 0; i--)
+                    if (widgets[i] is NOEPopupBox || widgets[i] is NOEDialogBox)
+                    {
+                        _children.Remove(widgets[i]);
+                        _children.Insert(0, widgets[i]);
+                    }
                 base.paint(g);
+            }
+            // The root screen draws the LEDs over everything.
+            if (_objectid == NOEManager.SCREEN_OBJECTID && NOEManager.leds != null)
+                NOEManager.leds.paint(g);
         }
 
         public void Refresh()
