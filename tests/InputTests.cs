@@ -28,6 +28,33 @@ public class InputTests
     }
 
     [Fact]
+    public void WhatAWidgetTakes_GoesToTheCallServerForThatObject()
+    {
+        using (Display display = new Display())
+        {
+            display.Send(1055, 0, "C_actionbox_t", "objectid=0x500 anchorid=0x11 grid=1 x=0 y=1 w=10 h=1 visible=1 label=\"Menu\"");
+            display.Send(1058, 0, "C_listbox_t", "objectid=0x501 anchorid=0x11 grid=1 x=0 y=2 w=20 h=3 visible=1 count=3 item1.label=\"A\" item2.label=\"B\" item2.value=\"b\" item2.ownership=2 item3.label=\"C\" item3.value=\"c\"");
+            display.Send(1084, 0, "C_checkbox_t", "objectid=0x502 anchorid=0x11 grid=1 x=0 y=5 h=1 visible=1 label=\"Forward\"");
+            display.Send(1081, 0, "C_inputbox_t", "objectid=0x503 anchorid=0x11 grid=1 x=0 y=6 w=20 h=1 visible=1");
+
+            display.Click(50, 30);
+            display.Click(50, 84);
+            display.Key(Keys.Down);
+            display.Click(50, 132);
+            display.Type('4');
+            display.Type('2');
+            display.Key(Keys.Enter);
+
+            Assert.Contains("UaLink event opcode=0x05 objectid=1280 value=0 data=Menu ownership=1 routing=0x15", display.Events);
+            Assert.Contains("UaLink event opcode=0x07 objectid=1281 value=1 data=b ownership=2 routing=0x16", display.Events);
+            Assert.Contains("UaLink event opcode=0x07 objectid=1281 value=2 data=c ownership=1 routing=0x15", display.Events);
+            Assert.Contains("UaLink event opcode=0x08 objectid=1282 value=1 data=Forward ownership=1", display.Events);
+            Assert.Contains("UaLink event opcode=0x09 objectid=1283 value=0 data=42 ownership=1", display.Events);
+            Assert.DoesNotContain("opcode=0x01", display.Events);
+        }
+    }
+
+    [Fact]
     public void AClickOnAnAomLabel_SendsThatAomKey_AndAResetEmptiesTheKeyboard()
     {
         using (Display display = new Display())

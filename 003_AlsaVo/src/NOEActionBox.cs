@@ -21,6 +21,17 @@ namespace AlsaVo
             base.paint(g);
         }
 
+        /// <summary>
+        /// A click on the key sends its action to the display's owner.
+        /// </summary>
+        public override bool propagateMouseEvt(int x, int y, bool left)
+        {
+            if (!left || !area.Contains(x, y))
+                return false;
+            NOEManager.getStaticThis().sendEvent(NOEManager.OPCODE_EVT_ACTIONBOX_PRESSED, _objectid, 0, _label, 0);
+            return true;
+        }
+
         public NOEActionBox(ushort __objectid, ushort __anchorid)
             : base(__objectid, __anchorid)
         {

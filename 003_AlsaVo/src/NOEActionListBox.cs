@@ -44,6 +44,19 @@ namespace AlsaVo
             hasChanged = true;
         }
 
+        /// <summary>
+        /// A click on an action sends its index and value to the server that owns it.
+        /// </summary>
+        public override bool propagateMouseEvt(int x, int y, bool left)
+        {
+            int row = rowAt(x, y);
+            if (!left || row < 0 || row >= items.Count)
+                return false;
+            NOEListBox.ListBoxItem item = (NOEListBox.ListBoxItem)items[row];
+            NOEManager.getStaticThis().sendEvent(NOEManager.OPCODE_EVT_ACTIONLISTBOX_PRESSED, _objectid, row, item.value, item.ownership);
+            return true;
+        }
+
         public NOEActionListBox(ushort __objectid, ushort __anchorid)
             : base(__objectid, __anchorid)
         {

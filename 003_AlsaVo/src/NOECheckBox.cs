@@ -46,6 +46,18 @@ namespace AlsaVo
             base.paint(g);
         }
 
+        /// <summary>
+        /// A click toggles the box and sends its new state.
+        /// </summary>
+        public override bool propagateMouseEvt(int x, int y, bool left)
+        {
+            if (!left || !area.Contains(x, y))
+                return false;
+            state = !_state;
+            NOEManager.getStaticThis().sendEvent(NOEManager.OPCODE_EVT_CHECKBOX_CHANGED, _objectid, _state ? 1 : 0, _label, 0);
+            return true;
+        }
+
         public NOECheckBox(ushort __objectid, ushort __anchorid)
             : base(__objectid, __anchorid)
         {

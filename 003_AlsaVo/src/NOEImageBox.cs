@@ -136,7 +136,9 @@ namespace AlsaVo
                     }
                     else if (uri != "")
                     {   // remote file
-                        pictureBox.ImageLocation = uri;
+                        // Setting the same location again while it loads throws under Mono.
+                        if (pictureBox.ImageLocation != uri)
+                            pictureBox.ImageLocation = uri;
                         if (image == null)
                         {
                             try

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -77,6 +78,31 @@ namespace AlsaVo
             base.hide(g);
         }
 
+        /// <summary>
+        /// Characters typed on the display go into the box; backspace takes the last one off.
+        /// </summary>
+        public override bool propagateCodeEvt(char __key)
+        {
+            if (__key == '\b')
+                inputBox.Text = inputBox.Text.Substring(0, Math.Max(0, inputBox.Text.Length - 1));
+            else if (!char.IsControl(__key))
+                inputBox.Text += __key;
+            else
+                return false;
+            return true;
+        }
+
+        /// <summary>
+        /// OK (Enter), on the display or in the TextBox, sends the text entered.
+        /// </summary>
+        public override bool propagateKeyEvt(KeyEventArgs __key)
+        {
+            if (__key.KeyCode != Keys.Enter)
+                return false;
+            NOEManager.getStaticThis().sendEvent(NOEManager.OPCODE_EVT_INPUTBOX_VALIDATED, _objectid, 0, inputBox.Text, 0);
+            return true;
+        }
+
         public override void Dispose()
         {
             inputBox.Dispose();
@@ -92,6 +118,7 @@ namespace AlsaVo
             _mask = __mask;
             hideTyping();
             inputBox.Text = __value;
+            inputBox.KeyDown += delegate(object sender, KeyEventArgs e) { propagateKeyEvt(e); };
         }
     }
 }

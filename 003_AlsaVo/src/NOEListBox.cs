@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Drawing;
 
@@ -94,6 +95,48 @@ namespace AlsaVo
                     drawItems(g, items, _start, _showActive ? _active : -1);
                 }
             base.paint(g);
+        }
+
+        /// <summary>
+        /// Makes the item active, scrolled into the rows shown, and sends the choice to the server
+        /// that owns the item.
+        /// </summary>
+        protected void choose(int index)
+        {
+            active = (byte)index;
+            if (index < _start)
+                start = (byte)index;
+            else if (index >= _start + _h)
+                start = (byte)(index - _h + 1);
+            ListBoxItem item = (ListBoxItem)items[index];
+            NOEManager.getStaticThis().sendEvent(NOEManager.OPCODE_EVT_LISTBOX_PRESSED, _objectid, index, item.value, item.ownership);
+        }
+
+        /// <summary>
+        /// Up and down move the active item (round the ends when circular); OK sends it again.
+        /// </summary>
+        public override bool propagateKeyEvt(System.Windows.Forms.KeyEventArgs __key)
+        {
+            int step = (__key.KeyCode == System.Windows.Forms.Keys.Down) ? 1 : (__key.KeyCode == System.Windows.Forms.Keys.Up) ? -1 : 0;
+            if (items.Count == 0 || (step == 0 && __key.KeyCode != System.Windows.Forms.Keys.Enter))
+                return false;
+            int index = _active + step;
+            if (index < 0 || index >= items.Count)
+                index = _circular ? (index + items.Count) % items.Count : _active;
+            choose(Math.Min(index, items.Count - 1));
+            return true;
+        }
+
+        /// <summary>
+        /// A click on an item chooses it.
+        /// </summary>
+        public override bool propagateMouseEvt(int x, int y, bool left)
+        {
+            int row = rowAt(x, y);
+            if (!left || row < 0 || _start + row >= items.Count)
+                return false;
+            choose(_start + row);
+            return true;
         }
 
         public void clear()

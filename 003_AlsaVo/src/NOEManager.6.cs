@@ -103,13 +103,15 @@ namespace AlsaVo
         }
 
         /// <summary>
-        /// Keys go down the owning screen's widgets first; a navigator or function key that none
-        /// takes goes to the call server.
+        /// Keys go down the owning screen's widgets first (the display is drawn again when one takes
+        /// it); a navigator or function key that none takes goes to the call server.
         /// </summary>
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
-            if (!owningScreen.propagateKeyEvt(e) && keyCode(e.KeyCode) >= 0)
+            if (owningScreen.propagateKeyEvt(e))
+                Refresh();
+            else if (keyCode(e.KeyCode) >= 0)
             {
                 keyDownTick = Environment.TickCount;
                 keyDown = keyCode(e.KeyCode);
@@ -136,7 +138,9 @@ namespace AlsaVo
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             base.OnKeyPress(e);
-            if (!owningScreen.propagateCodeEvt(e.KeyChar) && keyCode(e.KeyChar) >= 0)
+            if (owningScreen.propagateCodeEvt(e.KeyChar))
+                Refresh();
+            else if (keyCode(e.KeyChar) >= 0)
             {
                 keyDownTick = Environment.TickCount;
                 sendKey(keyCode(e.KeyChar), true);

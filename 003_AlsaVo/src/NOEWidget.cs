@@ -234,6 +234,17 @@ namespace AlsaVo
         }
 
         /// <summary>
+        /// The widget's grid row under the point, -1 when the point is outside the widget.
+        /// </summary>
+        public int rowAt(int x, int y)
+        {
+            for (int row = 0; row < _h; row++)
+                if (rowArea(row).Contains(x, y))
+                    return row;
+            return -1;
+        }
+
+        /// <summary>
         /// Draws the text in black in r, in the widget's font and the given alignment, after the
         /// icon's art when the icon is not 0.
         /// </summary>
