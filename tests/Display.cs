@@ -33,17 +33,29 @@ public class Display : IDisposable
     }
 
     /// <summary>
-    /// A key pressed and released on the display, as the window system delivers it.
+    /// A key pressed and released on the display, as the window system delivers it: to the
+    /// control on the display that holds the focus, if one is given.
     /// </summary>
-    public void Key(System.Windows.Forms.Keys key)
+    public void Key(System.Windows.Forms.Keys key, System.Windows.Forms.Control focused = null)
     {
-        player.Post(0x100, (IntPtr)key, IntPtr.Zero);
-        player.Post(0x101, (IntPtr)key, IntPtr.Zero);
+        Post(focused, 0x100, (int)key);
+        Post(focused, 0x101, (int)key);
     }
 
-    public void Type(char c)
+    public void Type(char c, System.Windows.Forms.Control focused = null)
     {
-        player.Post(0x102, (IntPtr)c, IntPtr.Zero);
+        Post(focused, 0x102, c);
+    }
+
+    private void Post(System.Windows.Forms.Control focused, int id, int wParam)
+    {
+        if (focused == null)
+        {
+            player.Post(id, (IntPtr)wParam, IntPtr.Zero);
+            return;
+        }
+        System.Windows.Forms.Message msg = System.Windows.Forms.Message.Create(focused.Handle, id, (IntPtr)wParam, IntPtr.Zero);
+        focused.WindowTarget.OnMessage(ref msg);
     }
 
     public void Click(int x, int y)

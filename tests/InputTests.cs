@@ -55,6 +55,45 @@ public class InputTests
     }
 
     [Fact]
+    public void KeysSentToAShownInputBox_GoDownTheDisplaysChain()
+    {
+        using (Display display = new Display())
+        {
+            display.Send(1058, 0, "C_listbox_t", "objectid=0x600 anchorid=0x11 grid=1 x=0 y=2 w=32 h=3 visible=1 count=3 item1.label=\"A\" item2.label=\"B\" item3.label=\"C\"");
+            display.Send(1081, 0, "C_inputbox_t", "objectid=0x601 anchorid=0x11 grid=1 x=0 y=6 w=14 h=1 visible=1");
+            TextBox focused = ((NOEInputBox)NOEManager.objects[(ushort)0x601]).inputBox;
+
+            display.Key(Keys.Down, focused);
+            display.Key(Keys.F1, focused);
+            display.Type('4', focused);
+            display.Type('2', focused);
+            display.Type('\b', focused);
+            display.Key(Keys.Enter, focused);
+
+            Assert.Contains("UaLink event opcode=0x07 objectid=1536 value=1", display.Events);
+            Assert.Contains("UaLink event opcode=0x01 objectid=0 value=18", display.Events);
+            Assert.Contains("UaLink event opcode=0x09 objectid=1537 value=0 data=4 ownership=1", display.Events);
+        }
+    }
+
+    [Fact]
+    public void AClickOnADialogsAction_SendsIt_AndNoClickInsideTheDialogReachesTheWidgetsBeneath()
+    {
+        using (Display display = new Display())
+        {
+            display.Send(1058, 0, "C_listbox_t", "objectid=0x700 anchorid=0x11 grid=1 x=0 y=2 w=32 h=4 visible=1 count=4 item1.label=\"A\" item2.label=\"B\" item3.label=\"C\" item4.label=\"D\"");
+            display.Send(1071, 2, "C_dialogbox_t", "objectid=0x701 anchorid=0x11 grid=1 x=4 y=2 w=24 h=3 visible=1 count=2 label=\"Accept?\" item1.action_label=\"Yes\" item1.action_value=\"y\" item2.action_label=\"No\" item2.action_value=\"n\"");
+
+            display.Click(200, 108);
+            display.Click(50, 60);
+
+            Assert.Contains("UaLink event opcode=0x06 objectid=1793 value=1 data=n ownership=2 routing=0x16", display.Events);
+            Assert.DoesNotContain("opcode=0x06 objectid=1793 value=0", display.Events);
+            Assert.DoesNotContain("objectid=1792", display.Events);
+        }
+    }
+
+    [Fact]
     public void AClickOnAnAomLabel_SendsThatAomKey_AndAResetEmptiesTheKeyboard()
     {
         using (Display display = new Display())

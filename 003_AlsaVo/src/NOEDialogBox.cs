@@ -72,6 +72,20 @@ namespace AlsaVo
             hasChanged = true;
         }
 
+        /// <summary>
+        /// A click on an action sends its index and value to the server that owns the dialog, as
+        /// an action list does for its items; no click inside the dialog reaches the widgets beneath.
+        /// </summary>
+        public override bool propagateMouseEvt(int x, int y, bool left)
+        {
+            if (!area.Contains(x, y))
+                return false;
+            for (int i = 0; left && _h > 1 && i < items.Count; i++)
+                if (NOEGraphics.column(rowArea(_h - 1), i, items.Count).Contains(x, y))
+                    NOEManager.getStaticThis().sendEvent(NOEManager.OPCODE_EVT_ACTIONLISTBOX_PRESSED, _objectid, i, ((NOEListBox.ListBoxItem)items[i]).value, createcontext);
+            return true;
+        }
+
         public NOEDialogBox(ushort __objectid, ushort __anchorid)
             : base(__objectid, __anchorid)
         {

@@ -93,7 +93,7 @@ namespace AlsaVo
         }
 
         /// <summary>
-        /// OK (Enter), on the display or in the TextBox, sends the text entered.
+        /// OK (Enter) sends the text entered.
         /// </summary>
         public override bool propagateKeyEvt(KeyEventArgs __key)
         {
@@ -118,7 +118,6 @@ namespace AlsaVo
             _mask = __mask;
             hideTyping();
             inputBox.Text = __value;
-            inputBox.KeyDown += delegate(object sender, KeyEventArgs e) { propagateKeyEvt(e); };
         }
     }
 }

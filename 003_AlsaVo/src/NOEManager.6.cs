@@ -103,6 +103,16 @@ namespace AlsaVo
         }
 
         /// <summary>
+        /// A key sent to a control on the display (an input box's TextBox, which keeps the focus)
+        /// goes down the display's own chain instead, as when there is none.
+        /// </summary>
+        protected override bool ProcessKeyPreview(ref Message m)
+        {
+            ProcessKeyEventArgs(ref m);
+            return true;
+        }
+
+        /// <summary>
         /// Keys go down the owning screen's widgets first (the display is drawn again when one takes
         /// it); a navigator or function key that none takes goes to the call server.
         /// </summary>
