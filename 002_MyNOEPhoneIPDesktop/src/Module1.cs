@@ -864,8 +864,8 @@ internal partial class Module1
   }
 
   internal unsafe static void CEdit_Paste(CEdit* edit) {
-    // WM_PASTE (0x303).
-    SendMessage((HWND__*)(*(int*)((byte*)edit + 32)), 771U, 0U, 0);
+    // WM_PASTE (0x302).
+    SendMessage((HWND__*)(*(int*)((byte*)edit + 32)), 770U, 0U, 0);
   }
 
   internal unsafe static CRect* CRect_Construct(CRect* rect, int l, int t, int r, int b) {

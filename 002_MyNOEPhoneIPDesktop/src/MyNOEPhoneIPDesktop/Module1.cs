@@ -67,7 +67,7 @@ namespace MyNOEPhoneIPDesktop
         /// Any bits above 8 in either argument are dropped.
         /// </summary>
         internal static void HotKeySetHotKey(CHotKeyCtrl* hotKey, ushort wVirtualKeyCode, ushort wModifiers) { SendMessage(*(int*)((nint)hotKey + 32), 1025u, (ushort)((byte)(wVirtualKeyCode & 255) | (byte)(wModifiers & 255) << 8), 0); }
-        internal static int ComboFindStringExact(CComboBox* combo, int nStartAfter, char* lpszString) => SendMessage(*(int*)((nint)combo + 32), 333u, (uint)nStartAfter, lpszString);
+        internal static int ComboFindStringExact(CComboBox* combo, int nStartAfter, char* lpszString) => SendMessage(*(int*)((nint)combo + 32), 344u, (uint)nStartAfter, lpszString);
         internal static CRuntimeClass* PpConnectGetRuntimeClass() => iui();
 
         internal static void PpConnectDoDataExchange(PpConnect* page, CDataExchange* pDX)
@@ -196,7 +196,7 @@ namespace MyNOEPhoneIPDesktop
                 {
                     // The data is narrowed to short before comparing, so only the low 16 bits of
                     // the stored item data count.
-                    if (itemData == (short)ComboGetItemData(source, i)) { ComboSetCurSel(target, i); break; }
+                    if (itemData == (short)ComboGetItemData(target, i)) { ComboSetCurSel(target, i); break; }
                 }
             }
             iub((CPropertyPage*)page, 1);
@@ -343,8 +343,9 @@ namespace MyNOEPhoneIPDesktop
         internal static sbyte* Ascii2W(sbyte* input, sbyte* output, int outputSizeBytes)
         {
             // CP_ACP with MB_PRECOMPOSED. A length of -1 means the input must be null-terminated,
-            // and the output includes the terminator. Null is returned if the conversion fails.
-            int converted = MultiByteToWideChar(0u, 1u, input, -1, (char*)output, outputSizeBytes);
+            // and the output includes the terminator. The output holds outputSizeBytes / 2 wide
+            // characters. Null is returned if the conversion fails.
+            int converted = MultiByteToWideChar(0u, 1u, input, -1, (char*)output, outputSizeBytes / 2);
             return converted > 0 ? output : null;
         }
 
