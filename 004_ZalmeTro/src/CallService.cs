@@ -97,6 +97,7 @@ namespace ZalmeTro
                 Console.WriteLine("Service not started");
                 log.Error("start REST service error " + se.Message);
                 log.Error("Service not started");
+                host.Abort();
             }
         }
 
