@@ -135,6 +135,10 @@ public class CounterTests
             display.Send(1056, 0, "C_framebox_t", "objectid=0x2E10 anchorid=0x11 visible=1");
             display.Send(1058, 0, "C_listbox_t", "objectid=0x2E50 anchorid=0x2E10 visible=1 count=4 item1.label=\"2 new messages\" item2.label=\"3 missed calls\" item3.label=\"x\" item4.label=\"y\"");
             Assert.Contains("main window: message 1186 wParam=5", display.Events);
+            // The 2F50 layout: items 0 and 1 are IM, item 3 missed calls; "x" is not a count.
+            display.Send(1056, 0, "C_framebox_t", "objectid=0x2F10 anchorid=0x11 visible=1");
+            display.Send(1058, 0, "C_listbox_t", "objectid=0x2F50 anchorid=0x2F10 visible=1 count=4 item1.label=\"2\" item2.label=\"3\" item3.label=\"x\" item4.label=\"4\"");
+            Assert.Contains("main window: message 1186 wParam=9", display.Events);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using AlsaVo;
@@ -231,6 +232,34 @@ public class PaintTests
             Assert.Equal(Black, d.Paint().GetPixel(0, 216).ToArgb());
             Application.DoEvents();
             Assert.False(t.Visible);
+        }
+    }
+
+    [DllImport("libc")]
+    static extern IntPtr mmap(IntPtr addr, UIntPtr length, int prot, int flags, int fd, IntPtr offset);
+
+    [Fact]
+    public void ImageBox_DrawsTheBytesItHolds_WhereverTheyLieInMemory()
+    {
+        MemoryStream png = new MemoryStream();
+        using (Bitmap red = new Bitmap(20, 20))
+        {
+            using (Graphics g = Graphics.FromImage(red))
+                g.Clear(Color.Red);
+            red.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+        }
+        // Memory above the 32-bit range, at an address whose low 32 bits are zero
+        // (read/write, private anonymous, fixed unless taken).
+        IntPtr data = mmap((IntPtr)0x7e0000000000L, (UIntPtr)65536, 3, 0x22 | 0x100000, -1, IntPtr.Zero);
+        Assert.Equal(0x7e0000000000L, data.ToInt64());
+        Marshal.Copy(png.ToArray(), 0, data, (int)png.Length);
+        using (Display d = new Display())
+        {
+            d.Send(1110, 0, "C_imagebox_t", "objectid=300 anchorid=17 grid=1 x=0 y=0 w=10 h=3 visible=1 size=" + png.Length);
+            Widget<NOEImageBox>(300).data = data;
+            // Centred in the 100 x 72 area: x 40 to 60, y 24 to 44.
+            Bitmap b = d.Paint();
+            Assert.Equal(Color.Red.ToArgb(), b.GetPixel(50, 34).ToArgb());
         }
     }
 

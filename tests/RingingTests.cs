@@ -51,7 +51,8 @@ public class RingingTests : IDisposable
     [InlineData(null, null, 1, "A4200", "oxo.wav", "{d}\\OXO\\oxo.wav")]           // OXO folder
     [InlineData(null, null, 0, "A4200", "sound.wav", "{d}\\OXO\\\\..\\sound.wav")] // OXO: else its parent
     [InlineData(null, "{d}/empty.wav", 7, null, "sound.wav", "{d}\\ring.wav")]     // other melody
-    [InlineData(null, null, 0, null, "missing.wav", "{d}\\missing.wav")]           // missing: logged, kept
+    [InlineData(null, null, 0, null, "missing.wav", "{d}\\ring.wav")]              // missing tone: ringWavFile0
+    [InlineData(null, null, 7, null, "sound.wav", "{d}\\ring.wav")]                // other melody, no file: ringWavFile0
     public void PlayRinger_ChoosesTheRingFile(string given, string toPlay, int melody, string pbx, string ringValue, string expected)
     {
         RingingManager manager = Manager(ringValue.Replace("{d}", dir));

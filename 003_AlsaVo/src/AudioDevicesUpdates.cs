@@ -46,9 +46,10 @@ namespace AlsaVo
                         {
                             log.Info("AudioDevicesUpdates.updateOutAudioDevices : trying to update volume notification event for primary device " + outVoiceDevName);
 
-                            // Removing before adding keeps at most one copy of the handler on this
-                            // endpoint, so one mute gives one warning.
-                            device.AudioEndpointVolume.OnVolumeNotification -= outVoice_OnVolumeNotification;
+                            // Each scan gives new device wrappers, so the handler is removed from the
+                            // device kept before adding it here: one mute gives one warning.
+                            if (outVoiceDevice != null)
+                                outVoiceDevice.AudioEndpointVolume.OnVolumeNotification -= outVoice_OnVolumeNotification;
                             device.AudioEndpointVolume.OnVolumeNotification += outVoice_OnVolumeNotification;
 
                             log.Info("AudioDevicesUpdates.updateOutAudioDevices : update volume notification for secondary device " + freeHandOutVoiceDevName + " done");
@@ -67,7 +68,8 @@ namespace AlsaVo
                         {
                             log.Info("AudioDevicesUpdates.updateOutAudioDevices : trying to update volume notification event for secondary device " + freeHandOutVoiceDevName);
 
-                            device.AudioEndpointVolume.OnVolumeNotification -= freeHand_OnVolumeNotification;
+                            if (freeHandOutVoiceDevice != null)
+                                freeHandOutVoiceDevice.AudioEndpointVolume.OnVolumeNotification -= freeHand_OnVolumeNotification;
                             device.AudioEndpointVolume.OnVolumeNotification += freeHand_OnVolumeNotification;
 
                             log.Info("AudioDevicesUpdates.updateOutAudioDevices : update volume notification event for secondary device " + freeHandOutVoiceDevName + " done");
@@ -132,7 +134,8 @@ namespace AlsaVo
 
         public void freeHand_OnVolumeNotificationDelegate(AudioVolumeNotificationData data)
         {
-        
+                // The hands-free device may have been cleared while this was queued.
+                if (freeHandOutVoiceDevice == null) return;
                 AudioNotification newForm = new AudioNotification();
                 newForm.setHPDeviceMuted(freeHandOutVoiceDevice.FriendlyName);
                 newForm.Show();

@@ -120,10 +120,11 @@ namespace AlsaVo
                         // label is positioned at left_x without the DEC offsets.
                         if (label1 != null)
                         {
-                            // The label keeps this dark color even after rainbow or dark mode is
-                            // switched off, since nothing resets it to white.
+                            // Dark gray in rainbow or dark mode, white again when they are off.
                             if ((NOEManager.is_rainbow_activated()) || (NOEManager.is_dark_activated()))
                             { label1.ForeColor = System.Drawing.Color.FromArgb(66, 66, 66); }
+                            else
+                            { label1.ForeColor = System.Drawing.Color.White; }
                             NOEManager.getStaticThis().set_label_parameters(label1, left_x, (int)(1 + absoluteY + ((absoluteHeight - 6) / 2) - (tf.Height / 2)), (int)tf.Width, (int)tf.Height, time_str);
                             NOEManager.getStaticThis().add_label(label1);
                         }

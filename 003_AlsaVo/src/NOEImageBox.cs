@@ -79,11 +79,11 @@ namespace AlsaVo
 
                     // A non-zero data pointer takes priority over uri; the uri is used only when
                     // data is zero.
-                    if (data.ToInt32() != 0)
+                    if (data != IntPtr.Zero)
                     {     // local file
                         // The name depends only on objectid, so each widget reuses one temporary
                         // file and two widgets never share one.
-                        filename = ".\\temp" + objectid.ToString();
+                        filename = "." + Path.DirectorySeparatorChar + "temp" + objectid.ToString();
                         switch (format)
                         {
                             case NOEImageBox.JPEG: filename = filename + ".jpg"; break;

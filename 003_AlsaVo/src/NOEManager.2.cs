@@ -127,9 +127,9 @@ namespace AlsaVo
                 bool _bPermit = false;
                 String externalCallMask = "External Call";
                 _bPermit = false;
-                // The masking test reads the raw item label again rather than st, so it sees the
-                // text before the replacement above.
-                String boxLabel = get_uni_string((*item).label).Trim();
+                // The masking test reads st, so a label rebuilt from its two sides keeps the
+                // replacement above.
+                String boxLabel = st.Trim();
                 // IndexOf finds the first colon only, so any later colons stay in the right-hand
                 // part.
                 int doubleDotPosition = boxLabel.IndexOf(":");

@@ -744,9 +744,9 @@ namespace AlsaVo
                         int spaceCount = 0;
                         int oldmessagenumber = 0;
                         bool isval_set = false;
-                        // An item's value is used only if isLabelNum rejects the label and
+                        // An item's value is used only if isLabelNum accepts the label and
                         // int.TryParse accepts it.
-                        if (strlist != null && strlist.Length != 0 && !isLabelNum(strlist))
+                        if (strlist != null && strlist.Length != 0 && isLabelNum(strlist))
                         {
                             int index;
                             if (int.TryParse(strlist, out index))
@@ -758,7 +758,7 @@ namespace AlsaVo
 
 
                         strlist = (obj.items[1] as NOEListBox.ListBoxItem).label;
-                        if (strlist != null && strlist.Length != 0 && !isLabelNum(strlist))
+                        if (strlist != null && strlist.Length != 0 && isLabelNum(strlist))
                         {
                             int index;
                             if (int.TryParse(strlist, out index))
@@ -776,7 +776,7 @@ namespace AlsaVo
                     }
 
                         strlist = (obj.items[3] as NOEListBox.ListBoxItem).label;
-                        if (strlist != null && strlist.Length != 0 && !isLabelNum(strlist))
+                        if (strlist != null && strlist.Length != 0 && isLabelNum(strlist))
                         {
                             int index;
                             if (int.TryParse(strlist, out index))

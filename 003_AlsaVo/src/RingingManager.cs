@@ -323,10 +323,9 @@ namespace AlsaVo
                                 }
                             }
 
-                            // FileInfo.Length throws if the file does not exist; the outer catch
-                            // then logs and nothing plays.
-                            FileInfo fi = new FileInfo(ringingFileName);
-                            long si = fi.Length;
+                            // An empty tone is replaced here; a missing one is left to the check
+                            // below, which also falls back to the default tone.
+                            long si = File.Exists(ringingFileName) ? new FileInfo(ringingFileName).Length : -1;
 
                             if (si == 0)
                             {
@@ -404,7 +403,7 @@ namespace AlsaVo
                     String deviceName = "";
 
                     // When both names match one device, the ring device check runs second and its
-                    // player replaces this one.
+                    // player replaces this one, which is disposed.
                     if (hasRingCheck && outVoiceDeviceName.Length != 0)
                     {
                         if (deviceSource.FriendlyName.StartsWith(outVoiceDeviceName))
@@ -427,6 +426,7 @@ namespace AlsaVo
                         if (deviceSource.FriendlyName.StartsWith(ringDeviceName))
                         {
                             deviceName = deviceSource.FriendlyName;
+                            if (player != null) player.Dispose();
 
                             if (device.FriendlyName.Equals(ringDeviceName)){
                                 player = new WasapiOut(device, AudioClientShareMode.Shared, true, 10);
@@ -462,8 +462,11 @@ namespace AlsaVo
                     {
                         log.Error("RingingManager Can not play wave file: " + fileName + "\n" + ex);
 
-                        // Dispose the current device only if it not already done
-                        if (outputDevices[i].WaveOut != null)
+                        // Dispose the current device only if it not already done; a player whose
+                        // file could not be read was never stored.
+                        if (!outputDevices.ContainsKey(i))
+                           player.Dispose();
+                        else if (outputDevices[i].WaveOut != null)
                            outputDevices[i].WaveOut.Dispose();
 
                         // Initialize a wave API for the device
@@ -482,11 +485,13 @@ namespace AlsaVo
                                    outputDevices[i].WaveOut = player;
                                    player.Init(outputDevices[i].WaveStream);
                                    player.Play();
+                                   break;
                                 }
+                                player.Dispose();
                             }
-                            catch (Exception)
+                            catch (Exception waveEx)
                             {
-                                log.Error("RingingManager Can not play wave file with wave API wave : " + fileName + "\n" + ex);
+                                log.Error("RingingManager Can not play wave file with wave API wave : " + fileName + "\n" + waveEx);
                             }
                         }
                     }
@@ -582,8 +587,9 @@ namespace AlsaVo
         {
             log.Debug("RingingManager PauseRinging Begin");
 
-            // Iterates without privateLock, so it can race with a disposal or playback setup on
-            // another thread.
+            // Under privateLock, as a disposal or playback setup on another thread changes the
+            // sessions.
+            lock (privateLock)
             foreach (var outputDevice in outputDevices.Values)
             {
                 try
@@ -606,6 +612,7 @@ namespace AlsaVo
         {
             log.Debug("RingingManager ResumeRinging Begin");
 
+            lock (privateLock)
             foreach (var outputDevice in outputDevices.Values)
             {
                 try
