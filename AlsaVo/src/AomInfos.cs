@@ -112,7 +112,7 @@ namespace AlsaVo
                 {
 
                     label_items[i].Font = new System.Drawing.Font(NOEManager.fontBold,
-                    (System.Drawing.FontStyle)(NOEManager.getStaticThis().Font.Style | System.Drawing.FontStyle.Bold));
+                    NOEManager.getStaticThis().Font.Style | System.Drawing.FontStyle.Bold);
                     
                 }
                 else
@@ -150,8 +150,7 @@ namespace AlsaVo
         /// </summary>
         public void create_picturebox(byte count_items)
         {
-            PictureBox[] pictureBox_List = new PictureBox[(int)count_items];
-            Picture_items = pictureBox_List;
+            Picture_items = new PictureBox[count_items];
 
             ArrayList.Synchronized(bmp_list);
 
@@ -159,17 +158,17 @@ namespace AlsaVo
             {
                 bmp_list[i] = new ArrayList();
 
-                pictureBox_List[i] = new PictureBox();
+                Picture_items[i] = new PictureBox();
 
-                pictureBox_List[i].Name = "picture" + Convert.ToString(i);
-                pictureBox_List[i].BackColor = Color.Transparent;
+                Picture_items[i].Name = "picture" + Convert.ToString(i);
+                Picture_items[i].BackColor = Color.Transparent;
                 // Boxes start with zero size and stay that way until set_picture_show places them.
-                pictureBox_List[i].SetBounds(0, 0, (0), (0));
+                Picture_items[i].SetBounds(0, 0, 0, 0);
                 
                 AomUserControl.getStaticThis().Controls.AddRange(new System.Windows.Forms.Control[] {
 
-                pictureBox_List[i]});
-                pictureBox_List[i].MouseDown += new MouseEventHandler((AomUserControl.getStaticThis() as Aom_keyboard).myPictureEvent_KeyClick);
+                Picture_items[i]});
+                Picture_items[i].MouseDown += new MouseEventHandler((AomUserControl.getStaticThis() as Aom_keyboard).myPictureEvent_KeyClick);
             }
         }
 
@@ -180,12 +179,12 @@ namespace AlsaVo
 
             // A scaled copy is made, so the caller keeps ownership of bmp.
             Bitmap bmpResult = new Bitmap(bmp,
-            Convert.ToInt32(width_icon),
-            Convert.ToInt32(height_icon));
+            width_icon,
+            height_icon);
 
             Picture_items[index].SetBounds(x, y,
-            Convert.ToInt32(width_icon),
-            Convert.ToInt32(height_icon));
+            width_icon,
+            height_icon);
 
             // The box owns its current image. Disposing the previous one on each refresh keeps GDI
             // handles from piling up.
