@@ -46,7 +46,7 @@ namespace AlsaVo
                             time_str = "";
                             // 12-hour conversion: 0 becomes 12 AM, 12 stays 12 PM, and 13 becomes
                             // 1 PM. For example, h=0 and m=5 gives "12:05 AM".
-                            int new_hour = (int)(NOEManager.date.h > 12 ? NOEManager.date.h - 12 : NOEManager.date.h);
+                            int new_hour = NOEManager.date.h > 12 ? NOEManager.date.h - 12 : NOEManager.date.h;
                             string AM_PM = (NOEManager.date.h >= 12 ? " PM" : " AM");
                             if ((AM_PM.CompareTo(" AM") == 0) && (new_hour == 0)) { new_hour = 12; }
                             // The "a" form has an extra space before the AM/PM text, which already
@@ -60,7 +60,7 @@ namespace AlsaVo
                         {
 
                             time_str = "";
-                            int new_hour = (int)(NOEManager.date.h > 12 ? NOEManager.date.h - 12 : NOEManager.date.h);
+                            int new_hour = NOEManager.date.h > 12 ? NOEManager.date.h - 12 : NOEManager.date.h;
                             string AM_PM = (NOEManager.date.h >= 12 ? " PM" : " AM");
 
                             if ((AM_PM.CompareTo(" AM") == 0) && (new_hour == 0)) { new_hour = 12; }
@@ -111,7 +111,7 @@ namespace AlsaVo
                         }
                         // The background image is drawn 7 px left of the text and 9 px wider than
                         // it, so it covers the text with padding.
-                        NOEGraphics.drawImage(g, NOEGraphics.getImage(picture_name), left_x - 7, (int)absoluteY, (int)tf.Width + 9, (int)AlsaVo.NOEWidget._rowMapType1[1], false);
+                        NOEGraphics.drawImage(g, NOEGraphics.getImage(picture_name), left_x - 7, absoluteY, (int)tf.Width + 9, _rowMapType1[1], false);
 
                         RectangleF rectF = new RectangleF(left_x - DEC_LEFT, 1 + absoluteY + ((absoluteHeight - 6) / 2) - (tf.Height / 2), tf.Width - DEC_RIGHT, tf.Height);
 

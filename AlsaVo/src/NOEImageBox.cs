@@ -113,11 +113,11 @@ namespace AlsaVo
                                 // Centres the image when it is narrower than the widget, otherwise
                                 // aligns it left. Example: width 100, image 40 gives X = absoluteX
                                 // + 50 - 20 = absoluteX + 30.
-                                imageArea.X = (absoluteWidth / 2 > image.Width / 2) ? absoluteX + absoluteWidth / 2 - (int)image.Width / 2 : absoluteX;
+                                imageArea.X = (absoluteWidth / 2 > image.Width / 2) ? absoluteX + absoluteWidth / 2 - image.Width / 2 : absoluteX;
                                 // Centres vertically within the height minus 6 pixels with a
                                 // 1-pixel top offset. Example: height 66, image 20 gives Y = 1 +
                                 // absoluteY + 30 - 10 = absoluteY + 21.
-                                imageArea.Y = (1 + (absoluteHeight - 6) / 2 > image.Height / 2) ? (1 + absoluteY + (absoluteHeight - 6) / 2 - (int)image.Height / 2) : 1 + absoluteY;
+                                imageArea.Y = (1 + (absoluteHeight - 6) / 2 > image.Height / 2) ? (1 + absoluteY + (absoluteHeight - 6) / 2 - image.Height / 2) : 1 + absoluteY;
                                 // Width and height are clipped to the widget so the image never
                                 // draws outside it.
                                 imageArea.Width = (image.Width <= absoluteWidth) ? image.Width : absoluteWidth;
@@ -150,8 +150,8 @@ namespace AlsaVo
                                 image = (Bitmap)pictureBox.Image;
                                 if (image != null)
                                 {
-                                    imageArea.X = (absoluteWidth / 2 > image.Width / 2) ? absoluteX + absoluteWidth / 2 - (int)image.Width / 2 : absoluteX;
-                                    imageArea.Y = (1 + (absoluteHeight - 6) / 2 > image.Height / 2) ? (1 + absoluteY + (absoluteHeight - 6) / 2 - (int)image.Height / 2) : 1 + absoluteY;
+                                    imageArea.X = (absoluteWidth / 2 > image.Width / 2) ? absoluteX + absoluteWidth / 2 - image.Width / 2 : absoluteX;
+                                    imageArea.Y = (1 + (absoluteHeight - 6) / 2 > image.Height / 2) ? (1 + absoluteY + (absoluteHeight - 6) / 2 - image.Height / 2) : 1 + absoluteY;
                                     imageArea.Width = (image.Width <= absoluteWidth) ? image.Width : absoluteWidth;
                                     imageArea.Height = (image.Height <= absoluteHeight) ? image.Height : absoluteHeight;
                                     NOEGraphics.drawImage(g, image, imageArea.X, imageArea.Y, imageArea.Width, imageArea.Height, false);
@@ -164,8 +164,8 @@ namespace AlsaVo
                         }
                         else
                         {
-                            imageArea.X = (absoluteWidth / 2 > image.Width / 2) ? absoluteX + absoluteWidth / 2 - (int)image.Width / 2 : absoluteX;
-                            imageArea.Y = (1 + (absoluteHeight - 6) / 2 > image.Height / 2) ? (1 + absoluteY + (absoluteHeight - 6) / 2 - (int)image.Height / 2) : 1 + absoluteY;
+                            imageArea.X = (absoluteWidth / 2 > image.Width / 2) ? absoluteX + absoluteWidth / 2 - image.Width / 2 : absoluteX;
+                            imageArea.Y = (1 + (absoluteHeight - 6) / 2 > image.Height / 2) ? (1 + absoluteY + (absoluteHeight - 6) / 2 - image.Height / 2) : 1 + absoluteY;
                             imageArea.Width = (image.Width <= absoluteWidth) ? image.Width : absoluteWidth;
                             imageArea.Height = (image.Height <= absoluteHeight) ? image.Height : absoluteHeight;
                             NOEGraphics.drawImage(g, image, imageArea.X, imageArea.Y, imageArea.Width, imageArea.Height, false);
