@@ -89,13 +89,13 @@ namespace AlsaVo
                             case 2:
                                 // Right alignment is measured against a fixed screen width of 320,
                                 // not the widget's own width.
-                                left_x = (int)(320 - tf.Width);
+                                left_x = (int)(NOEScreen.WIDTH - tf.Width);
                                 break;
                         }
                         // Clamps the text inside the 320-wide screen, leaving a margin of 1 on the
                         // left and 2 on the right.
                         if (left_x <= 0) { left_x = 1; }
-                        if ((left_x+tf.Width)>=320) { left_x = (int)(318 - tf.Width); }
+                        if ((left_x+tf.Width)>=NOEScreen.WIDTH) { left_x = (int)(318 - tf.Width); }
                         string picture_name = "homebar";
                         int DEC_LEFT = 0;
                         int DEC_RIGHT = 0;

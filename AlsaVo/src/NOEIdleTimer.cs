@@ -31,7 +31,7 @@ namespace AlsaVo
         {
             // Due time -1 keeps the timer alive but disarmed; restart() replaces it rather than
             // re-arming this one.
-            _timer.Change(-1, -1);
+            _timer.Change(Timeout.Infinite, Timeout.Infinite);
         }
 
         public void restart()
@@ -43,7 +43,7 @@ namespace AlsaVo
             _timer = new System.Threading.Timer(_timerDelegate, //TimerCallBack 
                             null,   //state 
                             _timeInterval, //dueTimer 
-                            -1); //period 
+                            Timeout.Infinite); //period 
         }
 
 
@@ -65,7 +65,7 @@ namespace AlsaVo
             _timer = new System.Threading.Timer(_timerDelegate, //TimerCallBack 
                             null,   //state 
                             _timeInterval, //dueTimer 
-                            -1); //period 
+                            Timeout.Infinite); //period 
         }      
 
     }

@@ -257,7 +257,7 @@ namespace AlsaVo
 
                         // On A4200 systems the tones live in an OXO subfolder of the ringWavFile0
                         // folder, e.g. "C:\\tones\\ring.wav" becomes "C:\\tones\\OXO\\ring.wav".
-                        if (Environment.GetEnvironmentVariable("PBX_TYPE") == "A4200")
+                        if (Environment.GetEnvironmentVariable("PBX_TYPE") == NOEManager.OXO_TYPE)
                         {
                             direstory += "\\OXO\\";
                             isOXO = true;
