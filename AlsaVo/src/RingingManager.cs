@@ -209,10 +209,7 @@ namespace AlsaVo
                 else 
                 {
                     // verify if the file length is greater than 0
-                    FileInfo f = new FileInfo(ringingFileName);
-                    long s = f.Length;
-
-                    if (s == 0)
+                    if (new FileInfo(ringingFileName).Length == 0)
                     {
                         log.Info("RingingManager.PlayRingerOnConfiguredDevices ringingFileName is empty:" + ringingFileName);
                         validWaveFileName = false;
@@ -235,10 +232,7 @@ namespace AlsaVo
                     else
                     {
                         // verify if the file length is greater than 0
-                        FileInfo fi = new FileInfo(ringingFileName);
-                        long si = fi.Length;
-
-                        if (si == 0)
+                        if (new FileInfo(ringingFileName).Length == 0)
                         {
                             validWaveFileName = false;
                         }
@@ -508,7 +502,7 @@ namespace AlsaVo
         public Boolean isRingingInitiated()
         {
             // True while any session is stored, including sessions whose playback failed.
-            return outputDevices.Count > 0 ? true : false;
+            return outputDevices.Count > 0;
         }
 
 
