@@ -244,7 +244,7 @@ namespace AlsaVo
 
                         log.Info("RingingManager.PlayRingerOnConfiguredDevices ringingFileName(ringFileToPlay) is not valid:" + ringingFileName);
                         string ringwavFile0 = iniFile.IniReadValue("INIT", "ringWavFile0");
-                        string direstory = Path.GetDirectoryName(ringwavFile0);
+                        string directory = Path.GetDirectoryName(ringwavFile0);
                         string name = Path.GetFileName(ringwavFile0);
                         Boolean isOXO = false;
     
@@ -253,15 +253,15 @@ namespace AlsaVo
                         // folder, e.g. "C:\\tones\\ring.wav" becomes "C:\\tones\\OXO\\ring.wav".
                         if (Environment.GetEnvironmentVariable("PBX_TYPE") == NOEManager.OXO_TYPE)
                         {
-                            direstory += "\\OXO\\";
+                            directory += "\\OXO\\";
                             isOXO = true;
                         }
                         else
                         {
-                            direstory += "\\";
+                            directory += "\\";
                         }
 
-                        ringwavFile0 = direstory + name;
+                        ringwavFile0 = directory + name;
 
                         if (melodyType == 2)
                         {
@@ -269,16 +269,16 @@ namespace AlsaVo
                         }
                         else
                         {
-                            string VoiceSound2;
+                            string configuredSound;
                             if (melodyType == 1 )
                             {
-                                VoiceSound2 = iniFile.IniReadValue("Ringing", "externalSound");
+                                configuredSound = iniFile.IniReadValue("Ringing", "externalSound");
 
                                 // A value without a backslash is a bare name looked up beside the
                                 // default tone; one with a backslash is used as a full path.
-                                if (!VoiceSound2.Contains("\\"))
+                                if (!configuredSound.Contains("\\"))
                                 {
-                                    ringingFileName = direstory + VoiceSound2;
+                                    ringingFileName = directory + configuredSound;
                                     // if file does not exists try the next folder
                                     if (!File.Exists(ringingFileName))
                                     {
@@ -286,34 +286,34 @@ namespace AlsaVo
                                         // name may sit beside the OXO folder rather than in it.
                                         if(isOXO)
                                         {
-                                            ringingFileName = direstory + "\\..\\" + VoiceSound2;
+                                            ringingFileName = directory + "\\..\\" + configuredSound;
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    ringingFileName = VoiceSound2;
+                                    ringingFileName = configuredSound;
                                 }
                             }
                             else if (melodyType == 0)
                             {
-                                VoiceSound2 = iniFile.IniReadValue("Ringing", "Sound");
+                                configuredSound = iniFile.IniReadValue("Ringing", "Sound");
 
-                                if (!VoiceSound2.Contains("\\"))
+                                if (!configuredSound.Contains("\\"))
                                 {
-                                     ringingFileName = direstory + VoiceSound2;
+                                     ringingFileName = directory + configuredSound;
                                     // if file does not exists try the next folder
                                      if (!File.Exists(ringingFileName))
                                      {
                                          if(isOXO)
                                          {
-                                          ringingFileName = direstory + "\\..\\" + VoiceSound2;
+                                          ringingFileName = directory + "\\..\\" + configuredSound;
                                          }
                                      }
                                 }
                                 else
                                 {
-                                    ringingFileName = VoiceSound2;
+                                    ringingFileName = configuredSound;
                                 }
                             }
 
