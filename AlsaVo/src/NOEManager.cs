@@ -792,23 +792,23 @@ namespace AlsaVo
         /// <summary>
         /// Getting number within a string.
         /// </summary>
-        /// <param name="ch"></param>
+        /// <param name="str"></param>
         /// <returns></returns>
-        private int i_in_a(String ch)
+        private int leadingNumber(String str)
         {
             // This reads digits from the left and skips spaces, stopping at the first other
             // character. For example, " 1 2x3" gives 12, and an empty string gives 0. Under
             // default unchecked arithmetic, a very long digit run wraps around without an
             // exception.
             int i = 0;
-            int temp = 0;
-            for (i = 0; i < ch.Length; i++)
+            int number = 0;
+            for (i = 0; i < str.Length; i++)
             {
-                if (ch[i] != ' ')
+                if (str[i] != ' ')
                 {
-                    if (char.IsDigit(ch, i))
+                    if (char.IsDigit(str, i))
                     {
-                        temp = (temp * 10) + (ch[i] - '0');
+                        number = (number * 10) + (str[i] - '0');
                     }
                     else
                     {
@@ -816,7 +816,7 @@ namespace AlsaVo
                     }
                 }
             }
-            return temp;
+            return number;
         }
 
         private Boolean isLabelNum(String str)
