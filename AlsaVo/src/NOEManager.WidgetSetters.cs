@@ -43,13 +43,13 @@ namespace AlsaVo
                 ((NOEDialogBox)objects[(*item).objectid]).label = get_uni_string((*item).label);
                 // When the label is an external number, the widget shows the mask text and the raw
                 // label is left out of the trace.
-                bool _bPermit = false;
+                bool labelMasked = false;
                 if (isExternalCall(get_uni_string((*item).label)))
                 {
-                    _bPermit = true;
+                    labelMasked = true;
                     ((NOEDialogBox)objects[(*item).objectid]).label = "External Call";
                 }
-                if (!_bPermit)
+                if (!labelMasked)
                 {
                     trace.add_trace("label : " + get_uni_string((*item).label));
                 }
@@ -122,11 +122,11 @@ namespace AlsaVo
                 st = replaceLormevanCaracters(st);
                 ((NOETextBox)objects[(*item).objectid]).label = st;
 
-                // _bPermit records that a number was masked, so the raw label is kept out of the
+                // labelMasked records that a number was masked, so the raw label is kept out of the
                 // trace below.
-                bool _bPermit = false;
+                bool labelMasked = false;
                 String externalCallMask = "External Call";
-                _bPermit = false;
+                labelMasked = false;
                 // The masking test reads st, so a label rebuilt from its two sides keeps the
                 // replacement above.
                 String boxLabel = st.Trim();
@@ -145,7 +145,7 @@ namespace AlsaVo
                     if (isExternalCall(boxLabel.Substring(0, doubleDotPosition).Trim()))
                     {
                         finalString += externalCallMask;
-                        _bPermit = true;
+                        labelMasked = true;
                     }
                     else
                     {
@@ -156,7 +156,7 @@ namespace AlsaVo
                     if (isExternalCall(boxLabel.Substring(doubleDotPosition + 1).Trim()))
                     {
                         finalString += externalCallMask;
-                        _bPermit = true;
+                        labelMasked = true;
                     }
                     else
                     {
@@ -166,7 +166,7 @@ namespace AlsaVo
                 }
                 else if (isExternalCall(get_uni_string((*item).label)))
                 {
-                    _bPermit = true;
+                    labelMasked = true;
                     ((NOETextBox)objects[(*item).objectid]).label = externalCallMask;
                 }
                 ((NOETextBox)objects[(*item).objectid]).mode = (*item).mode;
@@ -183,7 +183,7 @@ namespace AlsaVo
                 trace.add_trace("mode : " + (*item).mode);
                 trace.add_trace("grid : " + (*item).grid);
                 trace.add_trace("visible : " + (*item).visible);
-                if (!_bPermit)
+                if (!labelMasked)
                 {
                     trace.add_trace("Textlabel : " + get_uni_string((*item).label));
                 }

@@ -383,12 +383,12 @@ namespace AlsaVo
                     int colon_offset = first_info_label.IndexOf(":");
                    
                     int length = first_info_label.Length;
-                    bool isOneConLine = false;
+                    bool hasColon = false;
 
 
                     if (colon_offset != -1)
                     {
-                        isOneConLine = true;
+                        hasColon = true;
                     }
 
                     // Masking is done only when the INI key INIT/maskExternalCallNumber reads
@@ -404,7 +404,7 @@ namespace AlsaVo
                             // label as it is.
                             if (length != 0)
                             {
-                                if (isOneConLine == true)
+                                if (hasColon == true)
                                 {
                                     // Each side of the colon is tested on its own. A side that
                                     // isExternalCall accepts is replaced by "External Call", and
