@@ -549,9 +549,9 @@ namespace AlsaVo
             {
                 if ((UInt16)obj.objectid == NOEManager.OXO_LISTBOX_OBJID && (UInt16)obj.anchorid == NOEManager.OXO_LISTBOX_ANCHORID && obj.count > LISTBOX_ITEM_COUNT){
                   
-                        // SpaceCount counts the items whose text after the last colon passes
+                        // numericLabelCount counts the items whose text after the last colon passes
                         // isLabelNum.
-                        int SpaceCount = 0;
+                        int numericLabelCount = 0;
                         for (int j = 0; j < obj.count; j++)
                         {
                             if (((obj.items[j] as NOEListBox.ListBoxItem).label != null) && ((obj.items[j] as NOEListBox.ListBoxItem).label != ""))
@@ -562,7 +562,7 @@ namespace AlsaVo
                                 {
                                     String value = lab.Substring(num_index + 1);
                                     if (value != null && isLabelNum(value))
-                                        SpaceCount++;
+                                        numericLabelCount++;
                                 }
                             }
                         }
@@ -578,7 +578,7 @@ namespace AlsaVo
                         }
                         // Only when at least LISTBOX_ITEM_COUNT+1 labels end in a numeric part is
                         // the list treated as the counter screen.
-                        if (SpaceCount >= (LISTBOX_ITEM_COUNT + 1)) // this is a real listBox! It has 1.empty item | 2.No waiting messages | 3.missed call | 4.vm count | 5.im count
+                        if (numericLabelCount >= (LISTBOX_ITEM_COUNT + 1)) // this is a real listBox! It has 1.empty item | 2.No waiting messages | 3.missed call | 4.vm count | 5.im count
                         {
                             // In this layout the order is: k holds missed calls, k+1 holds IM and
                             // k+2 holds VM. The value is the text after the last colon, so
@@ -701,12 +701,12 @@ namespace AlsaVo
                         String strlist = (obj.items[0] as NOEListBox.ListBoxItem).label;
                         if (strlist != null && strlist.Length != 0)
                         {
-                            int index;
+                            int value;
                             string[] labels = strlist.Split(' ');
                             string label = labels[0];
-                            if (int.TryParse(label, out index))
+                            if (int.TryParse(label, out value))
                             {
-                                im_number = index;
+                                im_number = value;
                             }
 
                             else
@@ -721,12 +721,12 @@ namespace AlsaVo
                         strlist = (obj.items[1] as NOEListBox.ListBoxItem).label;
                         if (strlist != null && strlist.Length != 0)
                         {
-                            int index;
+                            int value;
                             string[] labels = strlist.Split(' ');
                             string label = labels[0];
-                            if (int.TryParse(label, out index))
+                            if (int.TryParse(label, out value))
                             {
-                                missed_calls_number =  index;
+                                missed_calls_number = value;
                             }
 
                             else
@@ -741,17 +741,17 @@ namespace AlsaVo
                         // In this layout item 0 and item 1 are added together to give IM, and item
                         // 3 gives missed calls. Item 2 is not read.
                         String strlist = (obj.items[0] as NOEListBox.ListBoxItem).label;
-                        int spaceCount = 0;
+                        int newmessagenumber = 0;
                         int oldmessagenumber = 0;
                         bool isval_set = false;
                         // An item's value is used only if isLabelNum accepts the label and
                         // int.TryParse accepts it.
                         if (strlist != null && strlist.Length != 0 && isLabelNum(strlist))
                         {
-                            int index;
-                            if (int.TryParse(strlist, out index))
+                            int value;
+                            if (int.TryParse(strlist, out value))
                             {
-                                oldmessagenumber = index;
+                                oldmessagenumber = value;
                                 isval_set = true;
                             }
                         }
@@ -760,10 +760,10 @@ namespace AlsaVo
                         strlist = (obj.items[1] as NOEListBox.ListBoxItem).label;
                         if (strlist != null && strlist.Length != 0 && isLabelNum(strlist))
                         {
-                            int index;
-                            if (int.TryParse(strlist, out index))
+                            int value;
+                            if (int.TryParse(strlist, out value))
                             {
-                                spaceCount = index;
+                                newmessagenumber = value;
                                 isval_set = true;
                             }
                         }
@@ -772,16 +772,16 @@ namespace AlsaVo
                         // neither parsed, the earlier IM value is kept.
                         if (isval_set == true)
                         {
-                        im_number = spaceCount + oldmessagenumber;
+                        im_number = newmessagenumber + oldmessagenumber;
                     }
 
                         strlist = (obj.items[3] as NOEListBox.ListBoxItem).label;
                         if (strlist != null && strlist.Length != 0 && isLabelNum(strlist))
                         {
-                            int index;
-                            if (int.TryParse(strlist, out index))
+                            int value;
+                            if (int.TryParse(strlist, out value))
                             {
-                                missed_calls_number = index;
+                                missed_calls_number = value;
                             }
                         }
                         trace.add_trace("5==>get_differentCounters after: missed_calls_number = " + missed_calls_number + " im_number = " + im_number + " vm_number = " + vm_number);
