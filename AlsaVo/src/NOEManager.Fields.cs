@@ -51,7 +51,7 @@ namespace AlsaVo
         public const ushort OXE_CALLER_TEL_IT_ID_MAX = 0x3AF0;
         public const ushort OXO_CALLER_OBJID = 0x1820;
         public const ushort OXO_INITIAL_CALLER_OBJID = 0x1830;
-        public const ushort OX0_SUPERVISION_OBJID = 0x1840;
+        public const ushort OXO_SUPERVISION_OBJID = 0x1840;
         public const ushort OXO_DIALOGBOX_CALLER_OBJID = 0x1850;
         public const ushort OXO_CALLER_TEL_IT_ID_MIN = 0x1A00;
         public const ushort OXO_CALLER_TEL_IT_ID_MAX = 0x1AF0;

@@ -826,7 +826,7 @@ namespace AlsaVo {
                                 {
                                     callerNumber = get_uni_string(c_textbox->label);
                                 }
-                                else if(id == OX0_SUPERVISION_OBJID)
+                                else if(id == OXO_SUPERVISION_OBJID)
                                 {
                                     try
                                     {
@@ -1339,17 +1339,17 @@ namespace AlsaVo {
                     case 1113:
                         {
                             IntPtr res = msg.LParam;
-                            C_leds_t* leds = (C_leds_t*)res.ToPointer();
-                            set_leds(leds);
-                            trace.add_trace("object "+leds->objectid+" properties set");
+                            C_leds_t* c_leds = (C_leds_t*)res.ToPointer();
+                            set_leds(c_leds);
+                            trace.add_trace("object "+c_leds->objectid+" properties set");
                             break;
                         }
                     case 1114:
                         {
                             IntPtr res = msg.LParam;
-                            C_AOMV_t* aomv = (C_AOMV_t*)res.ToPointer();
-                            set_aomv(aomv);
-                            trace.add_trace("object "+aomv->objectid+" properties set");
+                            C_AOMV_t* c_aomv = (C_AOMV_t*)res.ToPointer();
+                            set_aomv(c_aomv);
+                            trace.add_trace("object "+c_aomv->objectid+" properties set");
                             break;
                         }
 
