@@ -54,7 +54,7 @@ namespace AlsaVo
                     trace.add_trace("label : " + get_uni_string((*item).label));
                 }
 
-                ((NOEDialogBox)objects[(*item).objectid]).timeout = (uint)(*item).timeout;
+                ((NOEDialogBox)objects[(*item).objectid]).timeout = (*item).timeout;
                 ((NOEDialogBox)objects[(*item).objectid]).visible = (*item).visible;
                 trace.add_trace("visible : " + (*item).visible);
                 ((NOEDialogBox)objects[(*item).objectid]).icon = (*item).icon;
@@ -313,7 +313,7 @@ namespace AlsaVo
                 }
                 else
                 {
-                    ((NOESliderBox)objects[(*item).objectid]).value = (uint)(*item).value;
+                    ((NOESliderBox)objects[(*item).objectid]).value = (*item).value;
                 }
                 ((NOESliderBox)objects[(*item).objectid]).incdec = (*item).incdec;
                 ((NOESliderBox)objects[(*item).objectid]).min = 1;
@@ -572,7 +572,7 @@ namespace AlsaVo
                 ((NOEPopupBox)objects[(*item).objectid]).cycling_time = (*item).cycling_time;
                 ((NOEPopupBox)objects[(*item).objectid]).modal = (*item).modal;
                 ((NOEPopupBox)objects[(*item).objectid]).mode = (*item).mode;
-                ((NOEPopupBox)objects[(*item).objectid]).timeout = (uint)(*item).timeout;
+                ((NOEPopupBox)objects[(*item).objectid]).timeout = (*item).timeout;
                 ((NOEPopupBox)objects[(*item).objectid]).border = (*item).border;
                 ((NOEPopupBox)objects[(*item).objectid]).visible = (*item).visible;
                 if (blind_option)

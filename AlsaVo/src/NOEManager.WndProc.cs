@@ -120,7 +120,7 @@ namespace AlsaVo {
                     case 1202:
                         {
                             // Only the low byte of WParam is kept as the ring value.
-                            byte ring = (byte)(IntPtr)msg.WParam;
+                            byte ring = (byte)msg.WParam;
                             log.Info("UA_RING_ON_OFF ring:" + ring);
                             break;
                         }
@@ -766,7 +766,7 @@ namespace AlsaVo {
                             }
                             addObject(new NOEDialogBox(c_dialogbox->objectid,c_dialogbox->anchorid));
                             trace.add_trace("created a dialogbox");
-                            (objects[c_dialogbox->objectid] as NOEDialogBox).createcontext = (Byte)(IntPtr)msg.WParam;
+                            (objects[c_dialogbox->objectid] as NOEDialogBox).createcontext = (Byte)msg.WParam;
                             set_dialogbox(c_dialogbox);
                             trace.add_trace("object "+c_dialogbox->objectid+" created");
                         }
@@ -1398,7 +1398,7 @@ namespace AlsaVo {
                             if (objects.Contains(c_timerbox->anchorid))
                             {
                                 addObject(new NOETimerBox(c_timerbox->objectid,c_timerbox->anchorid));
-                                (objects[c_timerbox->objectid] as NOETimerBox).createcontext = (Byte)(IntPtr)msg.WParam;
+                                (objects[c_timerbox->objectid] as NOETimerBox).createcontext = (Byte)msg.WParam;
                                 set_timerbox(c_timerbox);
                                 trace.add_trace("object "+c_timerbox->objectid+" created");
                             }

@@ -265,7 +265,7 @@ namespace AlsaVo
             trace.add_trace("objectid: " + item->objectid);
             trace.add_trace("anchorid: " + item->anchorid);
                 //If object that is being created exist, you should update or just fill itemsdate  the existing object.
-			if (Convert.ToBoolean(objects.Contains(item->objectid)) == false) {
+			if (objects.Contains(item->objectid) == false) {
                 return;
             }
                 // Set border type for existing object.
@@ -547,7 +547,7 @@ namespace AlsaVo
             // layouts.
             if (Environment.GetEnvironmentVariable("PBX_TYPE") == NOEManager.OXO_TYPE)
             {
-                if ((UInt16)obj.objectid == NOEManager.OXO_LISTBOX_OBJID && (UInt16)obj.anchorid == NOEManager.OXO_LISTBOX_ANCHORID && obj.count > LISTBOX_ITEM_COUNT){
+                if (obj.objectid == OXO_LISTBOX_OBJID && obj.anchorid == OXO_LISTBOX_ANCHORID && obj.count > LISTBOX_ITEM_COUNT){
                   
                         // numericLabelCount counts the items whose text after the last colon passes
                         // isLabelNum.
@@ -623,7 +623,7 @@ namespace AlsaVo
 
                 }
 
-                else if (((UInt16)obj.objectid == NOEManager.OXO_1080_LISTBOX_OBJID && (UInt16)obj.anchorid == NOEManager.OXO_1080_LISTBOX_ANCHORID && obj.count > LISTBOX_ITEM_COUNT + 2))
+                else if ((obj.objectid == OXO_1080_LISTBOX_OBJID && obj.anchorid == OXO_1080_LISTBOX_ANCHORID && obj.count > LISTBOX_ITEM_COUNT + 2))
                 {
 
                         // Only the first LISTBOX_ITEM_COUNT+2 items are scanned. An item counts
@@ -696,7 +696,7 @@ namespace AlsaVo
                 
                 // In the OXE layouts the count is the first space-separated word of the label
                 // rather than the text after a colon. For example, "4 new" gives 4.
-                if ((UInt16)obj.objectid == NOEManager.OXE_LISTBOX_OBJID && (UInt16)obj.anchorid == NOEManager.OXE_LISTBOX_ANCHORID && obj.count > LISTBOX_ITEM_COUNT)
+                if (obj.objectid == OXE_LISTBOX_OBJID && obj.anchorid == OXE_LISTBOX_ANCHORID && obj.count > LISTBOX_ITEM_COUNT)
                 {
                         String strlist = (obj.items[0] as NOEListBox.ListBoxItem).label;
                         if (strlist != null && strlist.Length != 0)
@@ -736,7 +736,7 @@ namespace AlsaVo
                         }
                         trace.add_trace("4==>get_differentCounters after: missed_calls_number = " + missed_calls_number + " im_number = " + im_number + " vm_number = " + vm_number);
                  }
-                else if ((UInt16)obj.objectid == NOEManager.OXE_2F50_LISTBOX_OBJID && (UInt16)obj.anchorid == NOEManager.OXE_2F50_LISTBOX_ANCHORID && obj.count > LISTBOX_ITEM_COUNT)
+                else if (obj.objectid == OXE_2F50_LISTBOX_OBJID && obj.anchorid == OXE_2F50_LISTBOX_ANCHORID && obj.count > LISTBOX_ITEM_COUNT)
                 {
                         // In this layout item 0 and item 1 are added together to give IM, and item
                         // 3 gives missed calls. Item 2 is not read.
@@ -1034,7 +1034,7 @@ namespace AlsaVo
             trace.add_trace("objectid: " + item->objectid);
             trace.add_trace("anchorid: " + item->anchorid);
                 //If object that is being created exist, you should update or just fill itemsdate  the existing object.
-			if (Convert.ToBoolean(objects.Contains(item->objectid)) == false) {
+			if (objects.Contains(item->objectid) == false) {
                 return;
             }
                 // Set border type for existing object.
