@@ -126,7 +126,6 @@ namespace AlsaVo
                 // trace below.
                 bool labelMasked = false;
                 String externalCallMask = "External Call";
-                labelMasked = false;
                 // The masking test reads st, so a label rebuilt from its two sides keeps the
                 // replacement above.
                 String boxLabel = st.Trim();

@@ -156,7 +156,6 @@ namespace AlsaVo {
                         {
                             log.Info("received a RING");
                             currentCallType = 1;
-                            byte[] bRinFile = System.Text.Encoding.UTF8.GetBytes("ring.wav"+'\0');
                             // WParam is the melody type: 0 Ringing/Sound, 1 Ringing/externalSound, 2 the default file.
                             RingingManager.Instance().melodyType = (int)msg.WParam;
                             RingingManager.Instance().PlayRingerOnConfiguredDevices();
@@ -813,7 +812,6 @@ namespace AlsaVo {
                             if (System.Environment.GetEnvironmentVariable("PBX_TYPE") == OXO_TYPE)
                             {
                                 UInt16 id = c_textbox->objectid;
-                               get_uni_string(c_textbox->label);
                             
                                 if ( id == OXO_CALLER_OBJID)
                                 {

@@ -482,7 +482,6 @@ namespace AlsaVo
                         trace.add_trace("item " + j);
                         trace.add_trace("     label : " + get_uni_string_listbox(it[j].label));
                     }
-                    string f = get_uni_string(it[j].label);
                     trace.add_trace("     value : " + get_uni_string(it[j].value));
                     trace.add_trace("     icon : " + it[j].icon);
                     trace.add_trace("     ownership : " + it[j].ownership);
