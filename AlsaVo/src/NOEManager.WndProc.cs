@@ -199,7 +199,7 @@ namespace AlsaVo {
                           
                             cs.visible = true;
                             ps.visible = false;
-                            context.ownership = (Byte)1;
+                            context.ownership = NOEContext.CS;
                             isConnected = false;
                             // The attempt counter is cleared so the next Connecting message starts
                             // counting again from one.
@@ -228,7 +228,7 @@ namespace AlsaVo {
                           
                             cs.visible = true;
                             ps.visible = false;
-                            context.ownership = (Byte)1;
+                            context.ownership = NOEContext.CS;
                             connectionCounterAttemps = 0;
                             isConnected = false;
                             
@@ -329,7 +329,7 @@ namespace AlsaVo {
                           
                             cs.visible = true;
                             ps.visible = false;
-                            context.ownership = (Byte)1;
+                            context.ownership = NOEContext.CS;
                             connectionCounterAttemps = 0;
                             isConnected = false;
                             

@@ -397,7 +397,7 @@ namespace AlsaVo
                     // label.
                     if (ini.IniReadValue("INIT", "maskExternalCallNumber") == "1")
                     {
-                      if (item->objectid == 12112 || item->objectid == 12608 || item->objectid == 14656)
+                      if (item->objectid == OXE_2F50_LISTBOX_OBJID || item->objectid == 12608 || item->objectid == 14656)
 
                         {
                             // An empty trimmed label skips masking and inserts the untrimmed raw
