@@ -131,35 +131,35 @@ namespace AlsaVo
                 String boxLabel = st.Trim();
                 // IndexOf finds the first colon only, so any later colons stay in the right-hand
                 // part.
-                int doubleDotPosition = boxLabel.IndexOf(":");
+                int colonPosition = boxLabel.IndexOf(":");
                 int boxLabelLen = boxLabel.Length;
                 // Splitting on ':' runs only when masking is switched on in the settings file, the
                 // label is not empty, it holds a colon and the object is one of the caller-name
                 // boxes. Each side of the first colon is then checked and masked on its own. For
                 // example "Alice : 0123456789" becomes "Alice : External Call" if only the right
                 // side counts as external.
-                if ((ini.IniReadValue("INIT", "maskExternalCallNumber").Equals("1")) && (boxLabelLen!=0) && (doubleDotPosition >= 0 ) && ((*item).objectid == OXE_CALLER_NAME_OBJID  || ((*item).objectid == 14640 && (*item).anchorid == 14608)))                 
+                if ((ini.IniReadValue("INIT", "maskExternalCallNumber").Equals("1")) && (boxLabelLen!=0) && (colonPosition >= 0 ) && ((*item).objectid == OXE_CALLER_NAME_OBJID  || ((*item).objectid == 14640 && (*item).anchorid == 14608)))                 
                 {
                     String finalString = "";
-                    if (isExternalCall(boxLabel.Substring(0, doubleDotPosition).Trim()))
+                    if (isExternalCall(boxLabel.Substring(0, colonPosition).Trim()))
                     {
                         finalString += externalCallMask;
                         labelMasked = true;
                     }
                     else
                     {
-                        finalString += boxLabel.Substring(0, doubleDotPosition);
+                        finalString += boxLabel.Substring(0, colonPosition);
                     }
 
                     finalString += " : ";
-                    if (isExternalCall(boxLabel.Substring(doubleDotPosition + 1).Trim()))
+                    if (isExternalCall(boxLabel.Substring(colonPosition + 1).Trim()))
                     {
                         finalString += externalCallMask;
                         labelMasked = true;
                     }
                     else
                     {
-                        finalString += boxLabel.Substring(doubleDotPosition + 1);
+                        finalString += boxLabel.Substring(colonPosition + 1);
                     }
                     ((NOETextBox)objects[(*item).objectid]).label = finalString;
                 }
