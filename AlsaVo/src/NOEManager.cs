@@ -265,7 +265,7 @@ namespace AlsaVo
             trace.add_trace("objectid: " + item->objectid);
             trace.add_trace("anchorid: " + item->anchorid);
                 //If object that is being created exist, you should update or just fill itemsdate  the existing object.
-			if (Convert.ToBoolean(objects.Contains(item->objectid)) == false) {
+			if (objects.Contains(item->objectid) == false) {
                 return;
             }
                 // Set border type for existing object.
@@ -383,12 +383,12 @@ namespace AlsaVo
                     int colon_offset = first_info_label.IndexOf(":");
                    
                     int length = first_info_label.Length;
-                    bool isOneConLine = false;
+                    bool hasColon = false;
 
 
                     if (colon_offset != -1)
                     {
-                        isOneConLine = true;
+                        hasColon = true;
                     }
 
                     // Masking is done only when the INI key INIT/maskExternalCallNumber reads
@@ -397,14 +397,14 @@ namespace AlsaVo
                     // label.
                     if (ini.IniReadValue("INIT", "maskExternalCallNumber") == "1")
                     {
-                      if (item->objectid == 12112 || item->objectid == 12608 || item->objectid == 14656)
+                      if (item->objectid == OXE_2F50_LISTBOX_OBJID || item->objectid == 12608 || item->objectid == 14656)
 
                         {
                             // An empty trimmed label skips masking and inserts the untrimmed raw
                             // label as it is.
                             if (length != 0)
                             {
-                                if (isOneConLine == true)
+                                if (hasColon == true)
                                 {
                                     // Each side of the colon is tested on its own. A side that
                                     // isExternalCall accepts is replaced by "External Call", and
@@ -482,7 +482,6 @@ namespace AlsaVo
                         trace.add_trace("item " + j);
                         trace.add_trace("     label : " + get_uni_string_listbox(it[j].label));
                     }
-                    string f = get_uni_string(it[j].label);
                     trace.add_trace("     value : " + get_uni_string(it[j].value));
                     trace.add_trace("     icon : " + it[j].icon);
                     trace.add_trace("     ownership : " + it[j].ownership);
@@ -547,11 +546,11 @@ namespace AlsaVo
             // layouts.
             if (Environment.GetEnvironmentVariable("PBX_TYPE") == NOEManager.OXO_TYPE)
             {
-                if ((UInt16)obj.objectid == NOEManager.OXO_LISTBOX_OBJID && (UInt16)obj.anchorid == NOEManager.OXO_LISTBOX_ANCHORID && obj.count > LISTBOX_ITEM_COUNT){
+                if (obj.objectid == OXO_LISTBOX_OBJID && obj.anchorid == OXO_LISTBOX_ANCHORID && obj.count > LISTBOX_ITEM_COUNT){
                   
-                        // SpaceCount counts the items whose text after the last colon passes
+                        // numericLabelCount counts the items whose text after the last colon passes
                         // isLabelNum.
-                        int SpaceCount = 0;
+                        int numericLabelCount = 0;
                         for (int j = 0; j < obj.count; j++)
                         {
                             if (((obj.items[j] as NOEListBox.ListBoxItem).label != null) && ((obj.items[j] as NOEListBox.ListBoxItem).label != ""))
@@ -562,7 +561,7 @@ namespace AlsaVo
                                 {
                                     String value = lab.Substring(num_index + 1);
                                     if (value != null && isLabelNum(value))
-                                        SpaceCount++;
+                                        numericLabelCount++;
                                 }
                             }
                         }
@@ -578,7 +577,7 @@ namespace AlsaVo
                         }
                         // Only when at least LISTBOX_ITEM_COUNT+1 labels end in a numeric part is
                         // the list treated as the counter screen.
-                        if (SpaceCount >= (LISTBOX_ITEM_COUNT + 1)) // this is a real listBox! It has 1.empty item | 2.No waiting messages | 3.missed call | 4.vm count | 5.im count
+                        if (numericLabelCount >= (LISTBOX_ITEM_COUNT + 1)) // this is a real listBox! It has 1.empty item | 2.No waiting messages | 3.missed call | 4.vm count | 5.im count
                         {
                             // In this layout the order is: k holds missed calls, k+1 holds IM and
                             // k+2 holds VM. The value is the text after the last colon, so
@@ -623,7 +622,7 @@ namespace AlsaVo
 
                 }
 
-                else if (((UInt16)obj.objectid == NOEManager.OXO_1080_LISTBOX_OBJID && (UInt16)obj.anchorid == NOEManager.OXO_1080_LISTBOX_ANCHORID && obj.count > LISTBOX_ITEM_COUNT + 2))
+                else if ((obj.objectid == OXO_1080_LISTBOX_OBJID && obj.anchorid == OXO_1080_LISTBOX_ANCHORID && obj.count > LISTBOX_ITEM_COUNT + 2))
                 {
 
                         // Only the first LISTBOX_ITEM_COUNT+2 items are scanned. An item counts
@@ -696,17 +695,17 @@ namespace AlsaVo
                 
                 // In the OXE layouts the count is the first space-separated word of the label
                 // rather than the text after a colon. For example, "4 new" gives 4.
-                if ((UInt16)obj.objectid == NOEManager.OXE_LISTBOX_OBJID && (UInt16)obj.anchorid == NOEManager.OXE_LISTBOX_ANCHORID && obj.count > LISTBOX_ITEM_COUNT)
+                if (obj.objectid == OXE_LISTBOX_OBJID && obj.anchorid == OXE_LISTBOX_ANCHORID && obj.count > LISTBOX_ITEM_COUNT)
                 {
                         String strlist = (obj.items[0] as NOEListBox.ListBoxItem).label;
                         if (strlist != null && strlist.Length != 0)
                         {
-                            int index;
+                            int value;
                             string[] labels = strlist.Split(' ');
                             string label = labels[0];
-                            if (int.TryParse(label, out index))
+                            if (int.TryParse(label, out value))
                             {
-                                im_number = index;
+                                im_number = value;
                             }
 
                             else
@@ -721,12 +720,12 @@ namespace AlsaVo
                         strlist = (obj.items[1] as NOEListBox.ListBoxItem).label;
                         if (strlist != null && strlist.Length != 0)
                         {
-                            int index;
+                            int value;
                             string[] labels = strlist.Split(' ');
                             string label = labels[0];
-                            if (int.TryParse(label, out index))
+                            if (int.TryParse(label, out value))
                             {
-                                missed_calls_number =  index;
+                                missed_calls_number = value;
                             }
 
                             else
@@ -736,22 +735,22 @@ namespace AlsaVo
                         }
                         trace.add_trace("4==>get_differentCounters after: missed_calls_number = " + missed_calls_number + " im_number = " + im_number + " vm_number = " + vm_number);
                  }
-                else if ((UInt16)obj.objectid == NOEManager.OXE_2F50_LISTBOX_OBJID && (UInt16)obj.anchorid == NOEManager.OXE_2F50_LISTBOX_ANCHORID && obj.count > LISTBOX_ITEM_COUNT)
+                else if (obj.objectid == OXE_2F50_LISTBOX_OBJID && obj.anchorid == OXE_2F50_LISTBOX_ANCHORID && obj.count > LISTBOX_ITEM_COUNT)
                 {
                         // In this layout item 0 and item 1 are added together to give IM, and item
                         // 3 gives missed calls. Item 2 is not read.
                         String strlist = (obj.items[0] as NOEListBox.ListBoxItem).label;
-                        int spaceCount = 0;
+                        int newmessagenumber = 0;
                         int oldmessagenumber = 0;
                         bool isval_set = false;
                         // An item's value is used only if isLabelNum accepts the label and
                         // int.TryParse accepts it.
                         if (strlist != null && strlist.Length != 0 && isLabelNum(strlist))
                         {
-                            int index;
-                            if (int.TryParse(strlist, out index))
+                            int value;
+                            if (int.TryParse(strlist, out value))
                             {
-                                oldmessagenumber = index;
+                                oldmessagenumber = value;
                                 isval_set = true;
                             }
                         }
@@ -760,10 +759,10 @@ namespace AlsaVo
                         strlist = (obj.items[1] as NOEListBox.ListBoxItem).label;
                         if (strlist != null && strlist.Length != 0 && isLabelNum(strlist))
                         {
-                            int index;
-                            if (int.TryParse(strlist, out index))
+                            int value;
+                            if (int.TryParse(strlist, out value))
                             {
-                                spaceCount = index;
+                                newmessagenumber = value;
                                 isval_set = true;
                             }
                         }
@@ -772,16 +771,16 @@ namespace AlsaVo
                         // neither parsed, the earlier IM value is kept.
                         if (isval_set == true)
                         {
-                        im_number = spaceCount + oldmessagenumber;
+                        im_number = newmessagenumber + oldmessagenumber;
                     }
 
                         strlist = (obj.items[3] as NOEListBox.ListBoxItem).label;
                         if (strlist != null && strlist.Length != 0 && isLabelNum(strlist))
                         {
-                            int index;
-                            if (int.TryParse(strlist, out index))
+                            int value;
+                            if (int.TryParse(strlist, out value))
                             {
-                                missed_calls_number = index;
+                                missed_calls_number = value;
                             }
                         }
                         trace.add_trace("5==>get_differentCounters after: missed_calls_number = " + missed_calls_number + " im_number = " + im_number + " vm_number = " + vm_number);
@@ -792,23 +791,23 @@ namespace AlsaVo
         /// <summary>
         /// Getting number within a string.
         /// </summary>
-        /// <param name="ch"></param>
+        /// <param name="str"></param>
         /// <returns></returns>
-        private int i_in_a(String ch)
+        private int leadingNumber(String str)
         {
             // This reads digits from the left and skips spaces, stopping at the first other
             // character. For example, " 1 2x3" gives 12, and an empty string gives 0. Under
             // default unchecked arithmetic, a very long digit run wraps around without an
             // exception.
             int i = 0;
-            int temp = 0;
-            for (i = 0; i < ch.Length; i++)
+            int number = 0;
+            for (i = 0; i < str.Length; i++)
             {
-                if (ch[i] != ' ')
+                if (str[i] != ' ')
                 {
-                    if (char.IsDigit(ch, i))
+                    if (char.IsDigit(str, i))
                     {
-                        temp = (temp * 10) + (ch[i] - '0');
+                        number = (number * 10) + (str[i] - '0');
                     }
                     else
                     {
@@ -816,7 +815,7 @@ namespace AlsaVo
                     }
                 }
             }
-            return temp;
+            return number;
         }
 
         private Boolean isLabelNum(String str)
@@ -1034,7 +1033,7 @@ namespace AlsaVo
             trace.add_trace("objectid: " + item->objectid);
             trace.add_trace("anchorid: " + item->anchorid);
                 //If object that is being created exist, you should update or just fill itemsdate  the existing object.
-			if (Convert.ToBoolean(objects.Contains(item->objectid)) == false) {
+			if (objects.Contains(item->objectid) == false) {
                 return;
             }
                 // Set border type for existing object.

@@ -120,7 +120,7 @@ namespace AlsaVo {
                     case 1202:
                         {
                             // Only the low byte of WParam is kept as the ring value.
-                            byte ring = (byte)(IntPtr)msg.WParam;
+                            byte ring = (byte)msg.WParam;
                             log.Info("UA_RING_ON_OFF ring:" + ring);
                             break;
                         }
@@ -156,7 +156,6 @@ namespace AlsaVo {
                         {
                             log.Info("received a RING");
                             currentCallType = 1;
-                            byte[] bRinFile = System.Text.Encoding.UTF8.GetBytes("ring.wav"+'\0');
                             // WParam is the melody type: 0 Ringing/Sound, 1 Ringing/externalSound, 2 the default file.
                             RingingManager.Instance().melodyType = (int)msg.WParam;
                             RingingManager.Instance().PlayRingerOnConfiguredDevices();
@@ -200,7 +199,7 @@ namespace AlsaVo {
                           
                             cs.visible = true;
                             ps.visible = false;
-                            context.ownership = (Byte)1;
+                            context.ownership = NOEContext.CS;
                             isConnected = false;
                             // The attempt counter is cleared so the next Connecting message starts
                             // counting again from one.
@@ -229,7 +228,7 @@ namespace AlsaVo {
                           
                             cs.visible = true;
                             ps.visible = false;
-                            context.ownership = (Byte)1;
+                            context.ownership = NOEContext.CS;
                             connectionCounterAttemps = 0;
                             isConnected = false;
                             
@@ -330,7 +329,7 @@ namespace AlsaVo {
                           
                             cs.visible = true;
                             ps.visible = false;
-                            context.ownership = (Byte)1;
+                            context.ownership = NOEContext.CS;
                             connectionCounterAttemps = 0;
                             isConnected = false;
                             
@@ -766,7 +765,7 @@ namespace AlsaVo {
                             }
                             addObject(new NOEDialogBox(c_dialogbox->objectid,c_dialogbox->anchorid));
                             trace.add_trace("created a dialogbox");
-                            (objects[c_dialogbox->objectid] as NOEDialogBox).createcontext = (Byte)(IntPtr)msg.WParam;
+                            (objects[c_dialogbox->objectid] as NOEDialogBox).createcontext = (Byte)msg.WParam;
                             set_dialogbox(c_dialogbox);
                             trace.add_trace("object "+c_dialogbox->objectid+" created");
                         }
@@ -813,7 +812,6 @@ namespace AlsaVo {
                             if (System.Environment.GetEnvironmentVariable("PBX_TYPE") == OXO_TYPE)
                             {
                                 UInt16 id = c_textbox->objectid;
-                               get_uni_string(c_textbox->label);
                             
                                 if ( id == OXO_CALLER_OBJID)
                                 {
@@ -826,7 +824,7 @@ namespace AlsaVo {
                                 {
                                     callerNumber = get_uni_string(c_textbox->label);
                                 }
-                                else if(id == OX0_SUPERVISION_OBJID)
+                                else if(id == OXO_SUPERVISION_OBJID)
                                 {
                                     try
                                     {
@@ -1339,17 +1337,17 @@ namespace AlsaVo {
                     case 1113:
                         {
                             IntPtr res = msg.LParam;
-                            C_leds_t* leds = (C_leds_t*)res.ToPointer();
-                            set_leds(leds);
-                            trace.add_trace("object "+leds->objectid+" properties set");
+                            C_leds_t* c_leds = (C_leds_t*)res.ToPointer();
+                            set_leds(c_leds);
+                            trace.add_trace("object "+c_leds->objectid+" properties set");
                             break;
                         }
                     case 1114:
                         {
                             IntPtr res = msg.LParam;
-                            C_AOMV_t* aomv = (C_AOMV_t*)res.ToPointer();
-                            set_aomv(aomv);
-                            trace.add_trace("object "+aomv->objectid+" properties set");
+                            C_AOMV_t* c_aomv = (C_AOMV_t*)res.ToPointer();
+                            set_aomv(c_aomv);
+                            trace.add_trace("object "+c_aomv->objectid+" properties set");
                             break;
                         }
 
@@ -1398,7 +1396,7 @@ namespace AlsaVo {
                             if (objects.Contains(c_timerbox->anchorid))
                             {
                                 addObject(new NOETimerBox(c_timerbox->objectid,c_timerbox->anchorid));
-                                (objects[c_timerbox->objectid] as NOETimerBox).createcontext = (Byte)(IntPtr)msg.WParam;
+                                (objects[c_timerbox->objectid] as NOETimerBox).createcontext = (Byte)msg.WParam;
                                 set_timerbox(c_timerbox);
                                 trace.add_trace("object "+c_timerbox->objectid+" created");
                             }

@@ -43,18 +43,18 @@ namespace AlsaVo
                 ((NOEDialogBox)objects[(*item).objectid]).label = get_uni_string((*item).label);
                 // When the label is an external number, the widget shows the mask text and the raw
                 // label is left out of the trace.
-                bool _bPermit = false;
+                bool labelMasked = false;
                 if (isExternalCall(get_uni_string((*item).label)))
                 {
-                    _bPermit = true;
+                    labelMasked = true;
                     ((NOEDialogBox)objects[(*item).objectid]).label = "External Call";
                 }
-                if (!_bPermit)
+                if (!labelMasked)
                 {
                     trace.add_trace("label : " + get_uni_string((*item).label));
                 }
 
-                ((NOEDialogBox)objects[(*item).objectid]).timeout = (uint)(*item).timeout;
+                ((NOEDialogBox)objects[(*item).objectid]).timeout = (*item).timeout;
                 ((NOEDialogBox)objects[(*item).objectid]).visible = (*item).visible;
                 trace.add_trace("visible : " + (*item).visible);
                 ((NOEDialogBox)objects[(*item).objectid]).icon = (*item).icon;
@@ -122,51 +122,50 @@ namespace AlsaVo
                 st = replaceLormevanCaracters(st);
                 ((NOETextBox)objects[(*item).objectid]).label = st;
 
-                // _bPermit records that a number was masked, so the raw label is kept out of the
+                // labelMasked records that a number was masked, so the raw label is kept out of the
                 // trace below.
-                bool _bPermit = false;
+                bool labelMasked = false;
                 String externalCallMask = "External Call";
-                _bPermit = false;
                 // The masking test reads st, so a label rebuilt from its two sides keeps the
                 // replacement above.
                 String boxLabel = st.Trim();
                 // IndexOf finds the first colon only, so any later colons stay in the right-hand
                 // part.
-                int doubleDotPosition = boxLabel.IndexOf(":");
+                int colonPosition = boxLabel.IndexOf(":");
                 int boxLabelLen = boxLabel.Length;
                 // Splitting on ':' runs only when masking is switched on in the settings file, the
                 // label is not empty, it holds a colon and the object is one of the caller-name
                 // boxes. Each side of the first colon is then checked and masked on its own. For
                 // example "Alice : 0123456789" becomes "Alice : External Call" if only the right
                 // side counts as external.
-                if ((ini.IniReadValue("INIT", "maskExternalCallNumber").Equals("1")) && (boxLabelLen!=0) && (doubleDotPosition >= 0 ) && ((*item).objectid == OXE_CALLER_NAME_OBJID  || ((*item).objectid == 14640 && (*item).anchorid == 14608)))                 
+                if ((ini.IniReadValue("INIT", "maskExternalCallNumber").Equals("1")) && (boxLabelLen!=0) && (colonPosition >= 0 ) && ((*item).objectid == OXE_CALLER_NAME_OBJID  || ((*item).objectid == 14640 && (*item).anchorid == 14608)))                 
                 {
                     String finalString = "";
-                    if (isExternalCall(boxLabel.Substring(0, doubleDotPosition).Trim()))
+                    if (isExternalCall(boxLabel.Substring(0, colonPosition).Trim()))
                     {
                         finalString += externalCallMask;
-                        _bPermit = true;
+                        labelMasked = true;
                     }
                     else
                     {
-                        finalString += boxLabel.Substring(0, doubleDotPosition);
+                        finalString += boxLabel.Substring(0, colonPosition);
                     }
 
                     finalString += " : ";
-                    if (isExternalCall(boxLabel.Substring(doubleDotPosition + 1).Trim()))
+                    if (isExternalCall(boxLabel.Substring(colonPosition + 1).Trim()))
                     {
                         finalString += externalCallMask;
-                        _bPermit = true;
+                        labelMasked = true;
                     }
                     else
                     {
-                        finalString += boxLabel.Substring(doubleDotPosition + 1);
+                        finalString += boxLabel.Substring(colonPosition + 1);
                     }
                     ((NOETextBox)objects[(*item).objectid]).label = finalString;
                 }
                 else if (isExternalCall(get_uni_string((*item).label)))
                 {
-                    _bPermit = true;
+                    labelMasked = true;
                     ((NOETextBox)objects[(*item).objectid]).label = externalCallMask;
                 }
                 ((NOETextBox)objects[(*item).objectid]).mode = (*item).mode;
@@ -183,7 +182,7 @@ namespace AlsaVo
                 trace.add_trace("mode : " + (*item).mode);
                 trace.add_trace("grid : " + (*item).grid);
                 trace.add_trace("visible : " + (*item).visible);
-                if (!_bPermit)
+                if (!labelMasked)
                 {
                     trace.add_trace("Textlabel : " + get_uni_string((*item).label));
                 }
@@ -313,7 +312,7 @@ namespace AlsaVo
                 }
                 else
                 {
-                    ((NOESliderBox)objects[(*item).objectid]).value = (uint)(*item).value;
+                    ((NOESliderBox)objects[(*item).objectid]).value = (*item).value;
                 }
                 ((NOESliderBox)objects[(*item).objectid]).incdec = (*item).incdec;
                 ((NOESliderBox)objects[(*item).objectid]).min = 1;
@@ -572,7 +571,7 @@ namespace AlsaVo
                 ((NOEPopupBox)objects[(*item).objectid]).cycling_time = (*item).cycling_time;
                 ((NOEPopupBox)objects[(*item).objectid]).modal = (*item).modal;
                 ((NOEPopupBox)objects[(*item).objectid]).mode = (*item).mode;
-                ((NOEPopupBox)objects[(*item).objectid]).timeout = (uint)(*item).timeout;
+                ((NOEPopupBox)objects[(*item).objectid]).timeout = (*item).timeout;
                 ((NOEPopupBox)objects[(*item).objectid]).border = (*item).border;
                 ((NOEPopupBox)objects[(*item).objectid]).visible = (*item).visible;
                 if (blind_option)
