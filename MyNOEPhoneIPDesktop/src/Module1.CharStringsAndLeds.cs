@@ -2,36 +2,36 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-	internal unsafe static sbyte* fib(std.ky* allocator, uint _Count)
+	internal unsafe static sbyte* CharAllocatorAllocate(std.ky* allocator, uint _Count)
 	{
-		return fij(_Count, null);
+		return AllocateChars(_Count, null);
 	}
 
-	internal unsafe static uint fic(std.ky* _Al)
+	internal unsafe static uint CharAllocTraitsMaxSize(std.ky* _Al)
 	{
-		return fid(_Al);
+		return CharAllocatorMaxSize(_Al);
 	}
 
-	internal unsafe static uint fid(std.ky* allocator)
+	internal unsafe static uint CharAllocatorMaxSize(std.ky* allocator)
 	{
 		return uint.MaxValue;
 	}
 
-	internal unsafe static void fih(std.la* allocator, sbyte** _Ptr, sbyte** value)
+	internal unsafe static void CharWrapAllocatorConstruct(std.la* allocator, sbyte** _Ptr, sbyte** value)
 	{
-		fiq((std.ky*)allocator, _Ptr, fip(value));
+		CharAllocTraitsConstruct((std.ky*)allocator, _Ptr, ForwardCharPointer(value));
 	}
 
-	internal unsafe static void fii(std.la* allocator, sbyte** _Ptr)
+	internal unsafe static void CharWrapAllocatorDestroy(std.la* allocator, sbyte** _Ptr)
 	{
-		fir((std.ky*)allocator, _Ptr);
+		CharAllocTraitsDestroy((std.ky*)allocator, _Ptr);
 	}
 
 	/// <summary>
 	/// Zero bytes yields null rather than an allocation. A failed allocation goes to iji instead of
 	/// returning null.
 	/// </summary>
-	internal unsafe static sbyte* fij(uint _Count, sbyte* hint)
+	internal unsafe static sbyte* AllocateChars(uint _Count, sbyte* hint)
 	{
 		void* memory = null;
 		if (_Count != 0U)
@@ -48,26 +48,26 @@ internal partial class Module1
 		return (sbyte*)memory;
 	}
 
-	internal unsafe static sbyte** fip(sbyte** _Arg)
+	internal unsafe static sbyte** ForwardCharPointer(sbyte** _Arg)
 	{
 		return _Arg;
 	}
 
-	internal unsafe static void fiq(std.ky* _Al, sbyte** _Ptr, sbyte** value)
+	internal unsafe static void CharAllocTraitsConstruct(std.ky* _Al, sbyte** _Ptr, sbyte** value)
 	{
-		fis(_Al, _Ptr, fip(value));
+		CharAllocatorConstruct(_Al, _Ptr, ForwardCharPointer(value));
 	}
 
-	internal unsafe static void fir(std.ky* _Al, sbyte** _Ptr)
+	internal unsafe static void CharAllocTraitsDestroy(std.ky* _Al, sbyte** _Ptr)
 	{
-		fit(_Al, _Ptr);
+		CharAllocatorDestroy(_Al, _Ptr);
 	}
 
-	internal unsafe static void fit(std.ky* allocator, sbyte** _Ptr)
+	internal unsafe static void CharAllocatorDestroy(std.ky* allocator, sbyte** _Ptr)
 	{
 	}
 
-	internal unsafe static void fiu(sbyte* _Left, sbyte* _Right)
+	internal unsafe static void CharTraitsAssign(sbyte* _Left, sbyte* _Right)
 	{
 		*_Left = *_Right;
 	}
@@ -76,7 +76,7 @@ internal partial class Module1
 	/// A zero count returns _First1 unchanged, so pointers are never passed to memmove for an empty
 	/// range.
 	/// </summary>
-	internal unsafe static sbyte* fiv(sbyte* _First1, sbyte* _First2, uint _Count)
+	internal unsafe static sbyte* CharTraitsMove(sbyte* _First1, sbyte* _First2, uint _Count)
 	{
 		if (_Count == 0U)
 		{
@@ -85,7 +85,7 @@ internal partial class Module1
 		return (sbyte*)memmove((void*)_First1, (void*)_First2, _Count);
 	}
 
-	internal unsafe static sbyte* fiw(sbyte* _First1, sbyte* _First2, uint _Count)
+	internal unsafe static sbyte* CharTraitsCopy(sbyte* _First1, sbyte* _First2, uint _Count)
 	{
 		if (_Count == 0U)
 		{
@@ -97,7 +97,7 @@ internal partial class Module1
 	/// <summary>
 	/// An empty string returns 0 without calling strlen.
 	/// </summary>
-	internal unsafe static uint fix(sbyte* _First)
+	internal unsafe static uint CharTraitsLength(sbyte* _First)
 	{
 		if (*_First == 0)
 		{
@@ -115,7 +115,7 @@ internal partial class Module1
 	/// Buffers of 16 or more chars live on the heap behind the first word. Shorter ones are stored
 	/// inline in the object itself, so the object address is the data.
 	/// </summary>
-	internal unsafe static sbyte* ivz(std.lm* str)
+	internal unsafe static sbyte* CharStringData(std.lm* str)
 	{
 		if (16U <= *(uint*)((nint)str + 20))
 		{
@@ -124,7 +124,7 @@ internal partial class Module1
 		return (sbyte*)str;
 	}
 
-	internal unsafe static void fiz(std.runtime_error* error)
+	internal unsafe static void RuntimeErrorDestroy(std.runtime_error* error)
 	{
 		ina((std.exception*)error);
 	}
@@ -416,26 +416,26 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Read side of an underflow. It returns the next char, or -1 (fop) when none. The seek-high
+	/// Read side of an underflow. It returns the next char, or -1 (CharTraitsEof) when none. The seek-high
 	/// mark at +56 lets the read window grow to the bytes written since the last read.
 	/// </summary>
-	internal unsafe static int fmr(std.oo* buffer)
+	internal unsafe static int StringBufUnderflow(std.oo* buffer)
 	{
 		std.kg* streamBuffer = (std.kg*)buffer;
 		sbyte** seekHigh = (sbyte**)((nint)buffer + 56);
 		if (inv(streamBuffer) == null)
 		{
-			return fop();
+			return CharTraitsEof();
 		}
 		if (inv(streamBuffer) < iny(streamBuffer))
 		{
-			return fon(inv(streamBuffer));
+			return CharTraitsToIntType(inv(streamBuffer));
 		}
 		// Flag 4 blocks reading. Without a put area or any written data past the read position
 		// there is nothing new, so this is end of input.
 		if ((*(int*)((nint)buffer + 60) & 4) != 0 || inx(streamBuffer) == null || (inx(streamBuffer) <= inv(streamBuffer) && !(*seekHigh > inv(streamBuffer))))
 		{
-			return fop();
+			return CharTraitsEof();
 		}
 		// The high-water mark only moves forward, so bytes already written are never hidden by a
 		// later seek.
@@ -444,18 +444,18 @@ internal partial class Module1
 			*seekHigh = inx(streamBuffer);
 		}
 		ioa(streamBuffer, inu(streamBuffer), inv(streamBuffer), *seekHigh);
-		return fon(inv(streamBuffer));
+		return CharTraitsToIntType(inv(streamBuffer));
 	}
 
-	internal unsafe static std.lo* fmx(std.jq* str, std.lo* iterator)
+	internal unsafe static std.lo* CharStringBegin(std.jq* str, std.lo* iterator)
 	{
-		fnh(iterator, fht((std.lm*)str), (std._Container_base0*)str);
+		CharStringIteratorConstruct(iterator, fht((std.lm*)str), (std._Container_base0*)str);
 		return iterator;
 	}
 
-	internal unsafe static std.lo* fmy(std.jq* str, std.lo* iterator)
+	internal unsafe static std.lo* CharStringEnd(std.jq* str, std.lo* iterator)
 	{
-		fnh(iterator, fht((std.lm*)str) + *(int*)((nint)str + 16), (std._Container_base0*)str);
+		CharStringIteratorConstruct(iterator, fht((std.lm*)str) + *(int*)((nint)str + 16), (std._Container_base0*)str);
 		return iterator;
 	}
 
@@ -468,7 +468,7 @@ internal partial class Module1
 	/// one exists, else the get end. Every pointer is then cleared and flag 1 dropped, so a second
 	/// call frees nothing.
 	/// </summary>
-	internal unsafe static void fnc(std.oo* buffer)
+	internal unsafe static void StringBufTidy(std.oo* buffer)
 	{
 		std.kg* streamBuffer = (std.kg*)buffer;
 		if ((*(int*)((nint)buffer + 60) & 1) != 0)
@@ -490,7 +490,7 @@ internal partial class Module1
 		*(int*)((nint)buffer + 60) &= -2;
 	}
 
-	internal unsafe static std.kv* fnd(std.kv* position, long _Off)
+	internal unsafe static std.kv* StreamPosConstruct(std.kv* position, long _Off)
 	{
 		*(long*)position = _Off;
 		*(long*)((nint)position + 8) = 0L;
@@ -498,7 +498,7 @@ internal partial class Module1
 		return position;
 	}
 
-	internal unsafe static long fne(std.kv* position)
+	internal unsafe static long StreamPosToOffset(std.kv* position)
 	{
 		return *(long*)position + *(long*)((nint)position + 8);
 	}
@@ -507,7 +507,7 @@ internal partial class Module1
 	/// Sets up the buffer from _Count bytes. Flag 4 leaves the get area unset and flag 2 the put
 	/// area. With both set (6) nothing is copied and no memory is allocated.
 	/// </summary>
-	internal unsafe static void fnf(std.oo* buffer, sbyte* _Ptr, uint _Count, int _State)
+	internal unsafe static void StringBufInit(std.oo* buffer, sbyte* _Ptr, uint _Count, int _State)
 	{
 		std.kg* streamBuffer = (std.kg*)buffer;
 		int* state = (int*)((nint)buffer + 60);
@@ -515,8 +515,8 @@ internal partial class Module1
 		*state = _State;
 		if (_Count != 0U && (*state & 6) != 6)
 		{
-			sbyte* data = fib((std.ky*)((nint)buffer + 64), _Count);
-			fiw(data, _Ptr, _Count);
+			sbyte* data = CharAllocatorAllocate((std.ky*)((nint)buffer + 64), _Count);
+			CharTraitsCopy(data, _Ptr, _Count);
 			*(sbyte**)((nint)buffer + 56) = data + _Count;
 			if ((*state & 4) == 0)
 			{
@@ -551,7 +551,7 @@ internal partial class Module1
 	/// Maps open mode bits to buffer state: missing in → 4 (no read), missing out → 2 (no write), 8
 	/// → 8, 4 → 16.
 	/// </summary>
-	internal unsafe static int fng(std.oo* buffer, int _Mode)
+	internal unsafe static int StringBufGetState(std.oo* buffer, int _Mode)
 	{
 		int state = 0;
 		if ((_Mode & 1) == 0)
@@ -573,13 +573,13 @@ internal partial class Module1
 		return state;
 	}
 
-	internal unsafe static std.lo* fnh(std.lo* iterator, sbyte* _Parg, std._Container_base0* _Pstring)
+	internal unsafe static std.lo* CharStringIteratorConstruct(std.lo* iterator, sbyte* _Parg, std._Container_base0* _Pstring)
 	{
-		fni((std.jo*)iterator, _Parg, _Pstring);
+		CharStringConstIteratorConstruct((std.jo*)iterator, _Parg, _Pstring);
 		return iterator;
 	}
 
-	internal unsafe static std.jo* fni(std.jo* iterator, sbyte* _Parg, std._Container_base0* _Pstring)
+	internal unsafe static std.jo* CharStringConstIteratorConstruct(std.jo* iterator, sbyte* _Parg, std._Container_base0* _Pstring)
 	{
 		emh((std._Iterator_base0*)iterator, (void*)_Pstring);
 		*(sbyte**)iterator = _Parg;
@@ -587,7 +587,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool fnl(std.ka.sentry* sentry)
+	internal unsafe static bool StreamSentryIsOk(std.ka.sentry* sentry)
 	{
 		return *(byte*)((nint)sentry + 4) != 0;
 	}
@@ -595,13 +595,13 @@ internal partial class Module1
 	/// <summary>
 	/// The iterators are compared through their first int, so both must point into the same buffer.
 	/// </summary>
-	internal unsafe static int fnp(std.jo* iterator, std.jo* _Right)
+	internal unsafe static int CharStringConstIteratorDifference(std.jo* iterator, std.jo* _Right)
 	{
-		fnq(iterator, _Right);
+		CharStringConstIteratorCompat(iterator, _Right);
 		return *(int*)iterator - *(int*)_Right;
 	}
 
-	internal unsafe static void fnq(std.jo* iterator, std.jo* right)
+	internal unsafe static void CharStringConstIteratorCompat(std.jo* iterator, std.jo* right)
 	{
 	}
 
@@ -611,20 +611,20 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool fnw(std.la* _Left, std.la* _Right)
+	internal unsafe static bool CharWrapAllocatorNotEquals(std.la* _Left, std.la* _Right)
 	{
-		return !foi(_Left, _Right);
+		return !CharWrapAllocatorEquals(_Left, _Right);
 	}
 
-	internal unsafe static sbyte* foc(std.lo* iterator)
+	internal unsafe static sbyte* CharStringIteratorDereference(std.lo* iterator)
 	{
-		return fof((std.jo*)iterator);
+		return CharStringConstIteratorDereference((std.jo*)iterator);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool foe(std.jo* iterator, std.jo* _Right)
+	internal unsafe static bool CharStringConstIteratorEquals(std.jo* iterator, std.jo* _Right)
 	{
-		fnq(iterator, _Right);
+		CharStringConstIteratorCompat(iterator, _Right);
 		return *(int*)iterator == *(int*)_Right;
 	}
 
@@ -632,7 +632,7 @@ internal partial class Module1
 	/// Replaces _N0 chars at _Off with _Count chars of _Right starting at _Roff. Both lengths are
 	/// first clamped to what is really available, e.g. size 10, _Off 8, _N0 5 gives _N0 2.
 	/// </summary>
-	internal unsafe static std.jq* fob(std.jq* str, uint _Off, uint _N0, std.jq* _Right, uint _Roff, uint _Count)
+	internal unsafe static std.jq* CharStringReplace(std.jq* str, uint _Off, uint _N0, std.jq* _Right, uint _Roff, uint _Count)
 	{
 		uint size = *(uint*)((nint)str + 16);
 		if (size < _Off || fhd(_Right) < _Roff)
@@ -665,47 +665,47 @@ internal partial class Module1
 		// first and the new text copied straight in.
 		if (str != _Right)
 		{
-			fiv(data + _Off + _Count, data + _Off + _N0, tailLength);
-			fiw(data + _Off, ivz((std.lm*)_Right) + _Roff, _Count);
+			CharTraitsMove(data + _Off + _Count, data + _Off + _N0, tailLength);
+			CharTraitsCopy(data + _Off, CharStringData((std.lm*)_Right) + _Roff, _Count);
 		}
 		else if (_Count <= _N0)
 		{
-			fiv(data + _Off, data + _Roff, _Count);
-			fiv(data + _Off + _Count, data + _Off + _N0, tailLength);
+			CharTraitsMove(data + _Off, data + _Roff, _Count);
+			CharTraitsMove(data + _Off + _Count, data + _Off + _N0, tailLength);
 		}
 		else if (_Roff <= _Off)
 		{
-			fiv(data + _Off + _Count, data + _Off + _N0, tailLength);
-			fiv(data + _Off, data + _Roff, _Count);
+			CharTraitsMove(data + _Off + _Count, data + _Off + _N0, tailLength);
+			CharTraitsMove(data + _Off, data + _Roff, _Count);
 		}
 		else if (_Off + _N0 <= _Roff)
 		{
-			fiv(data + _Off + _Count, data + _Off + _N0, tailLength);
-			fiv(data + _Off, data + (_Roff + _Count - _N0), _Count);
+			CharTraitsMove(data + _Off + _Count, data + _Off + _N0, tailLength);
+			CharTraitsMove(data + _Off, data + (_Roff + _Count - _N0), _Count);
 		}
 		else
 		{
-			fiv(data + _Off, data + _Roff, _N0);
-			fiv(data + _Off + _Count, data + _Off + _N0, tailLength);
-			fiv(data + _Off + _N0, data + _Roff + _Count, _Count - _N0);
+			CharTraitsMove(data + _Off, data + _Roff, _N0);
+			CharTraitsMove(data + _Off + _Count, data + _Off + _N0, tailLength);
+			CharTraitsMove(data + _Off + _N0, data + _Roff + _Count, _Count - _N0);
 		}
 		fhk(str, newSize);
 		return str;
 	}
 
-	internal unsafe static sbyte* fof(std.jo* iterator)
+	internal unsafe static sbyte* CharStringConstIteratorDereference(std.jo* iterator)
 	{
 		return *(sbyte**)iterator;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool foj(std.ky* left, std.ky* right)
+	internal unsafe static bool CharAllocatorEquals(std.ky* left, std.ky* right)
 	{
 		return true;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool fol(sbyte* _Left, sbyte* _Right)
+	internal unsafe static bool CharTraitsEq(sbyte* _Left, sbyte* _Right)
 	{
 		return *_Left == *_Right;
 	}
@@ -713,43 +713,43 @@ internal partial class Module1
 	/// <summary>
 	/// Maps the -1 end marker to 0 so the result is never -1, and returns other values unchanged.
 	/// </summary>
-	internal unsafe static int fom(int* _Meta)
+	internal unsafe static int CharTraitsNotEof(int* _Meta)
 	{
-		if (*_Meta != fop())
+		if (*_Meta != CharTraitsEof())
 		{
 			return *_Meta;
 		}
-		return (fop() == 0) ? 1 : 0;
+		return (CharTraitsEof() == 0) ? 1 : 0;
 	}
 
 	/// <summary>
 	/// The char goes through byte so that high chars come back as 128..255 and never collide with
 	/// -1.
 	/// </summary>
-	internal unsafe static int fon(sbyte* _Ch)
+	internal unsafe static int CharTraitsToIntType(sbyte* _Ch)
 	{
 		return (byte)*_Ch;
 	}
 
-	internal unsafe static sbyte foo(int* _Meta)
+	internal unsafe static sbyte CharTraitsToCharType(int* _Meta)
 	{
 		return (sbyte)*_Meta;
 	}
 
-	internal static int fop()
+	internal static int CharTraitsEof()
 	{
 		return -1;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool foq(int* _Left, int* _Right)
+	internal unsafe static bool CharTraitsEqIntType(int* _Left, int* _Right)
 	{
 		return *_Left == *_Right;
 	}
 
-	internal unsafe static sbyte* fos(std.jq* str)
+	internal unsafe static sbyte* CharStringCStr(std.jq* str)
 	{
-		return ivz((std.lm*)str);
+		return CharStringData((std.lm*)str);
 	}
 
 	internal unsafe static AFX_MSGMAP* fow(KeysShortCuts* shortcuts)

@@ -188,7 +188,7 @@ internal unsafe class NativeEntryPoints
   internal static void fho(std.jq* a) { }
   internal static sbyte* fht(std.lm* a) => default;
   internal static void fhx(std.ky* a, sbyte* b, uint c) { }
-  internal static void fis(std.ky* a, sbyte** b, sbyte** c) { }
+  internal static void CharAllocatorConstruct(std.ky* a, sbyte** b, sbyte** c) { }
   internal static AFX_MSGMAP* fjh() => default;
   internal static AFX_MSGMAP* fkr() => default;
   internal static AFX_MSGMAP* flc() => default;
@@ -196,7 +196,7 @@ internal unsafe class NativeEntryPoints
   internal static void flq(CIdentityTheftDlg* a) { }
   internal static void flu(asynchData* a) { }
   internal static void fmm(std.om* a) { }
-  internal static bool foi(std.la* a, std.la* b) => default;
+  internal static bool CharWrapAllocatorEquals(std.la* a, std.la* b) => default;
   internal static AFX_MSGMAP* fox() => default;
   internal static void frl(LEDComponant* a, int b, int c) { }
   internal static int frr(LEDComponant* a, int b) => default;
