@@ -156,13 +156,13 @@ internal partial class Module1
 	/// <summary>
 	/// An empty or null app name leaves the log unregistered, with handle 0 and no name buffer.
 	/// </summary>
-	internal unsafe static CEventLog* fjl(CEventLog* log, char* lpszApp, char* lpszEventMessageDll)
+	internal unsafe static CEventLog* EventLogConstruct(CEventLog* log, char* lpszApp, char* lpszEventMessageDll)
 	{
 		*(int*)log = 0;
 		*(char**)((nint)log + 4) = null;
 		if (lpszApp != null && *lpszApp != '\0')
 		{
-			fjp(log, lpszApp, lpszEventMessageDll);
+			EventLogRegister(log, lpszApp, lpszEventMessageDll);
 		}
 		return log;
 	}
@@ -170,9 +170,9 @@ internal partial class Module1
 	/// <summary>
 	/// The name buffer is freed and set to null, so repeated calls are harmless.
 	/// </summary>
-	internal unsafe static void fjm(CEventLog* log)
+	internal unsafe static void EventLogDestroy(CEventLog* log)
 	{
-		fjn(log);
+		EventLogDeregister(log);
 		if (*(char**)((nint)log + 4) != null)
 		{
 			ijc(*(char**)((nint)log + 4));
@@ -180,7 +180,7 @@ internal partial class Module1
 		*(char**)((nint)log + 4) = null;
 	}
 
-	internal unsafe static void fjn(CEventLog* log)
+	internal unsafe static void EventLogDeregister(CEventLog* log)
 	{
 		if (*(int*)log != 0)
 		{
@@ -189,7 +189,7 @@ internal partial class Module1
 		*(int*)log = 0;
 	}
 
-	internal unsafe static char* fjo(CEventLog* log)
+	internal unsafe static char* EventLogGetAppName(CEventLog* log)
 	{
 		return *(char**)((nint)log + 4);
 	}
@@ -197,14 +197,14 @@ internal partial class Module1
 	/// <summary>
 	/// Any earlier handle is released first, so registering again never leaks an event source.
 	/// </summary>
-	internal unsafe static int fjp(CEventLog* log, char* lpszApp, char* lpszEventMessageDll)
+	internal unsafe static int EventLogRegister(CEventLog* log, char* lpszApp, char* lpszEventMessageDll)
 	{
 		if (lpszApp == null || *lpszApp == '\0')
 		{
 			return 0;
 		}
-		fjn(log);
-		fjt(log, lpszApp);
+		EventLogDeregister(log);
+		EventLogSetAppName(log, lpszApp);
 		*(int*)log = RegisterEventSourceW(0, lpszApp);
 		return (*(int*)log != 0) ? 1 : 0;
 	}
@@ -213,7 +213,7 @@ internal partial class Module1
 	/// The 1040-byte buffer holds 520 wide chars. It is zeroed and at most 518 chars are copied, so
 	/// the name always ends in a null char.
 	/// </summary>
-	internal unsafe static void fjt(CEventLog* log, char* lpszApp)
+	internal unsafe static void EventLogSetAppName(CEventLog* log, char* lpszApp)
 	{
 		if (lpszApp != null)
 		{
@@ -234,12 +234,12 @@ internal partial class Module1
 		return iwa(_Str, _Ch);
 	}
 
-	internal unsafe static void fjv(HttpsConnection* connection, void* session)
+	internal unsafe static void HttpsConnectionSetSession(HttpsConnection* connection, void* session)
 	{
 		*(void**)((nint)connection + 12) = session;
 	}
 
-	internal unsafe static void fjw(HttpsConnection* connection, [MarshalAs(UnmanagedType.U1)] bool started)
+	internal unsafe static void HttpsConnectionSetStarted(HttpsConnection* connection, [MarshalAs(UnmanagedType.U1)] bool started)
 	{
 		*(bool*)((nint)connection + 22) = started;
 	}
@@ -265,19 +265,19 @@ internal partial class Module1
 		return ijb();
 	}
 
-	internal unsafe static void fkp(CHTTPSDlg* dialog, CDataExchange* pDX)
+	internal unsafe static void CHTTPSDlgDoDataExchange(CHTTPSDlg* dialog, CDataExchange* pDX)
 	{
 		ehq((CWnd*)dialog, pDX);
 		DDX_Text(pDX, 1099, (ATL.ci*)((nint)dialog + 152));
 		DDX_Text(pDX, 1098, (ATL.ci*)((nint)dialog + 156));
 	}
 
-	internal unsafe static AFX_MSGMAP* fkq(CHTTPSDlg* dialog)
+	internal unsafe static AFX_MSGMAP* CHTTPSDlgGetMessageMap(CHTTPSDlg* dialog)
 	{
 		return fkr();
 	}
 
-	internal unsafe static void fkt(CHTTPSDlg* dialog)
+	internal unsafe static void CHTTPSDlgEmptyHandler(CHTTPSDlg* dialog)
 	{
 	}
 
@@ -286,12 +286,12 @@ internal partial class Module1
 		return ijb();
 	}
 
-	internal unsafe static void fla(HTTPSDlg* dialog, CDataExchange* pDX)
+	internal unsafe static void HTTPSDlgDoDataExchange(HTTPSDlg* dialog, CDataExchange* pDX)
 	{
 		ehq((CWnd*)dialog, pDX);
 	}
 
-	internal unsafe static AFX_MSGMAP* flb(HTTPSDlg* dialog)
+	internal unsafe static AFX_MSGMAP* HTTPSDlgGetMessageMap(HTTPSDlg* dialog)
 	{
 		return flc();
 	}
@@ -301,7 +301,7 @@ internal partial class Module1
 		return imq();
 	}
 
-	internal unsafe static void fll(CIdentityTheftDlg* dialog, CDataExchange* pDX)
+	internal unsafe static void IdentityTheftDlgDoDataExchange(CIdentityTheftDlg* dialog, CDataExchange* pDX)
 	{
 		ehq((CWnd*)dialog, pDX);
 		DDX_Text(pDX, 1161, (ATL.ci*)((nint)dialog + 188));
@@ -310,9 +310,9 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Limits the first edit to 8 chars and the second to 4 after base init and fly setup.
+	/// Limits the first edit to 8 chars and the second to 4 after base init and flq setup.
 	/// </summary>
-	internal unsafe static int flm(CIdentityTheftDlg* dialog)
+	internal unsafe static int IdentityTheftDlgOnInitDialog(CIdentityTheftDlg* dialog)
 	{
 		iix((CDialog*)dialog);
 		flq(dialog);
@@ -323,12 +323,12 @@ internal partial class Module1
 		return 1;
 	}
 
-	internal unsafe static AFX_MSGMAP* fln(CIdentityTheftDlg* dialog)
+	internal unsafe static AFX_MSGMAP* IdentityTheftDlgGetMessageMap(CIdentityTheftDlg* dialog)
 	{
 		return flo();
 	}
 
-	internal unsafe static void* flt(asynchData* data, uint flags)
+	internal unsafe static void* AsynchDataDeletingDestroy(asynchData* data, uint flags)
 	{
 		flu(data);
 		if ((flags & 1U) != 0U)
@@ -342,24 +342,24 @@ internal partial class Module1
 	/// While the 1161 field is disabled, clicks on any control but id 2 are taken by ine and go no
 	/// further.
 	/// </summary>
-	internal unsafe static int flw(CIdentityTheftDlg* dialog, CWnd* pWnd, uint nHitTest, uint message)
+	internal unsafe static int IdentityTheftDlgOnSetCursor(CIdentityTheftDlg* dialog, CWnd* pWnd, uint nHitTest, uint message)
 	{
-		if (fly(dialog) == 0 && pWnd != iir((CWnd*)dialog, 2))
+		if (IdentityTheftDlgIsFieldEnabled(dialog) == 0 && pWnd != iir((CWnd*)dialog, 2))
 		{
 			ine((CCmdTarget*)dialog);
 			return 1;
 		}
-		return fmd((CWnd*)dialog, pWnd, nHitTest, message);
+		return WndOnSetCursor((CWnd*)dialog, pWnd, nHitTest, message);
 	}
 
-	internal unsafe static void flx(CIdentityTheftDlg* dialog, int value)
+	internal unsafe static void IdentityTheftDlgEnableFields(CIdentityTheftDlg* dialog, int value)
 	{
 		ikj(iir((CWnd*)dialog, 1161), value);
 		ikj(iir((CWnd*)dialog, 1098), value);
 		ikj(iir((CWnd*)dialog, 1), value);
 	}
 
-	internal unsafe static int fly(CIdentityTheftDlg* dialog)
+	internal unsafe static int IdentityTheftDlgIsFieldEnabled(CIdentityTheftDlg* dialog)
 	{
 		return ind(iir((CWnd*)dialog, 1161));
 	}
@@ -369,7 +369,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void fma(CIdentityTheftDlg* dialog)
 	{
-		if (fly(dialog) == 0)
+		if (IdentityTheftDlgIsFieldEnabled(dialog) == 0)
 		{
 			bir = true;
 		}
@@ -378,7 +378,7 @@ internal partial class Module1
 
 	internal unsafe static void fmb(CIdentityTheftDlg* dialog)
 	{
-		if (fly(dialog) == 0)
+		if (IdentityTheftDlgIsFieldEnabled(dialog) == 0)
 		{
 			bir = true;
 		}
@@ -390,22 +390,22 @@ internal partial class Module1
 		iiu(wnd);
 	}
 
-	internal unsafe static int fmd(CWnd* wnd, CWnd* pWnd, uint nHitTest, uint message)
+	internal unsafe static int WndOnSetCursor(CWnd* wnd, CWnd* pWnd, uint nHitTest, uint message)
 	{
 		return iiu(wnd);
 	}
 
-	internal unsafe static int fme(CWnd* wnd, uint message, uint wParam, int lParam)
+	internal unsafe static int WndPostMessage(CWnd* wnd, uint message, uint wParam, int lParam)
 	{
 		return PostMessageW(*(int*)((nint)wnd + 32), message, wParam, lParam);
 	}
 
-	internal unsafe static Jre32bitsCheck* fmg(Jre32bitsCheck* check)
+	internal unsafe static Jre32bitsCheck* Jre32bitsCheckConstruct(Jre32bitsCheck* check)
 	{
 		return check;
 	}
 
-	internal unsafe static void fmh(Jre32bitsCheck* check)
+	internal unsafe static void Jre32bitsCheckDestroy(Jre32bitsCheck* check)
 	{
 	}
 
@@ -752,7 +752,7 @@ internal partial class Module1
 		return CharStringData((std.lm*)str);
 	}
 
-	internal unsafe static AFX_MSGMAP* fow(KeysShortCuts* shortcuts)
+	internal unsafe static AFX_MSGMAP* KeysShortCutsGetMessageMap(KeysShortCuts* shortcuts)
 	{
 		return fox();
 	}
@@ -769,7 +769,7 @@ internal partial class Module1
 	/// Returns a non-null marker only when the map has entries. The -1 value serves only as a start
 	/// position and is never dereferenced here.
 	/// </summary>
-	internal unsafe static __POSITION* frd(CMapStringToString* map)
+	internal unsafe static __POSITION* MapStringToStringGetStartPosition(CMapStringToString* map)
 	{
 		if (*(int*)((nint)map + 12) == 0)
 		{
@@ -778,27 +778,27 @@ internal partial class Module1
 		return (__POSITION*)(nint)(-1);
 	}
 
-	internal unsafe static int fre(CMapStringToString* map)
+	internal unsafe static int MapStringToStringGetCount(CMapStringToString* map)
 	{
 		return *(int*)((nint)map + 12);
 	}
 
-	internal unsafe static uint frf(CMenu* menu, uint nIDEnableItem, uint nEnable)
+	internal unsafe static uint MenuEnableItem(CMenu* menu, uint nIDEnableItem, uint nEnable)
 	{
 		return (uint)EnableMenuItem(*(int*)((nint)menu + 4), nIDEnableItem, nEnable);
 	}
 
-	internal unsafe static void frg(CMapStringToString* map, char* key, char* newValue)
+	internal unsafe static void MapStringToStringSetAt(CMapStringToString* map, char* key, char* newValue)
 	{
 		ikv(ior(map, key), newValue);
 	}
 
-	internal unsafe static int frh(CMenu* menu, uint nFlags, uint nIDNewItem, char* lpszNewItem)
+	internal unsafe static int MenuAppend(CMenu* menu, uint nFlags, uint nIDNewItem, char* lpszNewItem)
 	{
 		return AppendMenuW(*(int*)((nint)menu + 4), nFlags, nIDNewItem, lpszNewItem);
 	}
 
-	internal unsafe static int fri(CMenu* menu)
+	internal unsafe static int MenuCreatePopup(CMenu* menu)
 	{
 		return ilm(menu, CreatePopupMenu());
 	}
@@ -807,7 +807,7 @@ internal partial class Module1
 	/// Index to window mapping: 0→+140, 1→+132, 2→+128, 3→+124, 4→+120, 5→+136. Other indices only
 	/// reset the states.
 	/// </summary>
-	internal unsafe static void frm(LEDComponant* led, int ledElem)
+	internal unsafe static void LedEnableElement(LEDComponant* led, int ledElem)
 	{
 		frl(led, ledElem, 0);
 		frs(led, ledElem, 0);
@@ -834,7 +834,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void frn(LEDComponant* led, int ledElem)
+	internal unsafe static void LedDisableElement(LEDComponant* led, int ledElem)
 	{
 		frl(led, ledElem, 0);
 		frs(led, ledElem, 0);
@@ -862,10 +862,10 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Returns 1 when the LED window for ledElem is hidden by ind, and 0 for any index outside
+	/// Returns 1 when the LED window for ledElem is disabled (ind gives 0), and 0 for any index outside
 	/// 0..5.
 	/// </summary>
-	internal unsafe static int frq(LEDComponant* led, int ledElem)
+	internal unsafe static int LedIsElementDisabled(LEDComponant* led, int ledElem)
 	{
 		int num;
 		switch (ledElem)
@@ -899,10 +899,10 @@ internal partial class Module1
 	/// Later checks override earlier ones, so when several patterns match the last one wins. When
 	/// none match the state stays at the enum default.
 	/// </summary>
-	internal unsafe static void frt(LEDComponant* led)
+	internal unsafe static void LedUpdateIconState(LEDComponant* led)
 	{
 		LEDComponant.LEDICONSTATE lEDICONSTATE = default(LEDComponant.LEDICONSTATE);
-		if (frq(led, 0) == 0 && frq(led, 1) == 0 && frq(led, 2) == 0)
+		if (LedIsElementDisabled(led, 0) == 0 && LedIsElementDisabled(led, 1) == 0 && LedIsElementDisabled(led, 2) == 0)
 		{
 			lEDICONSTATE = LEDComponant.LEDICONSTATE.LEDICONSTATE_OFFH;
 		}
@@ -910,61 +910,61 @@ internal partial class Module1
 		{
 			lEDICONSTATE = LEDComponant.LEDICONSTATE.LEDICONSTATE_ONH;
 		}
-		if (frq(led, 1) != 0 && frq(led, 0) == 0 && frq(led, 2) == 0)
+		if (LedIsElementDisabled(led, 1) != 0 && LedIsElementDisabled(led, 0) == 0 && LedIsElementDisabled(led, 2) == 0)
 		{
 			lEDICONSTATE = LEDComponant.LEDICONSTATE.LEDICONSTATE_OFFHON;
 		}
-		if (frq(led, 0) == 0 && frq(led, 1) != 0 && frq(led, 2) != 0)
+		if (LedIsElementDisabled(led, 0) == 0 && LedIsElementDisabled(led, 1) != 0 && LedIsElementDisabled(led, 2) != 0)
 		{
 			lEDICONSTATE = LEDComponant.LEDICONSTATE.LEDICONSTATE_ONHOFFH;
 		}
 		*(int*)((nint)led + 152) = (int)lEDICONSTATE;
 	}
 
-	internal unsafe static int fru(di* buttons, CSkinButton* newElement)
+	internal unsafe static int ButtonArray_Add(di* buttons, CSkinButton* newElement)
 	{
 		return emi((CPtrArray*)buttons, (void*)newElement);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool frz(std.dk* vector, CSkinButton** _Ptr)
+	internal unsafe static bool ButtonVector_Inside(std.dk* vector, CSkinButton** _Ptr)
 	{
 		return _Ptr < *(CSkinButton***)((nint)vector + 4) && *(CSkinButton***)vector <= _Ptr;
 	}
 
 	/// <summary>
 	/// Only reallocates when spare room is under _Count. A request past the maximum count goes to
-	/// fsi before any allocation.
+	/// ButtonVector_Xlen before any allocation.
 	/// </summary>
-	internal unsafe static void fsa(std.dk* vector, uint _Count)
+	internal unsafe static void ButtonVector_Reserve(std.dk* vector, uint _Count)
 	{
-		if (fsd(vector) < _Count)
+		if (ButtonVector_Unused(vector) < _Count)
 		{
-			if (fsf(vector) - fse(vector) < _Count)
+			if (ButtonVector_MaxSize(vector) - ButtonVector_Size(vector) < _Count)
 			{
-				fsi(vector);
+				ButtonVector_Xlen(vector);
 			}
-			fsh(vector, fsg(vector, fse(vector) + _Count));
+			ButtonVector_Reallocate(vector, ButtonVector_GrowTo(vector, ButtonVector_Size(vector) + _Count));
 		}
 	}
 
-	internal unsafe static void fsb(std.dk* vector, CSkinButton** first, CSkinButton** last)
+	internal unsafe static void ButtonVector_Orphan(std.dk* vector, CSkinButton** first, CSkinButton** last)
 	{
 	}
 
-	internal unsafe static std.pd* fsc(std.pc* vector, std.pd* allocator)
+	internal unsafe static std.pd* ButtonVal_GetAllocator(std.pc* vector, std.pd* allocator)
 	{
-		fsj(allocator);
+		ButtonWrappedAllocator_Construct(allocator);
 		return allocator;
 	}
 
-	internal unsafe static uint fsd(std.dk* vector)
+	internal unsafe static uint ButtonVector_Unused(std.dk* vector)
 	{
 		// Unused slots: (end of storage - last) / 4, since each element is a 4-byte pointer.
 		return (uint)(*(int*)((nint)vector + 8) - *(int*)((nint)vector + 4) >> 2);
 	}
 
-	internal unsafe static uint fse(std.dk* vector)
+	internal unsafe static uint ButtonVector_Size(std.dk* vector)
 	{
 		return (uint)(*(int*)((nint)vector + 4) - *(int*)vector >> 2);
 	}
@@ -973,10 +973,10 @@ internal partial class Module1
 	/// Growth is by half the current capacity. If that would pass the maximum count, it falls back
 	/// to the exact request, e.g. capacity 8 wanted 9 gives 12.
 	/// </summary>
-	internal unsafe static uint fsg(std.dk* vector, uint _Count)
+	internal unsafe static uint ButtonVector_GrowTo(std.dk* vector, uint _Count)
 	{
-		uint capacity = fsk(vector);
-		if (fsf(vector) - capacity / 2U < capacity)
+		uint capacity = ButtonVector_Capacity(vector);
+		if (ButtonVector_MaxSize(vector) - capacity / 2U < capacity)
 		{
 			capacity = 0U;
 		}
@@ -991,65 +991,65 @@ internal partial class Module1
 		return capacity;
 	}
 
-	internal unsafe static std.pd* fsj(std.pd* allocator)
+	internal unsafe static std.pd* ButtonWrappedAllocator_Construct(std.pd* allocator)
 	{
-		fsl((std.pg*)allocator);
+		ButtonAllocator_Construct((std.pg*)allocator);
 		return allocator;
 	}
 
-	internal unsafe static uint fsk(std.dk* vector)
+	internal unsafe static uint ButtonVector_Capacity(std.dk* vector)
 	{
 		return (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 2);
 	}
 
-	internal unsafe static std.pg* fsl(std.pg* allocator)
+	internal unsafe static std.pg* ButtonAllocator_Construct(std.pg* allocator)
 	{
 		return allocator;
 	}
 
-	internal unsafe static CSkinButton** fsm(std.pd* allocator, uint _Count)
+	internal unsafe static CSkinButton** ButtonWrappedAllocator_Allocate(std.pd* allocator, uint _Count)
 	{
-		return fsq((std.pg*)allocator, _Count);
+		return ButtonAllocator_Allocate((std.pg*)allocator, _Count);
 	}
 
-	internal unsafe static void fsn(std.pd* allocator, CSkinButton** _Ptr, uint _Count)
+	internal unsafe static void ButtonWrappedAllocator_Deallocate(std.pd* allocator, CSkinButton** _Ptr, uint _Count)
 	{
-		fsp((std.pg*)allocator, _Ptr, _Count);
+		ButtonAllocator_Deallocate((std.pg*)allocator, _Ptr, _Count);
 	}
 
-	internal unsafe static uint fso(std.pd* allocator)
+	internal unsafe static uint ButtonWrappedAllocator_MaxSize(std.pd* allocator)
 	{
-		return fsr((std.pg*)allocator);
+		return ButtonAllocator_MaxSize((std.pg*)allocator);
 	}
 
-	internal unsafe static void fsp(std.pg* allocator, CSkinButton** _Ptr, uint count)
+	internal unsafe static void ButtonAllocator_Deallocate(std.pg* allocator, CSkinButton** _Ptr, uint count)
 	{
 		delete((void*)_Ptr);
 	}
 
-	internal unsafe static CSkinButton** fsq(std.pg* allocator, uint _Count)
+	internal unsafe static CSkinButton** ButtonAllocator_Allocate(std.pg* allocator, uint _Count)
 	{
-		return fsz(_Count, null);
+		return AllocateButtons(_Count, null);
 	}
 
-	internal unsafe static uint fsr(std.pg* _Al)
+	internal unsafe static uint ButtonAllocator_MaxSize(std.pg* _Al)
 	{
-		return fss(_Al);
+		return ButtonAllocator_MaxSizeCore(_Al);
 	}
 
-	internal unsafe static uint fss(std.pg* allocator)
+	internal unsafe static uint ButtonAllocator_MaxSizeCore(std.pg* allocator)
 	{
 		return 1073741823U;
 	}
 
-	internal unsafe static CSkinButton** fst(CSkinButton** _Val)
+	internal unsafe static CSkinButton** MoveButton(CSkinButton** _Val)
 	{
 		return _Val;
 	}
 
-	internal unsafe static void fsu(std.pd* allocator, CSkinButton** _Ptr, CSkinButton** value)
+	internal unsafe static void ButtonWrappedAllocator_ConstructAt(std.pd* allocator, CSkinButton** _Ptr, CSkinButton** value)
 	{
-		ftb((std.pg*)allocator, _Ptr, fta(value));
+		ButtonAllocator_ConstructAt((std.pg*)allocator, _Ptr, ForwardButton(value));
 	}
 
 	internal unsafe static void fsv(std.pd* allocator, CSkinButton** _Ptr, CSkinButton** value)
@@ -1057,23 +1057,23 @@ internal partial class Module1
 		ftd((std.pg*)allocator, _Ptr, ftc(value));
 	}
 
-	internal unsafe static CSkinButton** fsw(CSkinButton** _First, CSkinButton** _Last, CSkinButton** _Dest)
+	internal unsafe static CSkinButton** CopyButtons(CSkinButton** _First, CSkinButton** _Last, CSkinButton** _Dest)
 	{
-		std._Scalar_ptr_iterator_tag tag = fte(_First, _Dest);
-		return fsw(_First, _Last, _Dest, tag);
+		std._Scalar_ptr_iterator_tag tag = GetIteratorCategory(_First, _Dest);
+		return CopyButtons(_First, _Last, _Dest, tag);
 	}
 
-	internal unsafe static void fsx(CSkinButton** _First, CSkinButton** _Last, std.pd* _Al)
+	internal unsafe static void DestroyButtons(CSkinButton** _First, CSkinButton** _Last, std.pd* _Al)
 	{
-		std._Scalar_ptr_iterator_tag tag = fte(_First, _Last);
-		fsx(_First, _Last, _Al, tag);
+		std._Scalar_ptr_iterator_tag tag = GetIteratorCategory(_First, _Last);
+		DestroyButtons(_First, _Last, _Al, tag);
 	}
 
 	/// <summary>
 	/// 1073741823 is uint.MaxValue / 4, so _Count * 4 cannot overflow. A zero count returns null
 	/// with no allocation, and a failed allocation calls iji.
 	/// </summary>
-	internal unsafe static CSkinButton** fsz(uint _Count, CSkinButton** hint)
+	internal unsafe static CSkinButton** AllocateButtons(uint _Count, CSkinButton** hint)
 	{
 		void* memory = null;
 		if (_Count != 0U)
@@ -1090,14 +1090,14 @@ internal partial class Module1
 		return (CSkinButton**)memory;
 	}
 
-	internal unsafe static CSkinButton** fta(CSkinButton** _Arg)
+	internal unsafe static CSkinButton** ForwardButton(CSkinButton** _Arg)
 	{
 		return _Arg;
 	}
 
-	internal unsafe static void ftb(std.pg* _Al, CSkinButton** _Ptr, CSkinButton** value)
+	internal unsafe static void ButtonAllocator_ConstructAt(std.pg* _Al, CSkinButton** _Ptr, CSkinButton** value)
 	{
-		fth(_Al, _Ptr, fta(value));
+		fth(_Al, _Ptr, ForwardButton(value));
 	}
 
 	internal unsafe static CSkinButton** ftc(CSkinButton** _Arg)

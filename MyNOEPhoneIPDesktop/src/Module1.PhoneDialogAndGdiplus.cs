@@ -360,12 +360,12 @@ internal partial class Module1
 		while (num < enm((CPtrArray*)((long)a + 2248L)))
 		{
 			ptr = (LEDComponant*)ejt((dh*)((long)a + 2248L), num);
-			frm(ptr, bqb);
-			frm(ptr, bqa);
-			frm(ptr, bpz);
-			frm(ptr, bpy);
-			frm(ptr, bpx);
-			frm(ptr, bpw);
+			LedEnableElement(ptr, bqb);
+			LedEnableElement(ptr, bqa);
+			LedEnableElement(ptr, bpz);
+			LedEnableElement(ptr, bpy);
+			LedEnableElement(ptr, bpx);
+			LedEnableElement(ptr, bpw);
 			num++;
 		}
 	}

@@ -363,12 +363,12 @@ internal partial class Module1
     // size is re-read on every pass, so LEDs added during the loop are also visited.
     for (int index = 0; index < CPtrArray_GetSize((CPtrArray*)((byte*)dialog + 536)); index++) {
       led = LedArray_GetAt((dh*)((byte*)dialog + 536), index);
-      frm(led, bqb);
-      frm(led, bqa);
-      frm(led, bpz);
-      frm(led, bpy);
-      frm(led, bpx);
-      frm(led, bpw);
+      LedEnableElement(led, bqb);
+      LedEnableElement(led, bqa);
+      LedEnableElement(led, bpz);
+      LedEnableElement(led, bpy);
+      LedEnableElement(led, bpx);
+      LedEnableElement(led, bpw);
     }
   }
 
@@ -505,10 +505,10 @@ internal partial class Module1
     // Nothing happens while the spare capacity already fits the count. Otherwise the buffer grows
     // to at least size plus count.
     if (StringVector_Unused(vector) < _Count) {
-      if (eku(vector) - StringVector_Size(vector) < _Count) {
-        ekx(vector);
+      if (StringVector_MaxSize(vector) - StringVector_Size(vector) < _Count) {
+        StringVector_Xlen(vector);
       }
-      ekw(vector, StringVector_GrowTo(vector, StringVector_Size(vector) + _Count));
+      StringVector_Reallocate(vector, StringVector_GrowTo(vector, StringVector_Size(vector) + _Count));
     }
   }
 
@@ -616,7 +616,7 @@ internal partial class Module1
     // The buffer grows by half the current capacity. If that would exceed the maximum size, the
     // growth is 0, and the requested count is used instead. For example, capacity 10 grows to 15,
     // and a request for 20 gives 20.
-    if (eku(vector) - capacity / 2U < capacity) {
+    if (StringVector_MaxSize(vector) - capacity / 2U < capacity) {
       grown = 0;
     } else {
       grown = (int)(capacity + capacity / 2U);

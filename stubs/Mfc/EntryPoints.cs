@@ -135,9 +135,9 @@ internal unsafe class NativeEntryPoints
   internal static void* ejt(dh* a, int b) => default;
   internal static void eke(std.dm* a, ATL.ci* b, ATL.ci* c) { }
   internal static void ekh(std.dm* a) { }
-  internal static uint eku(std.dm* a) => default;
-  internal static void ekw(std.dm* a, uint b) { }
-  internal static void ekx(std.dm* a) { }
+  internal static uint StringVector_MaxSize(std.dm* a) => default;
+  internal static void StringVector_Reallocate(std.dm* a, uint b) { }
+  internal static void StringVector_Xlen(std.dm* a) { }
   internal static ATL.ci* eln(ATL.ci* a) => default;
   internal static void elw(std.dq* a, ATL.ci* b, ATL.ci* c) { }
   internal static ATL.ci* eme(ATL.ci* a, ATL.ci* b, ATL.ci* c, std.ds* d, ATL.ci* e, std._Nonscalar_ptr_iterator_tag f) => default;
@@ -201,13 +201,13 @@ internal unsafe class NativeEntryPoints
   internal static void frl(LEDComponant* a, int b, int c) { }
   internal static int frr(LEDComponant* a, int b) => default;
   internal static void frs(LEDComponant* a, int b, int c) { }
-  internal static uint fsf(std.dk* a) => default;
-  internal static void fsh(std.dk* a, uint b) { }
-  internal static void fsi(std.dk* a) { }
-  internal static CSkinButton** fsw(CSkinButton** a, CSkinButton** b, CSkinButton** c, std._Scalar_ptr_iterator_tag d) => default;
-  internal static void fsx(CSkinButton** a, CSkinButton** b, std.pd* c, std._Scalar_ptr_iterator_tag d) { }
+  internal static uint ButtonVector_MaxSize(std.dk* a) => default;
+  internal static void ButtonVector_Reallocate(std.dk* a, uint b) { }
+  internal static void ButtonVector_Xlen(std.dk* a) { }
+  internal static CSkinButton** CopyButtons(CSkinButton** a, CSkinButton** b, CSkinButton** c, std._Scalar_ptr_iterator_tag d) => default;
+  internal static void DestroyButtons(CSkinButton** a, CSkinButton** b, std.pd* c, std._Scalar_ptr_iterator_tag d) { }
   internal static void ftd(std.pg* a, CSkinButton** b, CSkinButton** c) { }
-  internal static std._Scalar_ptr_iterator_tag fte(CSkinButton** a, CSkinButton** b) => default;
+  internal static std._Scalar_ptr_iterator_tag GetIteratorCategory(CSkinButton** a, CSkinButton** b) => default;
   internal static void fth(std.pg* a, CSkinButton** b, CSkinButton** c) { }
   internal static int gft() => default;
   internal static std.kb* gir(std.kb* a, std.kb* b, uint c, uint d) => default;
