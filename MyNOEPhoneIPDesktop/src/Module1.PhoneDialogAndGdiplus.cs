@@ -18,15 +18,15 @@ internal partial class Module1
 		int result = *(int*)((long)a + 372L);
 		return result;
 	}
-	internal static unsafe void hgr(ATL.wj* a)
+	internal static unsafe void TaskbarListPtrDestroy(ATL.wj* a)
 	{
 		hkm((ATL.wk*)a);
 	}
-	internal static unsafe void hgt(CPhoneDlgDlg* a, CDataExchange* pDX)
+	internal static unsafe void PhoneDlgDoDataExchange(CPhoneDlgDlg* a, CDataExchange* pDX)
 	{
 		ehq((CWnd*)a, pDX);
 	}
-	internal static unsafe AFX_MSGMAP* hgv(CPhoneDlgDlg* a)
+	internal static unsafe AFX_MSGMAP* PhoneDlgGetMessageMap(CPhoneDlgDlg* a)
 	{
 		AFX_MSGMAP* result = hgw();
 		return result;
@@ -43,7 +43,7 @@ internal partial class Module1
 	{
 		if (popup != 0)
 		{
-			hhd(a);
+			PhoneDlgBringToFront(a);
 			iko((CWnd*)a, 5);
 			ijz((CWnd*)a);
 		}
@@ -54,11 +54,11 @@ internal partial class Module1
 	/// input queues are attached for the switch and detached straight after. The attach and detach
 	/// must stay paired, or the two threads keep sharing input state.
 	/// </summary>
-	internal static unsafe void hhd(CPhoneDlgDlg* a)
+	internal static unsafe void PhoneDlgBringToFront(CPhoneDlgDlg* a)
 	{
-		if ((long)hnc() != (long)a && hnc() != null)
+		if ((long)WndGetForegroundWindow() != (long)a && WndGetForegroundWindow() != null)
 		{
-			uint num = GetWindowThreadProcessId(*(HWND__**)((long)hnc() + 32L), null);
+			uint num = GetWindowThreadProcessId(*(HWND__**)((long)WndGetForegroundWindow() + 32L), null);
 			uint num2 = GetWindowThreadProcessId(*(HWND__**)((long)a + 32L), null);
 			// Attaching a thread to itself is not wanted, so the same-thread case only makes the
 			// single call.
@@ -101,7 +101,7 @@ internal partial class Module1
 	/// <summary>
 	/// Returning nonzero tells the sender that WM_COPYDATA was handled, whatever hjk did with it.
 	/// </summary>
-	internal static unsafe int hhj(CPhoneDlgDlg* a, CWnd* pWnd, tagCOPYDATASTRUCT* pCopyDataStruct)
+	internal static unsafe int PhoneDlgOnCopyData(CPhoneDlgDlg* a, CWnd* pWnd, tagCOPYDATASTRUCT* pCopyDataStruct)
 	{
 		hjk(a, pCopyDataStruct);
 		int result = 1;
@@ -111,7 +111,7 @@ internal partial class Module1
 	/// On hide, every child window that exists is passed 0. On show, the 2160 and 1976 children are
 	/// handled only while 1980 is null.
 	/// </summary>
-	internal static unsafe void hhl(CPhoneDlgDlg* a, int bShow, uint nStatus)
+	internal static unsafe void PhoneDlgOnShowWindow(CPhoneDlgDlg* a, int bShow, uint nStatus)
 	{
 		etn((CWnd*)a, bShow, nStatus);
 		if (bShow != 0)
@@ -170,7 +170,7 @@ internal partial class Module1
 	}
 	internal static unsafe void hhm(CPhoneDlgDlg* a, CWnd* pNewWnd)
 	{
-		hnb((CWnd*)a, pNewWnd);
+		WndOnKillFocus((CWnd*)a, pNewWnd);
 		if (*(int*)((long)a + 2160L) != 0)
 		{
 			efv(*(CWnd**)((long)a + 2160L), 100);
@@ -300,7 +300,7 @@ internal partial class Module1
 		}
 		else
 		{
-			hir(a);
+			PhoneDlgApplyLedStates(a);
 		}
 	}
 	internal static unsafe void hhz(CPhoneDlgDlg* a)
@@ -309,7 +309,7 @@ internal partial class Module1
 	/// <summary>
 	/// Converts ehi's nonzero result to exactly 1, and zero to 0.
 	/// </summary>
-	internal static unsafe int hib(CPhoneDlgDlg* a, uint TimerVal)
+	internal static unsafe int PhoneDlgKillTimer(CPhoneDlgDlg* a, uint TimerVal)
 	{
 		int result;
 		if (ehi((CWnd*)a, TimerVal) == 0)
@@ -326,7 +326,7 @@ internal partial class Module1
 	/// Destructor wrapper. The destructor always runs. Bit 0 of A_0 also frees the memory, and in
 	/// that case the returned pointer must not be used.
 	/// </summary>
-	internal static unsafe void* hid(UNOELeds* a, uint A_0)
+	internal static unsafe void* UNOELedsDeletingDestroy(UNOELeds* a, uint A_0)
 	{
 		iek(a);
 		if ((A_0 & 1u) != 0)
@@ -336,14 +336,14 @@ internal partial class Module1
 		void* result = a;
 		return result;
 	}
-	internal static unsafe int hig(CPhoneDlgDlg* a)
+	internal static unsafe int PhoneDlgIsControlDown(CPhoneDlgDlg* a)
 	{
 		// 17 is VK_CONTROL. GetKeyState sets the high bit, which makes the short negative, while
 		// the key is down.
 		int result = ((GetKeyState(17) < 0) ? 1 : 0);
 		return result;
 	}
-	internal static unsafe int hih(CPhoneDlgDlg* a)
+	internal static unsafe int PhoneDlgIsAltDown(CPhoneDlgDlg* a)
 	{
 		// 18 is VK_MENU (either Alt key).
 		int result = ((GetKeyState(18) < 0) ? 1 : 0);
@@ -353,7 +353,7 @@ internal partial class Module1
 	/// Applies the same six values to every component in the array at 2248. An empty array does
 	/// nothing.
 	/// </summary>
-	internal static unsafe void hir(CPhoneDlgDlg* a)
+	internal static unsafe void PhoneDlgApplyLedStates(CPhoneDlgDlg* a)
 	{
 		LEDComponant* ptr = null;
 		int num = 0;
@@ -369,7 +369,7 @@ internal partial class Module1
 			num++;
 		}
 	}
-	internal static unsafe int hiu(CPhoneDlgDlg* a)
+	internal static unsafe int PhoneDlgIsRightAltDown(CPhoneDlgDlg* a)
 	{
 		// 165 is VK_RMENU, the right Alt key only.
 		int result = ((GetKeyState(165) < 0) ? 1 : 0);
@@ -377,17 +377,17 @@ internal partial class Module1
 	}
 	internal static unsafe void hix(CPhoneDlgDlg* a)
 	{
-		*(int*)((long)a + 2184L) = (int)hia(a, 8u, 250u, 0u);
+		*(int*)((long)a + 2184L) = (int)PhoneDlgSetTimer(a, 8u, 250u, 0u);
 	}
 	internal static unsafe void hiy(CPhoneDlgDlg* a)
 	{
-		hib(a, (uint)(*(int*)((long)a + 2184L)));
+		PhoneDlgKillTimer(a, (uint)(*(int*)((long)a + 2184L)));
 	}
 	/// <summary>
 	/// LED numbers 1 and 2 read their slots in reverse order (2012, then 2008). LED 9, and any
 	/// number outside 0 to 10, returns null, so callers must check the result.
 	/// </summary>
-	internal static unsafe CSkinButton* hja(CPhoneDlgDlg* a, byte ledNumber)
+	internal static unsafe CSkinButton* PhoneDlgGetLedButton(CPhoneDlgDlg* a, byte ledNumber)
 	{
 		CSkinButton* button;
 		switch (ledNumber)
@@ -447,7 +447,7 @@ internal partial class Module1
 	/// 1932, and pushes it to the widget manager. The muted-volume notice is shown only when
 	/// handsfree has just been turned on.
 	/// </summary>
-	internal static unsafe void hjr(CPhoneDlgDlg* a)
+	internal static unsafe void PhoneDlgToggleHandsfree(CPhoneDlgDlg* a)
 	{
 		AlsaVo.NOEManager volumeManager = null;
 		AlsaVo.NOEManager handsfreeManager = null;
@@ -474,48 +474,48 @@ internal partial class Module1
 	/// Same pattern for the Graphics wrapper: it always releases the native handle, and bit 0 also
 	/// frees the object.
 	/// </summary>
-	internal static unsafe void* hjz(Gdiplus.Graphics* a, uint A_0)
+	internal static unsafe void* GraphicsDeletingDestroy(Gdiplus.Graphics* a, uint A_0)
 	{
-		hlb(a);
+		GraphicsDestroy(a);
 		if ((A_0 & 1u) != 0)
 		{
-			hml((void*)a);
+			GdiplusBaseDelete((void*)a);
 		}
 		void* result = a;
 		return result;
 	}
 	/// <summary>
-	/// The timer stored at 2196 goes through hib before the new 100 ms timer's id replaces it, so
+	/// The timer stored at 2196 goes through PhoneDlgKillTimer before the new 100 ms timer's id replaces it, so
 	/// the previous id is not simply overwritten.
 	/// </summary>
 	internal static unsafe void hka(CPhoneDlgDlg* a)
 	{
-		hib(a, (uint)(*(int*)((long)a + 2196L)));
-		*(int*)((long)a + 2196L) = (int)hia(a, 11u, 100u, 0u);
+		PhoneDlgKillTimer(a, (uint)(*(int*)((long)a + 2196L)));
+		*(int*)((long)a + 2196L) = (int)PhoneDlgSetTimer(a, 11u, 100u, 0u);
 	}
 	internal static unsafe void hkb(CPhoneDlgDlg* a)
 	{
-		hib(a, (uint)(*(int*)((long)a + 2196L)));
+		PhoneDlgKillTimer(a, (uint)(*(int*)((long)a + 2196L)));
 	}
 	/// <summary>
 	/// Same sequence for the 1000 ms timer kept at 2200.
 	/// </summary>
 	internal static unsafe void hkc(CPhoneDlgDlg* a)
 	{
-		hib(a, (uint)(*(int*)((long)a + 2200L)));
-		*(int*)((long)a + 2200L) = (int)hia(a, 13u, 1000u, 0u);
+		PhoneDlgKillTimer(a, (uint)(*(int*)((long)a + 2200L)));
+		*(int*)((long)a + 2200L) = (int)PhoneDlgSetTimer(a, 13u, 1000u, 0u);
 	}
 	internal static unsafe void hkd(CPhoneDlgDlg* a)
 	{
-		hib(a, (uint)(*(int*)((long)a + 2200L)));
+		PhoneDlgKillTimer(a, (uint)(*(int*)((long)a + 2200L)));
 	}
-	internal static unsafe ATL.wj* hkl(ATL.wj* a)
+	internal static unsafe ATL.wj* TaskbarListPtrConstruct(ATL.wj* a)
 	{
-		hkr((ATL.wk*)a);
+		TaskbarListPtrBaseConstruct((ATL.wk*)a);
 		ATL.wj* result = a;
 		return result;
 	}
-	internal static unsafe ATL.wl* hkn(ATL.wk* a)
+	internal static unsafe ATL.wl* TaskbarListPtrArrow(ATL.wk* a)
 	{
 		ATL.wl* result = *(ATL.wl**)a;
 		return result;
@@ -524,40 +524,40 @@ internal partial class Module1
 	/// True when the stored ITaskbarList3 pointer is not pT.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool hko(ATL.wk* a, ITaskbarList3* pT)
+	internal static unsafe bool TaskbarListPtrNotEquals(ATL.wk* a, ITaskbarList3* pT)
 	{
-		bool result = ((!hks(a, pT)) ? true : false);
+		bool result = ((!TaskbarListPtrEquals(a, pT)) ? true : false);
 		return result;
 	}
 	/// <summary>
 	/// Clears only the stored pointer; no Release happens here.
 	/// </summary>
-	internal static unsafe ATL.wk* hkr(ATL.wk* a)
+	internal static unsafe ATL.wk* TaskbarListPtrBaseConstruct(ATL.wk* a)
 	{
 		*(int*)a = 0;
 		ATL.wk* result = a;
 		return result;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool hks(ATL.wk* a, ITaskbarList3* pT)
+	internal static unsafe bool TaskbarListPtrEquals(ATL.wk* a, ITaskbarList3* pT)
 	{
 		bool result = ((*(ITaskbarList3**)a == pT) ? true : false);
 		return result;
 	}
-	internal static unsafe void hlb(Gdiplus.Graphics* a)
+	internal static unsafe void GraphicsDestroy(Gdiplus.Graphics* a)
 	{
 		GdipDeleteGraphics(*(Gdiplus.GpGraphics**)a);
 	}
-	internal static unsafe Gdiplus.Status hlc(Gdiplus.Bitmap* a, HICON__** hicon)
+	internal static unsafe Gdiplus.Status BitmapGetHICON(Gdiplus.Bitmap* a, HICON__** hicon)
 	{
-		Gdiplus.Status result = hlz((Gdiplus.Image*)a, GdipCreateHICONFromBitmap(*(Gdiplus.GpBitmap**)((long)a + 4L), hicon));
+		Gdiplus.Status result = ImageSetStatus((Gdiplus.Image*)a, GdipCreateHICONFromBitmap(*(Gdiplus.GpBitmap**)((long)a + 4L), hicon));
 		return result;
 	}
 	/// <summary>
 	/// Null font, format or brush wrappers are passed to GDI+ as null handles. For the brush, the
 	/// native handle is read at offset 4.
 	/// </summary>
-	internal static unsafe Gdiplus.Status hld(Gdiplus.Graphics* a, char* @string, int length, Gdiplus.Font* font, Gdiplus.RectF* layoutRect, Gdiplus.StringFormat* stringFormat, Gdiplus.Brush* brush)
+	internal static unsafe Gdiplus.Status GraphicsDrawString(Gdiplus.Graphics* a, char* @string, int length, Gdiplus.Font* font, Gdiplus.RectF* layoutRect, Gdiplus.StringFormat* stringFormat, Gdiplus.Brush* brush)
 	{
 		Gdiplus.GpFont* gpFont;
 		if (font != null)
@@ -586,19 +586,19 @@ internal partial class Module1
 		{
 			gpBrush = null;
 		}
-		Gdiplus.Status result = hll(a, GdipDrawString(*(Gdiplus.GpGraphics**)a, @string, length, gpFont, layoutRect, gpStringFormat, gpBrush));
+		Gdiplus.Status result = GraphicsSetStatus(a, GdipDrawString(*(Gdiplus.GpGraphics**)a, @string, length, gpFont, layoutRect, gpStringFormat, gpBrush));
 		return result;
 	}
-	internal static unsafe Gdiplus.Status hle(Gdiplus.StringFormat* a, Gdiplus.StringAlignment align)
+	internal static unsafe Gdiplus.Status StringFormatSetLineAlignment(Gdiplus.StringFormat* a, Gdiplus.StringAlignment align)
 	{
-		Gdiplus.Status result = hlf(a, GdipSetStringFormatLineAlign(*(Gdiplus.GpStringFormat**)a, align));
+		Gdiplus.Status result = StringFormatSetStatus(a, GdipSetStringFormatLineAlign(*(Gdiplus.GpStringFormat**)a, align));
 		return result;
 	}
 	/// <summary>
 	/// Records the status only on failure. An Ok result leaves any earlier error in place, so the
 	/// stored value is a sticky last error rather than the status of the last call.
 	/// </summary>
-	internal static unsafe Gdiplus.Status hlf(Gdiplus.StringFormat* a, Gdiplus.Status newStatus)
+	internal static unsafe Gdiplus.Status StringFormatSetStatus(Gdiplus.StringFormat* a, Gdiplus.Status newStatus)
 	{
 		Gdiplus.Status result;
 		if (newStatus == Gdiplus.Status.Ok)
@@ -612,12 +612,12 @@ internal partial class Module1
 		}
 		return result;
 	}
-	internal static unsafe Gdiplus.Status hlg(Gdiplus.StringFormat* a, Gdiplus.StringAlignment align)
+	internal static unsafe Gdiplus.Status StringFormatSetAlignment(Gdiplus.StringFormat* a, Gdiplus.StringAlignment align)
 	{
-		Gdiplus.Status result = hlf(a, GdipSetStringFormatAlign(*(Gdiplus.GpStringFormat**)a, align));
+		Gdiplus.Status result = StringFormatSetStatus(a, GdipSetStringFormatAlign(*(Gdiplus.GpStringFormat**)a, align));
 		return result;
 	}
-	internal static unsafe void hlh(Gdiplus.StringFormat* a)
+	internal static unsafe void StringFormatDestroy(Gdiplus.StringFormat* a)
 	{
 		GdipDeleteStringFormat(*(Gdiplus.GpStringFormat**)a);
 	}
@@ -625,13 +625,13 @@ internal partial class Module1
 	/// The native pointer is zeroed first, so a failed create leaves it null. The create status is
 	/// kept as the object's last error.
 	/// </summary>
-	internal static unsafe Gdiplus.StringFormat* hli(Gdiplus.StringFormat* a, int formatFlags, ushort language)
+	internal static unsafe Gdiplus.StringFormat* StringFormatConstruct(Gdiplus.StringFormat* a, int formatFlags, ushort language)
 	{
 		*(int*)a = 0;
 		*(int*)((long)a + 4L) = (int)GdipCreateStringFormat(formatFlags, language, (Gdiplus.GpStringFormat**)a);
 		return a;
 	}
-	internal static unsafe Gdiplus.RectF* hlk(Gdiplus.RectF* a, float x, float y, float width, float height)
+	internal static unsafe Gdiplus.RectF* RectFConstruct(Gdiplus.RectF* a, float x, float y, float width, float height)
 	{
 		*(float*)a = x;
 		*(float*)((long)a + 4L) = y;
@@ -642,7 +642,7 @@ internal partial class Module1
 	/// <summary>
 	/// Same sticky rule for Graphics: the error is kept at offset 4 and never cleared here.
 	/// </summary>
-	internal static unsafe Gdiplus.Status hll(Gdiplus.Graphics* a, Gdiplus.Status status)
+	internal static unsafe Gdiplus.Status GraphicsSetStatus(Gdiplus.Graphics* a, Gdiplus.Status status)
 	{
 		if (status != 0)
 		{
@@ -651,24 +651,24 @@ internal partial class Module1
 		Gdiplus.Status result = status;
 		return result;
 	}
-	internal static unsafe Gdiplus.Status hlm(Gdiplus.Graphics* a, Gdiplus.Brush* brush, float x, float y, float width, float height)
+	internal static unsafe Gdiplus.Status GraphicsFillEllipse(Gdiplus.Graphics* a, Gdiplus.Brush* brush, float x, float y, float width, float height)
 	{
-		Gdiplus.Status result = hll(a, GdipFillEllipse(*(Gdiplus.GpGraphics**)a, *(Gdiplus.GpBrush**)((long)brush + 4L), x, y, width, height));
+		Gdiplus.Status result = GraphicsSetStatus(a, GdipFillEllipse(*(Gdiplus.GpGraphics**)a, *(Gdiplus.GpBrush**)((long)brush + 4L), x, y, width, height));
 		return result;
 	}
-	internal static unsafe Gdiplus.Status hlm(Gdiplus.Graphics* a, Gdiplus.Brush* brush, Gdiplus.RectF* rect)
+	internal static unsafe Gdiplus.Status GraphicsFillEllipse(Gdiplus.Graphics* a, Gdiplus.Brush* brush, Gdiplus.RectF* rect)
 	{
-		Gdiplus.Status result = hlm(a, brush, *(float*)rect, *(float*)((long)rect + 4L), *(float*)((long)rect + 8L), *(float*)((long)rect + 12L));
+		Gdiplus.Status result = GraphicsFillEllipse(a, brush, *(float*)rect, *(float*)((long)rect + 4L), *(float*)((long)rect + 8L), *(float*)((long)rect + 12L));
 		return result;
 	}
 	/// <summary>
 	/// Stores the handle without deleting the one already held.
 	/// </summary>
-	internal static unsafe void hln(Gdiplus.Graphics* a, Gdiplus.GpGraphics* graphics)
+	internal static unsafe void GraphicsSetNativeGraphics(Gdiplus.Graphics* a, Gdiplus.GpGraphics* graphics)
 	{
 		*(Gdiplus.GpGraphics**)a = graphics;
 	}
-	internal static unsafe Gdiplus.Status hlq(Gdiplus.ImageAttributes* a, Gdiplus.Status status)
+	internal static unsafe Gdiplus.Status ImageAttributesSetStatus(Gdiplus.ImageAttributes* a, Gdiplus.Status status)
 	{
 		if (status != 0)
 		{
@@ -677,32 +677,32 @@ internal partial class Module1
 		Gdiplus.Status result = status;
 		return result;
 	}
-	internal static unsafe Gdiplus.Status hlr(Gdiplus.ImageAttributes* a, Gdiplus.Color* colorLow, Gdiplus.Color* colorHigh, Gdiplus.ColorAdjustType type)
+	internal static unsafe Gdiplus.Status ImageAttributesSetColorKey(Gdiplus.ImageAttributes* a, Gdiplus.Color* colorLow, Gdiplus.Color* colorHigh, Gdiplus.ColorAdjustType type)
 	{
-		Gdiplus.Status result = hlq(a, GdipSetImageAttributesColorKeys(*(Gdiplus.GpImageAttributes**)a, type, 1, hmo(colorLow), hmo(colorHigh)));
+		Gdiplus.Status result = ImageAttributesSetStatus(a, GdipSetImageAttributesColorKeys(*(Gdiplus.GpImageAttributes**)a, type, 1, ColorGetValue(colorLow), ColorGetValue(colorHigh)));
 		return result;
 	}
-	internal static unsafe void hls(Gdiplus.ImageAttributes* a)
+	internal static unsafe void ImageAttributesDestroy(Gdiplus.ImageAttributes* a)
 	{
 		GdipDisposeImageAttributes(*(Gdiplus.GpImageAttributes**)a);
 	}
 	/// <summary>
 	/// Same rule: the native pointer is null unless creation succeeded.
 	/// </summary>
-	internal static unsafe Gdiplus.ImageAttributes* hlt(Gdiplus.ImageAttributes* a)
+	internal static unsafe Gdiplus.ImageAttributes* ImageAttributesConstruct(Gdiplus.ImageAttributes* a)
 	{
 		*(int*)a = 0;
 		*(int*)((long)a + 4L) = (int)GdipCreateImageAttributes((Gdiplus.GpImageAttributes**)a);
 		return a;
 	}
-	internal static unsafe void hlx(Gdiplus.Bitmap* a)
+	internal static unsafe void BitmapDestroy(Gdiplus.Bitmap* a)
 	{
 		hma((Gdiplus.Image*)a);
 	}
 	/// <summary>
 	/// Image and Brush keep their last error at offset 8, not offset 4 as here.
 	/// </summary>
-	internal static unsafe Gdiplus.Status hlz(Gdiplus.Image* a, Gdiplus.Status status)
+	internal static unsafe Gdiplus.Status ImageSetStatus(Gdiplus.Image* a, Gdiplus.Status status)
 	{
 		if (status != 0)
 		{
@@ -711,15 +711,15 @@ internal partial class Module1
 		Gdiplus.Status result = status;
 		return result;
 	}
-	internal static unsafe void hmd(Gdiplus.Image* a, Gdiplus.GpImage* nativeImage)
+	internal static unsafe void ImageSetNativeImage(Gdiplus.Image* a, Gdiplus.GpImage* nativeImage)
 	{
 		*(Gdiplus.GpImage**)((long)a + 4L) = nativeImage;
 	}
-	internal static unsafe void hmf(Gdiplus.SolidBrush* a)
+	internal static unsafe void SolidBrushDestroy(Gdiplus.SolidBrush* a)
 	{
 		hmk((Gdiplus.Brush*)a);
 	}
-	internal static unsafe Gdiplus.Status hmh(Gdiplus.Brush* a, Gdiplus.Status status)
+	internal static unsafe Gdiplus.Status BrushSetStatus(Gdiplus.Brush* a, Gdiplus.Status status)
 	{
 		if (status != 0)
 		{
@@ -728,7 +728,7 @@ internal partial class Module1
 		Gdiplus.Status result = status;
 		return result;
 	}
-	internal static unsafe void* hmi(uint in_size)
+	internal static unsafe void* GdiplusBaseNew(uint in_size)
 	{
 		void* result = GdipAlloc(in_size);
 		return result;
@@ -737,16 +737,16 @@ internal partial class Module1
 	{
 		GdipFree(in_pVoid);
 	}
-	internal static unsafe void hml(void* in_pVoid)
+	internal static unsafe void GdiplusBaseDelete(void* in_pVoid)
 	{
 		GdipFree(in_pVoid);
 	}
-	internal static unsafe uint hmo(Gdiplus.Color* a)
+	internal static unsafe uint ColorGetValue(Gdiplus.Color* a)
 	{
 		uint result = (uint)(*(int*)a);
 		return result;
 	}
-	internal static unsafe void hmp(Gdiplus.Brush* a, Gdiplus.GpBrush* nativeBrush)
+	internal static unsafe void BrushSetNativeBrush(Gdiplus.Brush* a, Gdiplus.GpBrush* nativeBrush)
 	{
 		*(Gdiplus.GpBrush**)((long)a + 4L) = nativeBrush;
 	}
@@ -754,19 +754,19 @@ internal partial class Module1
 	/// Packs the channels as 0xAARRGGBB, blue in the lowest byte. For example, a=255, r=0x12,
 	/// g=0x34, b=0x56 gives 0xFF123456.
 	/// </summary>
-	internal static uint hmr(byte a, byte r, byte g, byte b)
+	internal static uint ColorMakeARGB(byte a, byte r, byte g, byte b)
 	{
 		return (uint)b | ((uint)g << 8) | ((uint)r << 16) | ((uint)a << 24);
 	}
 	/// <summary>
 	/// Alpha is always forced to 255, so colours built here are fully opaque.
 	/// </summary>
-	internal static unsafe Gdiplus.Color* hms(Gdiplus.Color* a, byte r, byte g, byte b)
+	internal static unsafe Gdiplus.Color* ColorConstruct(Gdiplus.Color* a, byte r, byte g, byte b)
 	{
-		*(int*)a = (int)hmr(byte.MaxValue, r, g, b);
+		*(int*)a = (int)ColorMakeARGB(byte.MaxValue, r, g, b);
 		return a;
 	}
-	internal static unsafe void hmt(Gdiplus.Font* a)
+	internal static unsafe void FontDestroy(Gdiplus.Font* a)
 	{
 		GdipDeleteFont(*(Gdiplus.GpFont**)a);
 	}
@@ -774,7 +774,7 @@ internal partial class Module1
 	/// A null font collection is passed on as null, and the pointer slot is cleared before the
 	/// create call, as in the other wrappers.
 	/// </summary>
-	internal static unsafe Gdiplus.FontFamily* hmu(Gdiplus.FontFamily* a, char* name, Gdiplus.FontCollection* fontCollection)
+	internal static unsafe Gdiplus.FontFamily* FontFamilyConstruct(Gdiplus.FontFamily* a, char* name, Gdiplus.FontCollection* fontCollection)
 	{
 		*(int*)a = 0;
 		Gdiplus.GpFontCollection* gpFontCollection;
@@ -789,7 +789,7 @@ internal partial class Module1
 		*(int*)((long)a + 4L) = (int)GdipCreateFontFamilyFromName(name, gpFontCollection, (Gdiplus.GpFontFamily**)a);
 		return a;
 	}
-	internal static unsafe void hmv(Gdiplus.FontFamily* a)
+	internal static unsafe void FontFamilyDestroy(Gdiplus.FontFamily* a)
 	{
 		GdipDeleteFontFamily(*(Gdiplus.GpFontFamily**)a);
 	}
@@ -797,7 +797,7 @@ internal partial class Module1
 	/// Returns the stored status and resets it to Ok, so a second call reports Ok unless a new
 	/// error has been recorded.
 	/// </summary>
-	internal static unsafe Gdiplus.Status hmw(Gdiplus.FontFamily* a)
+	internal static unsafe Gdiplus.Status FontFamilyGetLastStatus(Gdiplus.FontFamily* a)
 	{
 		Gdiplus.Status lastResult = (Gdiplus.Status)(*(int*)((long)a + 4L));
 		*(int*)((long)a + 4L) = 0;
@@ -807,20 +807,20 @@ internal partial class Module1
 	/// <summary>
 	/// A null rectangle invalidates the whole client area.
 	/// </summary>
-	internal static unsafe void hmz(CWnd* a, int bErase)
+	internal static unsafe void WndInvalidate(CWnd* a, int bErase)
 	{
 		InvalidateRect(*(HWND__**)((long)a + 32L), null, bErase);
 	}
-	internal static unsafe CWnd* hna()
+	internal static unsafe CWnd* WndGetActiveWindow()
 	{
 		CWnd* result = ikk(GetActiveWindow());
 		return result;
 	}
-	internal static unsafe void hnb(CWnd* a, CWnd* pNewWnd)
+	internal static unsafe void WndOnKillFocus(CWnd* a, CWnd* pNewWnd)
 	{
 		iiu(a);
 	}
-	internal static unsafe CWnd* hnc()
+	internal static unsafe CWnd* WndGetForegroundWindow()
 	{
 		CWnd* result = ikk(GetForegroundWindow());
 		return result;
@@ -828,12 +828,12 @@ internal partial class Module1
 	/// <summary>
 	/// Binds control id 1045 to the member at offset 184.
 	/// </summary>
-	internal static unsafe void hng(PpCallLogs* a, CDataExchange* pDX)
+	internal static unsafe void PpCallLogsDoDataExchange(PpCallLogs* a, CDataExchange* pDX)
 	{
 		ehq((CWnd*)a, pDX);
 		DDX_Control(pDX, 1045, (CWnd*)(void*)((long)a + 184L));
 	}
-	internal static unsafe AFX_MSGMAP* hnh(PpCallLogs* a)
+	internal static unsafe AFX_MSGMAP* PpCallLogsGetMessageMap(PpCallLogs* a)
 	{
 		AFX_MSGMAP* result = hni();
 		return result;
@@ -868,10 +868,10 @@ internal partial class Module1
 	/// Mask 1 is TVIF_TEXT, so only the item text is set. The image, state and lParam values are
 	/// passed as zero.
 	/// </summary>
-	internal static unsafe _TREEITEM* hnt(CTreeCtrl* a, char* lpszItem, _TREEITEM* hParent, _TREEITEM* hInsertAfter)
+	internal static unsafe _TREEITEM* TreeCtrlInsertItem(CTreeCtrl* a, char* lpszItem, _TREEITEM* hParent, _TREEITEM* hInsertAfter)
 	{
 		uint nMask = 1u;
-		_TREEITEM* result = hnt(a, nMask, lpszItem, 0, 0, 0u, 0u, 0, hParent, hInsertAfter);
+		_TREEITEM* result = TreeCtrlInsertItem(a, nMask, lpszItem, 0, 0, 0u, 0u, 0, hParent, hInsertAfter);
 		return result;
 	}
 }

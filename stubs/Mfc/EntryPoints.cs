@@ -251,7 +251,7 @@ internal unsafe class NativeEntryPoints
   internal static void hay(std.vl* a) { }
   internal static bool haz(std.vl* a, std.vl* b) => default;
   internal static AFX_MSGMAP* hgw() => default;
-  internal static int hia(CPhoneDlgDlg* a, uint b, uint c, uint d) => default;
+  internal static int PhoneDlgSetTimer(CPhoneDlgDlg* a, uint b, uint c, uint d) => default;
   internal static void hio(CPhoneDlgDlg* a, int b, int c) { }
   internal static void hip(CPhoneDlgDlg* a, int b, int c) { }
   internal static void his(CPhoneDlgDlg* a, int b) { }
@@ -267,7 +267,7 @@ internal unsafe class NativeEntryPoints
   internal static AFX_MSGMAP* hni() => default;
   internal static void hnr(std.dq* a, ATL.ci* b, ATL.ci* c) { }
   internal static void hns(std.dq* a, ATL.ci* b, ATL.ci* c) { }
-  internal static _TREEITEM* hnt(CTreeCtrl* a, uint b, char* c, int d, int e, uint f, uint g, int h, _TREEITEM* i, _TREEITEM* j) => default;
+  internal static _TREEITEM* TreeCtrlInsertItem(CTreeCtrl* a, uint b, char* c, int d, int e, uint f, uint g, int h, _TREEITEM* i, _TREEITEM* j) => default;
   internal static AFX_MSGMAP* hoh() => default;
   internal static AFX_MSGMAP* hpm() => default;
   internal static AFX_MSGMAP* hqk() => default;
