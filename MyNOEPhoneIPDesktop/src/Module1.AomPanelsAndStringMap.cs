@@ -53,7 +53,7 @@ internal partial class Module1
     internal static unsafe void AomStartBlinkTimer(Aom* aom)
     {
         *(sbyte*)((nint)aom + 353) = 0;
-        *(int*)((nint)aom + 356) = (int)ehj((CWnd*)aom, 2u, 5u, 0);
+        *(int*)((nint)aom + 356) = (int)CWnd_SetTimer((CWnd*)aom, 2u, 5u, 0);
     }
 
     /// <summary>
@@ -72,7 +72,7 @@ internal partial class Module1
             }
             *(sbyte*)((nint)aom + 352) = (sbyte)toggled;
             eoz(*(byte*)((nint)aom + 352) != 0);
-            iko((CWnd*)aom, 1);
+            CWnd_ShowWindow((CWnd*)aom, 1);
         }
     }
 
@@ -91,7 +91,7 @@ internal partial class Module1
             }
             *(sbyte*)((nint)aom + 352) = (sbyte)toggled;
             eoz(*(byte*)((nint)aom + 352) != 0);
-            iko((CWnd*)aom, 0);
+            CWnd_ShowWindow((CWnd*)aom, 0);
         }
     }
 
@@ -617,7 +617,7 @@ internal partial class Module1
     /// <summary>
     /// Returns null without allocating when the count is zero. Each node takes 28 bytes, so counts
     /// above 153391689 are never passed to the allocator, which keeps the 32-bit product from
-    /// wrapping; on that path, or when allocation returns null, iji is called instead.
+    /// wrapping; on that path, or when allocation returns null, _Xbad_alloc is called instead.
     /// </summary>
     internal static unsafe std.fc* AllocateNodes(uint _Count, std.fc* typeHint)
     {
@@ -630,7 +630,7 @@ internal partial class Module1
                 memory = @new(_Count * 28u);
             }
             if (memory == null) {
-                iji();
+                _Xbad_alloc();
             }
         }
         std.fc* nodes = (std.fc*)memory;
@@ -875,7 +875,7 @@ internal partial class Module1
 
     internal static unsafe void WndOnShowWindow(CWnd* wnd, int bShow, uint nStatus)
     {
-        iiu(wnd);
+        CWnd_Default(wnd);
     }
 
     internal static unsafe int MenuModify(CMenu* menu, uint nPosition, uint nFlags, uint nIDNewItem, char* lpszNewItem)
@@ -938,34 +938,34 @@ internal partial class Module1
 
     /// <summary>
     /// When the check value at 156 is set on entry, the two controls at 160 and 276 start hidden.
-    /// ijy with 0 moves member values into the controls afterwards. Returning 1 lets the dialog set
+    /// CWnd_UpdateData with 0 moves member values into the controls afterwards. Returning 1 lets the dialog set
     /// default focus.
     /// </summary>
     internal static unsafe int ConfigureDlgOnInitDialog(AomConfigureDlg* dlg)
     {
-        iix((CDialog*)dlg);
+        CDialog_OnInitDialog((CDialog*)dlg);
         if (*(int*)((nint)dlg + 156) != 0) {
-            iko((CWnd*)((nint)dlg + 160), 0);
-            iko((CWnd*)((nint)dlg + 276), 0);
+            CWnd_ShowWindow((CWnd*)((nint)dlg + 160), 0);
+            CWnd_ShowWindow((CWnd*)((nint)dlg + 276), 0);
         }
-        ijy((CWnd*)dlg, 0);
+        CWnd_UpdateData((CWnd*)dlg, 0);
         int result = 1;
         return result;
     }
 
     /// <summary>
-    /// Reads the controls into members first (ijy with 1), so the check value at 156 is current
+    /// Reads the controls into members first (CWnd_UpdateData with 1), so the check value at 156 is current
     /// before the fields are shown (5, SW_SHOW) or hidden (0).
     /// </summary>
     internal static unsafe void ConfigureDlgOnCheckChanged(AomConfigureDlg* dlg)
     {
-        ijy((CWnd*)dlg, 1);
+        CWnd_UpdateData((CWnd*)dlg, 1);
         if (*(int*)((nint)dlg + 156) != 0) {
-            iko((CWnd*)((nint)dlg + 160), 0);
-            iko((CWnd*)((nint)dlg + 276), 0);
+            CWnd_ShowWindow((CWnd*)((nint)dlg + 160), 0);
+            CWnd_ShowWindow((CWnd*)((nint)dlg + 276), 0);
         } else {
-            iko((CWnd*)((nint)dlg + 160), 5);
-            iko((CWnd*)((nint)dlg + 276), 5);
+            CWnd_ShowWindow((CWnd*)((nint)dlg + 160), 5);
+            CWnd_ShowWindow((CWnd*)((nint)dlg + 276), 5);
         }
     }
 
@@ -1029,7 +1029,7 @@ internal partial class Module1
     internal static unsafe uint DispSetTimer(Aom_Disp* disp, uint timer, uint TimerDuration)
     {
         uint result;
-        uint timerId = ehj((CWnd*)disp, timer, TimerDuration, 0);
+        uint timerId = CWnd_SetTimer((CWnd*)disp, timer, TimerDuration, 0);
         result = timerId;
         return result;
     }
@@ -1054,21 +1054,21 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DdxKeyboard(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.gd* control)
     {
-        if (*(int*)((nint)control + 32) == 0 && iis((CWnd*)control) == null && evo(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0) {
+        if (*(int*)((nint)control + 32) == 0 && CWnd_GetControlUnknown((CWnd*)control) == null && evo(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0) {
             AfxThrowNotSupportedException();
         }
     }
 
     internal static unsafe void DdxAom40Keyboard(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.ge* control)
     {
-        if (*(int*)((nint)control + 32) == 0 && iis((CWnd*)control) == null && evp(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0) {
+        if (*(int*)((nint)control + 32) == 0 && CWnd_GetControlUnknown((CWnd*)control) == null && evp(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0) {
             AfxThrowNotSupportedException();
         }
     }
 
     internal static unsafe void DdxAom10Keyboard(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.gf* control)
     {
-        if (*(int*)((nint)control + 32) == 0 && iis((CWnd*)control) == null && evq(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0) {
+        if (*(int*)((nint)control + 32) == 0 && CWnd_GetControlUnknown((CWnd*)control) == null && evq(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0) {
             AfxThrowNotSupportedException();
         }
     }

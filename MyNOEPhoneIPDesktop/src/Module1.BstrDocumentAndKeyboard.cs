@@ -175,7 +175,7 @@ internal partial class Module1
     }
     internal static unsafe void WndOnKeyDefault(CWnd* a, uint nChar, uint nRepCnt, uint nFlags)
     {
-        iiu(a);
+        CWnd_Default(a);
     }
     internal static unsafe AFX_MSGMAP* MocDispGetMessageMap(MocDisp* a)
     {
@@ -222,7 +222,7 @@ internal partial class Module1
             }
             if (found)
             {
-                b = iiw((CDialog*)a, pMsg);
+                b = CDialog_PreTranslateMessage((CDialog*)a, pMsg);
             }
             else
             {
@@ -232,11 +232,11 @@ internal partial class Module1
         }
         else if (*(int*)((nint)pMsg + 4) == 512)
         {
-            b = iiw((CDialog*)a, pMsg);
+            b = CDialog_PreTranslateMessage((CDialog*)a, pMsg);
         }
         else
         {
-            b = iiw((CDialog*)a, pMsg);
+            b = CDialog_PreTranslateMessage((CDialog*)a, pMsg);
         }
         return b;
     }
@@ -794,7 +794,7 @@ internal partial class Module1
             }
             if (a == null)
             {
-                iji();
+                _Xbad_alloc();
             }
         }
         std.uu* b = (std.uu*)a;

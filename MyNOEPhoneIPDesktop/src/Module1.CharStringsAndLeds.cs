@@ -28,7 +28,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Zero bytes yields null rather than an allocation. A failed allocation goes to iji instead of
+	/// Zero bytes yields null rather than an allocation. A failed allocation goes to _Xbad_alloc instead of
 	/// returning null.
 	/// </summary>
 	internal unsafe static sbyte* AllocateChars(uint _Count, sbyte* hint)
@@ -42,7 +42,7 @@ internal partial class Module1
 			}
 			if (memory == null)
 			{
-				iji();
+				_Xbad_alloc();
 			}
 		}
 		return (sbyte*)memory;
@@ -314,10 +314,10 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int IdentityTheftDlgOnInitDialog(CIdentityTheftDlg* dialog)
 	{
-		iix((CDialog*)dialog);
+		CDialog_OnInitDialog((CDialog*)dialog);
 		flq(dialog);
-		CEdit* firstEdit = (CEdit*)iir((CWnd*)dialog, 1161);
-		CEdit* secondEdit = (CEdit*)iir((CWnd*)dialog, 1098);
+		CEdit* firstEdit = (CEdit*)CWnd_GetDlgItem((CWnd*)dialog, 1161);
+		CEdit* secondEdit = (CEdit*)CWnd_GetDlgItem((CWnd*)dialog, 1098);
 		enl(firstEdit, 8U);
 		enl(secondEdit, 4U);
 		return 1;
@@ -344,7 +344,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int IdentityTheftDlgOnSetCursor(CIdentityTheftDlg* dialog, CWnd* pWnd, uint nHitTest, uint message)
 	{
-		if (IdentityTheftDlgIsFieldEnabled(dialog) == 0 && pWnd != iir((CWnd*)dialog, 2))
+		if (IdentityTheftDlgIsFieldEnabled(dialog) == 0 && pWnd != CWnd_GetDlgItem((CWnd*)dialog, 2))
 		{
 			ine((CCmdTarget*)dialog);
 			return 1;
@@ -354,14 +354,14 @@ internal partial class Module1
 
 	internal unsafe static void IdentityTheftDlgEnableFields(CIdentityTheftDlg* dialog, int value)
 	{
-		ikj(iir((CWnd*)dialog, 1161), value);
-		ikj(iir((CWnd*)dialog, 1098), value);
-		ikj(iir((CWnd*)dialog, 1), value);
+		CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1161), value);
+		CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1098), value);
+		CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1), value);
 	}
 
 	internal unsafe static int IdentityTheftDlgIsFieldEnabled(CIdentityTheftDlg* dialog)
 	{
-		return ind(iir((CWnd*)dialog, 1161));
+		return CWnd_IsWindowEnabled(CWnd_GetDlgItem((CWnd*)dialog, 1161));
 	}
 
 	/// <summary>
@@ -387,12 +387,12 @@ internal partial class Module1
 
 	internal unsafe static void fmc(CWnd* wnd)
 	{
-		iiu(wnd);
+		CWnd_Default(wnd);
 	}
 
 	internal unsafe static int WndOnSetCursor(CWnd* wnd, CWnd* pWnd, uint nHitTest, uint message)
 	{
-		return iiu(wnd);
+		return CWnd_Default(wnd);
 	}
 
 	internal unsafe static int WndPostMessage(CWnd* wnd, uint message, uint wParam, int lParam)
@@ -814,22 +814,22 @@ internal partial class Module1
 		switch (ledElem)
 		{
 		case 0:
-			ikj(*(CWnd**)((nint)led + 140), 1);
+			CWnd_EnableWindow(*(CWnd**)((nint)led + 140), 1);
 			break;
 		case 1:
-			ikj(*(CWnd**)((nint)led + 132), 1);
+			CWnd_EnableWindow(*(CWnd**)((nint)led + 132), 1);
 			break;
 		case 2:
-			ikj(*(CWnd**)((nint)led + 128), 1);
+			CWnd_EnableWindow(*(CWnd**)((nint)led + 128), 1);
 			break;
 		case 3:
-			ikj(*(CWnd**)((nint)led + 124), 1);
+			CWnd_EnableWindow(*(CWnd**)((nint)led + 124), 1);
 			break;
 		case 4:
-			ikj(*(CWnd**)((nint)led + 120), 1);
+			CWnd_EnableWindow(*(CWnd**)((nint)led + 120), 1);
 			break;
 		case 5:
-			ikj(*(CWnd**)((nint)led + 136), 1);
+			CWnd_EnableWindow(*(CWnd**)((nint)led + 136), 1);
 			break;
 		}
 	}
@@ -841,28 +841,28 @@ internal partial class Module1
 		switch (ledElem)
 		{
 		case 0:
-			ikj(*(CWnd**)((nint)led + 140), 0);
+			CWnd_EnableWindow(*(CWnd**)((nint)led + 140), 0);
 			break;
 		case 1:
-			ikj(*(CWnd**)((nint)led + 132), 0);
+			CWnd_EnableWindow(*(CWnd**)((nint)led + 132), 0);
 			break;
 		case 2:
-			ikj(*(CWnd**)((nint)led + 128), 0);
+			CWnd_EnableWindow(*(CWnd**)((nint)led + 128), 0);
 			break;
 		case 3:
-			ikj(*(CWnd**)((nint)led + 124), 0);
+			CWnd_EnableWindow(*(CWnd**)((nint)led + 124), 0);
 			break;
 		case 4:
-			ikj(*(CWnd**)((nint)led + 120), 0);
+			CWnd_EnableWindow(*(CWnd**)((nint)led + 120), 0);
 			break;
 		case 5:
-			ikj(*(CWnd**)((nint)led + 136), 0);
+			CWnd_EnableWindow(*(CWnd**)((nint)led + 136), 0);
 			break;
 		}
 	}
 
 	/// <summary>
-	/// Returns 1 when the LED window for ledElem is disabled (ind gives 0), and 0 for any index outside
+	/// Returns 1 when the LED window for ledElem is disabled (CWnd_IsWindowEnabled gives 0), and 0 for any index outside
 	/// 0..5.
 	/// </summary>
 	internal unsafe static int LedIsElementDisabled(LEDComponant* led, int ledElem)
@@ -871,22 +871,22 @@ internal partial class Module1
 		switch (ledElem)
 		{
 		case 0:
-			num = (ind(*(CWnd**)((nint)led + 140)) == 0) ? 1 : 0;
+			num = (CWnd_IsWindowEnabled(*(CWnd**)((nint)led + 140)) == 0) ? 1 : 0;
 			break;
 		case 1:
-			num = (ind(*(CWnd**)((nint)led + 132)) == 0) ? 1 : 0;
+			num = (CWnd_IsWindowEnabled(*(CWnd**)((nint)led + 132)) == 0) ? 1 : 0;
 			break;
 		case 2:
-			num = (ind(*(CWnd**)((nint)led + 128)) == 0) ? 1 : 0;
+			num = (CWnd_IsWindowEnabled(*(CWnd**)((nint)led + 128)) == 0) ? 1 : 0;
 			break;
 		case 3:
-			num = (ind(*(CWnd**)((nint)led + 124)) == 0) ? 1 : 0;
+			num = (CWnd_IsWindowEnabled(*(CWnd**)((nint)led + 124)) == 0) ? 1 : 0;
 			break;
 		case 4:
-			num = (ind(*(CWnd**)((nint)led + 120)) == 0) ? 1 : 0;
+			num = (CWnd_IsWindowEnabled(*(CWnd**)((nint)led + 120)) == 0) ? 1 : 0;
 			break;
 		case 5:
-			num = (ind(*(CWnd**)((nint)led + 136)) == 0) ? 1 : 0;
+			num = (CWnd_IsWindowEnabled(*(CWnd**)((nint)led + 136)) == 0) ? 1 : 0;
 			break;
 		default:
 			num = 0;
@@ -1071,7 +1071,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// 1073741823 is uint.MaxValue / 4, so _Count * 4 cannot overflow. A zero count returns null
-	/// with no allocation, and a failed allocation calls iji.
+	/// with no allocation, and a failed allocation calls _Xbad_alloc.
 	/// </summary>
 	internal unsafe static CSkinButton** AllocateButtons(uint _Count, CSkinButton** hint)
 	{
@@ -1084,7 +1084,7 @@ internal partial class Module1
 			}
 			if (memory == null)
 			{
-				iji();
+				_Xbad_alloc();
 			}
 		}
 		return (CSkinButton**)memory;

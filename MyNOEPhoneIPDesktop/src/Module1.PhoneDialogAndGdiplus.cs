@@ -44,7 +44,7 @@ internal partial class Module1
 		if (popup != 0)
 		{
 			PhoneDlgBringToFront(a);
-			iko((CWnd*)a, 5);
+			CWnd_ShowWindow((CWnd*)a, 5);
 			ijz((CWnd*)a);
 		}
 		*(sbyte*)((long)a + 2045L) = 1;
@@ -75,11 +75,11 @@ internal partial class Module1
 			}
 			if (enj((CWnd*)a) != 0)
 			{
-				iko((CWnd*)a, 9);
+				CWnd_ShowWindow((CWnd*)a, 9);
 			}
 			else
 			{
-				iko((CWnd*)a, 5);
+				CWnd_ShowWindow((CWnd*)a, 5);
 			}
 		}
 		else
@@ -87,11 +87,11 @@ internal partial class Module1
 			fff((CWnd*)a);
 			if (enj((CWnd*)a) != 0)
 			{
-				iko((CWnd*)a, 9);
+				CWnd_ShowWindow((CWnd*)a, 9);
 			}
 			else
 			{
-				iko((CWnd*)a, 5);
+				CWnd_ShowWindow((CWnd*)a, 5);
 			}
 		}
 	}
@@ -119,7 +119,7 @@ internal partial class Module1
 			// The 2164 child is only passed 4 when its own hgn value is 0.
 			if (*(int*)((long)a + 2164L) != 0 && hgn(*(CCombinetDialog**)((long)a + 2164L)) == 0)
 			{
-				iko(*(CWnd**)((long)a + 2164L), 4);
+				CWnd_ShowWindow(*(CWnd**)((long)a + 2164L), 4);
 			}
 			if (*(int*)((long)a + 1980L) == 0)
 			{
@@ -127,18 +127,18 @@ internal partial class Module1
 				{
 					if (hjt(a) && !hjp())
 					{
-						iko(*(CWnd**)((long)a + 2160L), 0);
+						CWnd_ShowWindow(*(CWnd**)((long)a + 2160L), 0);
 					}
 					else
 					{
-						iko(*(CWnd**)((long)a + 2160L), 4);
+						CWnd_ShowWindow(*(CWnd**)((long)a + 2160L), 4);
 					}
 				}
 				if (*(int*)((long)a + 1976L) != 0 && !hjt(a))
 				{
 					if (eoy() && gft() != 0)
 					{
-						iko(*(CWnd**)((long)a + 1976L), 4);
+						CWnd_ShowWindow(*(CWnd**)((long)a + 1976L), 4);
 						eow(*(CWnd**)((long)a + 1976L), 1, 0u);
 					}
 					else
@@ -152,19 +152,19 @@ internal partial class Module1
 		{
 			if (*(int*)((long)a + 2164L) != 0)
 			{
-				iko(*(CWnd**)((long)a + 2164L), 0);
+				CWnd_ShowWindow(*(CWnd**)((long)a + 2164L), 0);
 			}
 			if (*(int*)((long)a + 2160L) != 0)
 			{
-				iko(*(CWnd**)((long)a + 2160L), 0);
+				CWnd_ShowWindow(*(CWnd**)((long)a + 2160L), 0);
 			}
 			if (*(int*)((long)a + 1976L) != 0)
 			{
-				iko(*(CWnd**)((long)a + 1976L), 0);
+				CWnd_ShowWindow(*(CWnd**)((long)a + 1976L), 0);
 			}
 			if (*(int*)((long)a + 1980L) != 0)
 			{
-				iko(*(CWnd**)((long)a + 1980L), 0);
+				CWnd_ShowWindow(*(CWnd**)((long)a + 1980L), 0);
 			}
 		}
 	}
@@ -813,16 +813,16 @@ internal partial class Module1
 	}
 	internal static unsafe CWnd* WndGetActiveWindow()
 	{
-		CWnd* result = ikk(GetActiveWindow());
+		CWnd* result = CWnd_FromHandle(GetActiveWindow());
 		return result;
 	}
 	internal static unsafe void WndOnKillFocus(CWnd* a, CWnd* pNewWnd)
 	{
-		iiu(a);
+		CWnd_Default(a);
 	}
 	internal static unsafe CWnd* WndGetForegroundWindow()
 	{
-		CWnd* result = ikk(GetForegroundWindow());
+		CWnd* result = CWnd_FromHandle(GetForegroundWindow());
 		return result;
 	}
 	/// <summary>

@@ -15,7 +15,7 @@ internal partial class Module1
   }
 
   internal unsafe static int Display_OnInitDialog(C4068_Disp* dialog) {
-    iix((CDialog*)dialog);
+    CDialog_OnInitDialog((CDialog*)dialog);
     // The window handle is read from offset 32 of the dialog, the same offset the CWnd helpers
     // below use. It must already be set by the base init call above, so this call has to come
     // after it.
@@ -76,7 +76,7 @@ internal partial class Module1
 
   internal unsafe static uint Display_StartTimer(C4068_Disp* dialog, uint timer, uint TimerDuration) {
     uint result;
-    uint timerId = ehj((CWnd*)dialog, timer, TimerDuration, 0);
+    uint timerId = CWnd_SetTimer((CWnd*)dialog, timer, TimerDuration, 0);
     result = timerId;
     return result;
   }
@@ -100,7 +100,7 @@ internal partial class Module1
     // The control is created only when it has no window handle at offset 32 and no existing window
     // to attach to. The parent comes from offset 4 of the data exchange object. If creation fails,
     // an MFC exception is thrown instead of returning.
-    if (*(int*)((byte*)control + 32) == 0 && iis((CWnd*)control) == null && egl(control, 0U, nIDC, (CWnd*)(*(int*)((byte*)pDX + 4))) == 0) {
+    if (*(int*)((byte*)control + 32) == 0 && CWnd_GetControlUnknown((CWnd*)control) == null && egl(control, 0U, nIDC, (CWnd*)(*(int*)((byte*)pDX + 4))) == 0) {
       AfxThrowNotSupportedException();
     }
   }
@@ -300,7 +300,7 @@ internal partial class Module1
   }
 
   internal unsafe static void CWnd_OnActivate(CWnd* window, uint nState, CWnd* pWndOther, int bMinimized) {
-    iiu(window);
+    CWnd_Default(window);
   }
 
   internal unsafe static void CWnd_DoDataExchange(CWnd* window, CDataExchange* pDX) { }
@@ -373,12 +373,12 @@ internal partial class Module1
   }
 
   internal unsafe static CSkinButton* ButtonArray_GetAt(di* array, int nIndex) {
-    CSkinButton* result = (CSkinButton*)emj((CPtrArray*)array, nIndex);
+    CSkinButton* result = (CSkinButton*)CPtrArray_GetAt((CPtrArray*)array, nIndex);
     return result;
   }
 
   internal unsafe static CSkinLabel* LabelArray_GetAt(dj* array, int nIndex) {
-    CSkinLabel* result = (CSkinLabel*)emj((CPtrArray*)array, nIndex);
+    CSkinLabel* result = (CSkinLabel*)CPtrArray_GetAt((CPtrArray*)array, nIndex);
     return result;
   }
 
@@ -422,7 +422,7 @@ internal partial class Module1
   }
 
   internal unsafe static LEDComponant* LedArray_GetAt(dh* array, int nIndex) {
-    LEDComponant* result = (LEDComponant*)emj((CPtrArray*)array, nIndex);
+    LEDComponant* result = (LEDComponant*)CPtrArray_GetAt((CPtrArray*)array, nIndex);
     return result;
   }
 
@@ -744,7 +744,7 @@ internal partial class Module1
         memory = @new(_Count * 4U);
       }
       if (memory == null) {
-        iji();
+        _Xbad_alloc();
       }
     }
     ATL.ci* result = (ATL.ci*)memory;
@@ -923,11 +923,11 @@ internal partial class Module1
   }
 
   internal unsafe static void CWnd_OnTimer(CWnd* window, uint nIDEvent) {
-    iiu(window);
+    CWnd_Default(window);
   }
 
   internal unsafe static CWnd* CWnd_GetParent(CWnd* window) {
-    CWnd* result = ikk(GetParent((HWND__*)(*(int*)((byte*)window + 32))));
+    CWnd* result = CWnd_FromHandle(GetParent((HWND__*)(*(int*)((byte*)window + 32))));
     return result;
   }
 
@@ -978,7 +978,7 @@ internal partial class Module1
   }
 
   internal unsafe static void CWnd_OnSysCommand(CWnd* window, uint nID, int lParam) {
-    iiu(window);
+    CWnd_Default(window);
   }
 
   internal unsafe static void CEdit_SetLimitText(CEdit* edit, uint nMax) {

@@ -121,7 +121,7 @@ internal unsafe class NativeEntryPoints
   internal static int egq(CDialog* a, ushort b, CWnd* c) => default;
   internal static dynamic ehf(Microsoft.VisualC.MFC.CWinFormsControlSite* a) => default;
   internal static int ehi(CWnd* a, uint b) => default;
-  internal static uint ehj(CWnd* a, uint b, uint c, int d) => default;
+  internal static uint CWnd_SetTimer(CWnd* a, uint b, uint c, int d) => default;
   internal static void ehl(CWnd* a, int b, int c, int d, int e, int f) { }
   internal static void ehq(CWnd* a, CDataExchange* b) { }
   internal static void ehv(std.dg* a) { }
@@ -143,7 +143,7 @@ internal unsafe class NativeEntryPoints
   internal static ATL.ci* eme(ATL.ci* a, ATL.ci* b, ATL.ci* c, std.ds* d, ATL.ci* e, std._Nonscalar_ptr_iterator_tag f) => default;
   internal static void emh(std._Iterator_base0* a, void* b) { }
   internal static int emi(CPtrArray* a, void* b) => default;
-  internal static void* emj(CPtrArray* a, int b) => default;
+  internal static void* CPtrArray_GetAt(CPtrArray* a, int b) => default;
   internal static void ena(CWnd* a, uint b) { }
   internal static void* endQuery;
   internal static void* endQueryCloseHandle;
@@ -285,29 +285,29 @@ internal unsafe class NativeEntryPoints
   internal static void iek(UNOELeds* a) { }
   internal static void iik(CControlCreationInfo* a) { }
   internal static void iil(COleControlSiteOrWnd* a) { }
-  internal static CWnd* iir(CWnd* a, int b) => default;
-  internal static void* iis(CWnd* a) => default;
-  internal static int iiu(CWnd* a) => default;
+  internal static CWnd* CWnd_GetDlgItem(CWnd* a, int b) => default;
+  internal static void* CWnd_GetControlUnknown(CWnd* a) => default;
+  internal static int CWnd_Default(CWnd* a) => default;
   internal static void iiv(CWnd* a) { }
-  internal static int iiw(CDialog* a, tagMSG* b) => default;
-  internal static void iix(CDialog* a) { }
+  internal static int CDialog_PreTranslateMessage(CDialog* a, tagMSG* b) => default;
+  internal static void CDialog_OnInitDialog(CDialog* a) { }
   internal static void iiy(CWnd* a) { }
   internal static void iiz(CDialog* a) { }
   internal static CRuntimeClass* ijb() => default;
   internal static void ijc(void* a) { }
   internal static void ijd(ATL.ci* a) { }
   internal static void ije(ATL.ci* a) { }
-  internal static void iji() { }
+  internal static void _Xbad_alloc() { }
   internal static void ijk(CPtrArray* a, int b, void* c) { }
   internal static void ijl(std._Container_base0* a) { }
   internal static void* ijw(void* a) => default;
-  internal static void ijy(CWnd* a, int b) { }
+  internal static void CWnd_UpdateData(CWnd* a, int b) { }
   internal static void ijz(CWnd* a) { }
   internal static int ikb(CGdiObject* a, void* b) => default;
   internal static int ikf(ATL.ci* a, char* b) => default;
-  internal static void ikj(CWnd* a, int b) { }
-  internal static CWnd* ikk(HWND__* a) => default;
-  internal static void iko(CWnd* a, int b) { }
+  internal static void CWnd_EnableWindow(CWnd* a, int b) { }
+  internal static CWnd* CWnd_FromHandle(HWND__* a) => default;
+  internal static void CWnd_ShowWindow(CWnd* a, int b) { }
   internal static void ikv(ATL.ci* a, char* b) { }
   internal static void ikv(ATL.ci* a, ATL.ci* b) { }
   internal static void iky(CPtrArray* a) { }
@@ -320,7 +320,7 @@ internal unsafe class NativeEntryPoints
   internal static void ina(std.exception* a) { }
   internal static void* inb(uint a) => default;
   internal static void inc(CDialog* a) { }
-  internal static int ind(CWnd* a) => default;
+  internal static int CWnd_IsWindowEnabled(CWnd* a) => default;
   internal static void ine(CCmdTarget* a) { }
   internal static void inp(std.ko* a) { }
   internal static sbyte* inu(std.kg* a) => default;
@@ -339,10 +339,10 @@ internal unsafe class NativeEntryPoints
   internal static CRuntimeClass* itq() => default;
   internal static void itt(CSkinDialog* a) { }
   internal static void itu(CWnd* a, CWnd* b) { }
-  internal static void iub(CPropertyPage* a, int b) { }
-  internal static int iuh(CWnd* a, uint b, int c) => default;
+  internal static void CPropertyPage_SetModified(CPropertyPage* a, int b) { }
+  internal static int CWnd_OnCommand(CWnd* a, uint b, int c) => default;
   internal static CRuntimeClass* iui() => default;
-  internal static int iuq(CPropertyPage* a, uint b, int c, int* d) => default;
+  internal static int CPropertyPage_OnNotify(CPropertyPage* a, uint b, int c, int* d) => default;
   internal static int ius(CPropertyPage* a) => default;
   internal static CImageList* iuu(int a) => default;
   internal static char* iwa(char* a, char b) => default;

@@ -20,25 +20,25 @@ namespace MyNOEPhoneIPDesktop
         }
 
         internal static AFX_MSGMAP* PpCallParamsGetMessageMap(PpCallParams* page) => hoh();
-        internal static void PpCallParamsOnChange1(PpCallParams* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpCallParamsOnChange2(PpCallParams* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpCallParamsOnChange3(PpCallParams* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpCallParamsOnChange4(PpCallParams* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpCallParamsOnChange5(PpCallParams* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpCallParamsOnChange6(PpCallParams* page) { iub((CPropertyPage*)page, 1); }
+        internal static void PpCallParamsOnChange1(PpCallParams* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpCallParamsOnChange2(PpCallParams* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpCallParamsOnChange3(PpCallParams* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpCallParamsOnChange4(PpCallParams* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpCallParamsOnChange5(PpCallParams* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpCallParamsOnChange6(PpCallParams* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
 
         internal static int PpCallParamsOnCommand(PpCallParams* page, uint wParam, int lParam)
         {
             // The low word of wParam carries the control ID. Only commands from control 1136 call
-            // iub before the command goes on to default routing.
-            if ((ushort)(wParam & 65535u) == 1136) { iub((CPropertyPage*)page, 1); }
-            int result = iuh((CWnd*)page, wParam, lParam);
+            // CPropertyPage_SetModified before the command goes on to default routing.
+            if ((ushort)(wParam & 65535u) == 1136) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+            int result = CWnd_OnCommand((CWnd*)page, wParam, lParam);
             return result;
         }
 
-        internal static void PpCallParamsOnChange7(PpCallParams* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpCallParamsOnChange8(PpCallParams* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpCallParamsOnChange9(PpCallParams* page) { iub((CPropertyPage*)page, 1); }
+        internal static void PpCallParamsOnChange7(PpCallParams* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpCallParamsOnChange8(PpCallParams* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpCallParamsOnChange9(PpCallParams* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
         /// <summary>
         /// HKM_GETHOTKEY. The low byte of the result is the virtual-key code and the next byte
         /// holds the modifier flags.
@@ -48,7 +48,7 @@ namespace MyNOEPhoneIPDesktop
         /// CB_GETCURSEL returns CB_ERR (-1) when nothing is selected.
         /// </summary>
         internal static int ComboGetCurSel(CComboBox* combo) => SendMessage(*(int*)((nint)combo + 32), 327u, 0u, 0);
-        internal static void* PtrArrayGetAt(CPtrArray* array, int nIndex) => emj(array, nIndex);
+        internal static void* PtrArrayGetAt(CPtrArray* array, int nIndex) => CPtrArray_GetAt(array, nIndex);
 
         /// <summary>
         /// A null entry in the page array raises an invalid-argument exception, so callers never
@@ -87,14 +87,14 @@ namespace MyNOEPhoneIPDesktop
         {
             // Controls 1001 and 1005 are toggled together. A missing control is skipped without
             // any error.
-            CEdit* edit = (CEdit*)iir((CWnd*)page, 1001);
+            CEdit* edit = (CEdit*)CWnd_GetDlgItem((CWnd*)page, 1001);
             if (edit != null) { EditSetReadOnly(edit, isInCommunication != 0 ? 1 : 0); }
-            edit = (CEdit*)iir((CWnd*)page, 1005);
+            edit = (CEdit*)CWnd_GetDlgItem((CWnd*)page, 1005);
             if (edit != null) { EditSetReadOnly(edit, isInCommunication != 0 ? 1 : 0); }
         }
 
-        internal static void PpConnectOnChange(PpConnect* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpConnectOnChangeAndUpdate(PpConnect* page) { iub((CPropertyPage*)page, 1); ijy((CWnd*)page, 1); }
+        internal static void PpConnectOnChange(PpConnect* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpConnectOnChangeAndUpdate(PpConnect* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); CWnd_UpdateData((CWnd*)page, 1); }
         internal static int ComboAddString(CComboBox* combo, char* lpszString) => SendMessage(*(int*)((nint)combo + 32), 323u, 0u, lpszString);
         /// <summary>
         /// EM_SETREADONLY: a nonzero value makes the edit read-only.
@@ -132,60 +132,60 @@ namespace MyNOEPhoneIPDesktop
         /// </summary>
         internal static void PpGeneralOnModeClicked1(PpGeneral* page)
         {
-            iub((CPropertyPage*)page, 1);
-            ijy((CWnd*)page, 1);
+            CPropertyPage_SetModified((CPropertyPage*)page, 1);
+            CWnd_UpdateData((CWnd*)page, 1);
             // The radio group bound at offset 300 is zero-based, so these three controls are
             // enabled only when the third button (value 2) is the one stored.
             int enable = *(int*)((nint)page + 300) == 2 ? 1 : 0;
-            ikj(iir((CWnd*)page, 1054), enable);
-            ikj(iir((CWnd*)page, 1110), enable);
-            ikj(iir((CWnd*)page, 1055), enable);
+            CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)page, 1054), enable);
+            CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)page, 1110), enable);
+            CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)page, 1055), enable);
         }
 
         internal static void PpGeneralOnModeClicked2(PpGeneral* page)
         {
-            iub((CPropertyPage*)page, 1);
-            ijy((CWnd*)page, 1);
+            CPropertyPage_SetModified((CPropertyPage*)page, 1);
+            CWnd_UpdateData((CWnd*)page, 1);
             int enable = *(int*)((nint)page + 300) == 2 ? 1 : 0;
-            ikj(iir((CWnd*)page, 1054), enable);
-            ikj(iir((CWnd*)page, 1110), enable);
-            ikj(iir((CWnd*)page, 1055), enable);
+            CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)page, 1054), enable);
+            CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)page, 1110), enable);
+            CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)page, 1055), enable);
         }
 
         internal static void PpGeneralOnModeClicked3(PpGeneral* page)
         {
-            iub((CPropertyPage*)page, 1);
-            ijy((CWnd*)page, 1);
+            CPropertyPage_SetModified((CPropertyPage*)page, 1);
+            CWnd_UpdateData((CWnd*)page, 1);
             int enable = *(int*)((nint)page + 300) == 2 ? 1 : 0;
-            ikj(iir((CWnd*)page, 1054), enable);
-            ikj(iir((CWnd*)page, 1110), enable);
-            ikj(iir((CWnd*)page, 1055), enable);
+            CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)page, 1054), enable);
+            CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)page, 1110), enable);
+            CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)page, 1055), enable);
         }
 
         internal static void PpGeneralOnKeyDown(PpGeneral* page, uint nChar, uint nRepCnt, uint nFlags) { WndOnKeyDown((CWnd*)page, nChar, nRepCnt, nFlags); }
-        internal static int PpGeneralOnNotify(PpGeneral* page, uint wParam, int lParam, int* pResult) => iuq((CPropertyPage*)page, wParam, lParam, pResult);
+        internal static int PpGeneralOnNotify(PpGeneral* page, uint wParam, int lParam, int* pResult) => CPropertyPage_OnNotify((CPropertyPage*)page, wParam, lParam, pResult);
 
         internal static int PpGeneralOnCommand(PpGeneral* page, uint wParam, int lParam)
         {
-            // Commands from control 1040 or 1141 call iub first. Every command, whatever its
-            // source, is still passed on to iuh.
-            if ((ushort)(wParam & 65535u) == 1040 || (ushort)(wParam & 65535u) == 1141) { iub((CPropertyPage*)page, 1); }
-            int result = iuh((CWnd*)page, wParam, lParam);
+            // Commands from control 1040 or 1141 call CPropertyPage_SetModified first. Every command, whatever its
+            // source, is still passed on to CWnd_OnCommand.
+            if ((ushort)(wParam & 65535u) == 1040 || (ushort)(wParam & 65535u) == 1141) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+            int result = CWnd_OnCommand((CWnd*)page, wParam, lParam);
             return result;
         }
 
-        internal static void PpGeneralOnChange1(PpGeneral* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpGeneralOnChange2(PpGeneral* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpGeneralOnChange3(PpGeneral* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpGeneralOnChange4(PpGeneral* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpGeneralOnChange5(PpGeneral* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpGeneralOnChange6(PpGeneral* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpGeneralOnRefreshChange(PpGeneral* page) { hqv(page); iub((CPropertyPage*)page, 1); }
+        internal static void PpGeneralOnChange1(PpGeneral* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpGeneralOnChange2(PpGeneral* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpGeneralOnChange3(PpGeneral* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpGeneralOnChange4(PpGeneral* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpGeneralOnChange5(PpGeneral* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpGeneralOnChange6(PpGeneral* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpGeneralOnRefreshChange(PpGeneral* page) { hqv(page); CPropertyPage_SetModified((CPropertyPage*)page, 1); }
 
         internal static void PpGeneralOnSourceSelChange(PpGeneral* page)
         {
-            CComboBox* source = (CComboBox*)iir((CWnd*)page, 1022);
-            CComboBox* target = (CComboBox*)iir((CWnd*)page, 1023);
+            CComboBox* source = (CComboBox*)CWnd_GetDlgItem((CWnd*)page, 1022);
+            CComboBox* target = (CComboBox*)CWnd_GetDlgItem((CWnd*)page, 1023);
             int selection = ComboGetCurSel(source);
             int itemData = (int)ComboGetItemData(source, selection);
             // Only item data 3 triggers the search on the target combo. Any other value leaves the
@@ -199,26 +199,26 @@ namespace MyNOEPhoneIPDesktop
                     if (itemData == (short)ComboGetItemData(target, i)) { ComboSetCurSel(target, i); break; }
                 }
             }
-            iub((CPropertyPage*)page, 1);
+            CPropertyPage_SetModified((CPropertyPage*)page, 1);
         }
 
-        internal static void PpGeneralOnChange7(PpGeneral* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpGeneralOnChange8(PpGeneral* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpGeneralOnChange9(PpGeneral* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpGeneralOnChange10(PpGeneral* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpGeneralOnChange11(PpGeneral* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpGeneralOnChange12(PpGeneral* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpGeneralOnChange13(PpGeneral* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpGeneralOnChange14(PpGeneral* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpGeneralOnClickUpdate1(PpGeneral* page) { iub((CPropertyPage*)page, 1); ijy((CWnd*)page, 1); }
-        internal static void PpGeneralOnClickUpdate2(PpGeneral* page) { iub((CPropertyPage*)page, 1); ijy((CWnd*)page, 1); }
-        internal static void PpGeneralOnClickUpdate3(PpGeneral* page) { iub((CPropertyPage*)page, 1); ijy((CWnd*)page, 1); }
+        internal static void PpGeneralOnChange7(PpGeneral* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpGeneralOnChange8(PpGeneral* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpGeneralOnChange9(PpGeneral* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpGeneralOnChange10(PpGeneral* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpGeneralOnChange11(PpGeneral* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpGeneralOnChange12(PpGeneral* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpGeneralOnChange13(PpGeneral* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpGeneralOnChange14(PpGeneral* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpGeneralOnClickUpdate1(PpGeneral* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); CWnd_UpdateData((CWnd*)page, 1); }
+        internal static void PpGeneralOnClickUpdate2(PpGeneral* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); CWnd_UpdateData((CWnd*)page, 1); }
+        internal static void PpGeneralOnClickUpdate3(PpGeneral* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); CWnd_UpdateData((CWnd*)page, 1); }
         /// <summary>
         /// Focus is compared against the embedded control at offset 352, which DoDataExchange
         /// subclasses as control 1141.
         /// </summary>
         internal static int PpGeneralIsHotKeyFocused(PpGeneral* page) { return (nint)WndGetFocus() == (nint)page + 352 ? 1 : 0; }
-        internal static CWnd* WndGetFocus() => ikk(GetFocus());
+        internal static CWnd* WndGetFocus() => CWnd_FromHandle(GetFocus());
         internal static int ComboSetCurSel(CComboBox* combo, int nSelect) => SendMessage(*(int*)((nint)combo + 32), 334u, (uint)nSelect, 0);
         internal static int ComboGetCount(CComboBox* combo) => SendMessage(*(int*)((nint)combo + 32), 326u, 0u, 0);
         internal static int ComboSetItemData(CComboBox* combo, int nIndex, uint dwItemData) => SendMessage(*(int*)((nint)combo + 32), 337u, (uint)nIndex, (int)dwItemData);
@@ -226,7 +226,7 @@ namespace MyNOEPhoneIPDesktop
         /// CB_RESETCONTENT also discards all the item data.
         /// </summary>
         internal static void ComboResetContent(CComboBox* combo) { SendMessage(*(int*)((nint)combo + 32), 331u, 0u, 0); }
-        internal static void WndOnKeyDown(CWnd* wnd, uint nChar, uint nRepCnt, uint nFlags) { iiu(wnd); }
+        internal static void WndOnKeyDown(CWnd* wnd, uint nChar, uint nRepCnt, uint nFlags) { CWnd_Default(wnd); }
         /// <summary>
         /// CB_GETITEMDATA returns CB_ERR (-1) for an invalid index, such as the -1 you get when
         /// nothing is selected.
@@ -251,14 +251,14 @@ namespace MyNOEPhoneIPDesktop
 
         internal static void PpRecordOnEnableClicked(PpRecord* page)
         {
-            iub((CPropertyPage*)page, 1);
-            ijy((CWnd*)page, 1);
+            CPropertyPage_SetModified((CPropertyPage*)page, 1);
+            CWnd_UpdateData((CWnd*)page, 1);
             // Both dependent controls are enabled only while the check at offset 776 is clear.
             // Setting the check disables them.
             int enableFirst = *(int*)((nint)page + 776) == 0 ? 1 : 0;
-            ikj((CWnd*)((nint)page + 312), enableFirst);
+            CWnd_EnableWindow((CWnd*)((nint)page + 312), enableFirst);
             int enableSecond = *(int*)((nint)page + 776) == 0 ? 1 : 0;
-            ikj((CWnd*)((nint)page + 196), enableSecond);
+            CWnd_EnableWindow((CWnd*)((nint)page + 196), enableSecond);
         }
 
         /// <summary>
@@ -268,7 +268,7 @@ namespace MyNOEPhoneIPDesktop
         internal static void PpRecordStopSound(PpRecord* page) { PlaySoundW(0, 0, 64u); }
         internal static void PpRecordOnNoAction1(PpRecord* page) { }
         internal static void PpRecordOnNoAction2(PpRecord* page) { }
-        internal static void PpRecordOnChange(PpRecord* page) { iub((CPropertyPage*)page, 1); }
+        internal static void PpRecordOnChange(PpRecord* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
 
         internal static CFileStatus* FileStatusConstruct(CFileStatus* status)
         {
@@ -317,28 +317,28 @@ namespace MyNOEPhoneIPDesktop
         }
 
         internal static AFX_MSGMAP* PpRTPParmsGetMessageMap(PpRTPParms* page) => huh();
-        internal static void PpRTPParmsOnChange1(PpRTPParms* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpRTPParmsOnChange2(PpRTPParms* page) { iub((CPropertyPage*)page, 1); }
+        internal static void PpRTPParmsOnChange1(PpRTPParms* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpRTPParmsOnChange2(PpRTPParms* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
 
         internal static void PpRTPParmsOnEnableClicked(PpRTPParms* page)
         {
-            iub((CPropertyPage*)page, 1);
-            ijy((CWnd*)page, 1);
-            CEdit* edit = (CEdit*)iir((CWnd*)page, 1013);
+            CPropertyPage_SetModified((CPropertyPage*)page, 1);
+            CWnd_UpdateData((CWnd*)page, 1);
+            CEdit* edit = (CEdit*)CWnd_GetDlgItem((CWnd*)page, 1013);
             // Each of the three edits takes its enable state directly from the check value at
             // offset 296, so nonzero enables and zero disables.
-            ikj((CWnd*)edit, *(int*)((nint)page + 296));
-            edit = (CEdit*)iir((CWnd*)page, 1017);
-            ikj((CWnd*)edit, *(int*)((nint)page + 296));
-            edit = (CEdit*)iir((CWnd*)page, 1019);
-            ikj((CWnd*)edit, *(int*)((nint)page + 296));
+            CWnd_EnableWindow((CWnd*)edit, *(int*)((nint)page + 296));
+            edit = (CEdit*)CWnd_GetDlgItem((CWnd*)page, 1017);
+            CWnd_EnableWindow((CWnd*)edit, *(int*)((nint)page + 296));
+            edit = (CEdit*)CWnd_GetDlgItem((CWnd*)page, 1019);
+            CWnd_EnableWindow((CWnd*)edit, *(int*)((nint)page + 296));
         }
 
-        internal static void PpRTPParmsOnChange3(PpRTPParms* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpRTPParmsOnChange4(PpRTPParms* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpRTPParmsOnChange5(PpRTPParms* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpRTPParmsOnChange6(PpRTPParms* page) { iub((CPropertyPage*)page, 1); }
-        internal static void PpRTPParmsOnChange7(PpRTPParms* page) { iub((CPropertyPage*)page, 1); }
+        internal static void PpRTPParmsOnChange3(PpRTPParms* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpRTPParmsOnChange4(PpRTPParms* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpRTPParmsOnChange5(PpRTPParms* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpRTPParmsOnChange6(PpRTPParms* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
+        internal static void PpRTPParmsOnChange7(PpRTPParms* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
 
         internal static sbyte* Ascii2W(sbyte* input, sbyte* output, int outputSizeBytes)
         {
@@ -353,7 +353,7 @@ namespace MyNOEPhoneIPDesktop
         internal static sbyte* T2Ascii(sbyte* input, sbyte* output, int outputSizeBytes) => W2Ascii(input, output, outputSizeBytes);
 
         /// <summary>
-        /// Defaults are written into the member fields before ijy(page, 0) is called. The enable
+        /// Defaults are written into the member fields before CWnd_UpdateData(page, 0) is called. The enable
         /// step that follows reads offset 296, and that field has just been set to 1, so the three
         /// edits always end up enabled here.
         /// </summary>
@@ -367,14 +367,14 @@ namespace MyNOEPhoneIPDesktop
             *(double*)((nint)page + 312) = -8;
             *(double*)((nint)page + 320) = 0.075;
             *(double*)((nint)page + 328) = -0.00075;
-            iub((CPropertyPage*)page, 1);
-            ijy((CWnd*)page, 0);
-            CEdit* edit = (CEdit*)iir((CWnd*)page, 1013);
-            ikj((CWnd*)edit, *(int*)((nint)page + 296));
-            edit = (CEdit*)iir((CWnd*)page, 1017);
-            ikj((CWnd*)edit, *(int*)((nint)page + 296));
-            edit = (CEdit*)iir((CWnd*)page, 1019);
-            ikj((CWnd*)edit, *(int*)((nint)page + 296));
+            CPropertyPage_SetModified((CPropertyPage*)page, 1);
+            CWnd_UpdateData((CWnd*)page, 0);
+            CEdit* edit = (CEdit*)CWnd_GetDlgItem((CWnd*)page, 1013);
+            CWnd_EnableWindow((CWnd*)edit, *(int*)((nint)page + 296));
+            edit = (CEdit*)CWnd_GetDlgItem((CWnd*)page, 1017);
+            CWnd_EnableWindow((CWnd*)edit, *(int*)((nint)page + 296));
+            edit = (CEdit*)CWnd_GetDlgItem((CWnd*)page, 1019);
+            CWnd_EnableWindow((CWnd*)edit, *(int*)((nint)page + 296));
         }
 
         internal static CRuntimeClass* PpSoundsGetRuntimeClass() => iui();
@@ -403,7 +403,7 @@ namespace MyNOEPhoneIPDesktop
             // Index 0 and negative indexes do nothing. Only positive item indexes are applied.
             if (itemIndex > 0)
             {
-                ijy((CWnd*)page, 1);
+                CWnd_UpdateData((CWnd*)page, 1);
                 // The target string is picked from an array at offset 200, with 4-byte slots
                 // indexed by the int at offset 188. For example, an index of 3 selects offset 212.
                 ikv((ATL.ci*)((nint)page + 200 + *(int*)((nint)page + 188) * 4), (ATL.ci*)((nint)page + 1060));
@@ -411,7 +411,7 @@ namespace MyNOEPhoneIPDesktop
             }
         }
 
-        internal static void PpSoundsOnChange(PpSounds* page) { iub((CPropertyPage*)page, 1); }
+        internal static void PpSoundsOnChange(PpSounds* page) { CPropertyPage_SetModified((CPropertyPage*)page, 1); }
         /// <summary>
         /// hwa is called only while the flag at offset 1068 is set. iiv then runs either way.
         /// </summary>
