@@ -128,7 +128,7 @@ internal partial class Module1
     internal static unsafe bool CStringNotEquals(ATL.ci* str1, char* psz2)
     {
         int differs;
-        if (ikf(str1, psz2) != 0) {
+        if (CString_Compare(str1, psz2) != 0) {
             differs = 1;
         } else {
             differs = 0;
@@ -227,14 +227,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Ordering used by the map comparator: the string in str1 sorts strictly before str2 when ikf
+    /// Ordering used by the map comparator: the string in str1 sorts strictly before str2 when CString_Compare
     /// returns a negative value, so equal strings are not less than each other.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool CStringLess(ATL.ci* str1, ATL.ci* str2)
     {
         int less;
-        if (ikf(str1, ild((ATL.cj*)str2)) < 0) {
+        if (CString_Compare(str1, CSimpleString_GetString((ATL.cj*)str2)) < 0) {
             less = 1;
         } else {
             less = 0;
@@ -886,7 +886,7 @@ internal partial class Module1
 
     internal static unsafe CMenu* MenuGetSubMenu(CMenu* menu, int nPos)
     {
-        CMenu* subMenu = ill(GetSubMenu(*(HMENU__**)((nint)menu + 4), nPos));
+        CMenu* subMenu = CMenu_FromHandle(GetSubMenu(*(HMENU__**)((nint)menu + 4), nPos));
         return subMenu;
     }
 
@@ -894,7 +894,7 @@ internal partial class Module1
     {
         // The resource type is passed as 4, the integer form of RT_MENU, so the handle search
         // looks for a menu resource.
-        int result = ilm(menu, LoadMenuW(AfxFindResourceHandle((char*)(ushort)nIDResource, (char*)4), (char*)(ushort)nIDResource));
+        int result = CMenu_Attach(menu, LoadMenuW(AfxFindResourceHandle((char*)(ushort)nIDResource, (char*)4), (char*)(ushort)nIDResource));
         return result;
     }
 
@@ -902,7 +902,7 @@ internal partial class Module1
     internal static unsafe bool CStringEquals(ATL.ci* str1, char* psz2)
     {
         int same;
-        if (ikf(str1, psz2) == 0) {
+        if (CString_Compare(str1, psz2) == 0) {
             same = 1;
         } else {
             same = 0;
@@ -1054,21 +1054,21 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DdxKeyboard(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.gd* control)
     {
-        if (*(int*)((nint)control + 32) == 0 && CWnd_GetControlUnknown((CWnd*)control) == null && evo(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0) {
+        if (*(int*)((nint)control + 32) == 0 && CWnd_GetControlUnknown((CWnd*)control) == null && CWinFormsControl_CreateManagedControl(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0) {
             AfxThrowNotSupportedException();
         }
     }
 
     internal static unsafe void DdxAom40Keyboard(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.ge* control)
     {
-        if (*(int*)((nint)control + 32) == 0 && CWnd_GetControlUnknown((CWnd*)control) == null && evp(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0) {
+        if (*(int*)((nint)control + 32) == 0 && CWnd_GetControlUnknown((CWnd*)control) == null && CWinFormsControl_CreateManagedControl(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0) {
             AfxThrowNotSupportedException();
         }
     }
 
     internal static unsafe void DdxAom10Keyboard(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.gf* control)
     {
-        if (*(int*)((nint)control + 32) == 0 && CWnd_GetControlUnknown((CWnd*)control) == null && evq(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0) {
+        if (*(int*)((nint)control + 32) == 0 && CWnd_GetControlUnknown((CWnd*)control) == null && CWinFormsControl_CreateManagedControl(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0) {
             AfxThrowNotSupportedException();
         }
     }
@@ -1083,7 +1083,7 @@ internal partial class Module1
 
     internal static unsafe int KeyboardHostCreate(Microsoft.VisualC.MFC.gd* host, uint dwStyle, tagRECT* rect, CWnd* pParentWnd, int nID)
     {
-        int result = evo(host, typeof(AlsaVo.Aom_keyboard), dwStyle, rect, pParentWnd, nID);
+        int result = CWinFormsControl_CreateManagedControl(host, typeof(AlsaVo.Aom_keyboard), dwStyle, rect, pParentWnd, nID);
         return result;
     }
 
@@ -1095,7 +1095,7 @@ internal partial class Module1
 
     internal static unsafe int Aom40HostCreate(Microsoft.VisualC.MFC.ge* host, uint dwStyle, tagRECT* rect, CWnd* pParentWnd, int nID)
     {
-        int result = evp(host, typeof(AlsaVo.AOM40Keyborad), dwStyle, rect, pParentWnd, nID);
+        int result = CWinFormsControl_CreateManagedControl(host, typeof(AlsaVo.AOM40Keyborad), dwStyle, rect, pParentWnd, nID);
         return result;
     }
 
@@ -1107,7 +1107,7 @@ internal partial class Module1
 
     internal static unsafe int Aom10HostCreate(Microsoft.VisualC.MFC.gf* host, uint dwStyle, tagRECT* rect, CWnd* pParentWnd, int nID)
     {
-        int result = evq(host, typeof(AlsaVo.AOM10Keyboard), dwStyle, rect, pParentWnd, nID);
+        int result = CWinFormsControl_CreateManagedControl(host, typeof(AlsaVo.AOM10Keyboard), dwStyle, rect, pParentWnd, nID);
         return result;
     }
 

@@ -932,7 +932,7 @@ internal partial class Module1
     }
     internal static unsafe void PairDestroy(std.uw* a)
     {
-        ijd((ATL.ci*)a);
+        CString_Destructor((ATL.ci*)a);
     }
     internal static unsafe std.ut* TreeIteratorDecrement(std.ut* a)
     {

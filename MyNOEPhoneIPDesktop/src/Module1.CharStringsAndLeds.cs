@@ -790,7 +790,7 @@ internal partial class Module1
 
 	internal unsafe static void MapStringToStringSetAt(CMapStringToString* map, char* key, char* newValue)
 	{
-		ikv(ior(map, key), newValue);
+		CString_Assign(ior(map, key), newValue);
 	}
 
 	internal unsafe static int MenuAppend(CMenu* menu, uint nFlags, uint nIDNewItem, char* lpszNewItem)
@@ -800,7 +800,7 @@ internal partial class Module1
 
 	internal unsafe static int MenuCreatePopup(CMenu* menu)
 	{
-		return ilm(menu, CreatePopupMenu());
+		return CMenu_Attach(menu, CreatePopupMenu());
 	}
 
 	/// <summary>

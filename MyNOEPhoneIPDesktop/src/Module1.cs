@@ -100,7 +100,7 @@ internal partial class Module1
     // The control is created only when it has no window handle at offset 32 and no existing window
     // to attach to. The parent comes from offset 4 of the data exchange object. If creation fails,
     // an MFC exception is thrown instead of returning.
-    if (*(int*)((byte*)control + 32) == 0 && CWnd_GetControlUnknown((CWnd*)control) == null && egl(control, 0U, nIDC, (CWnd*)(*(int*)((byte*)pDX + 4))) == 0) {
+    if (*(int*)((byte*)control + 32) == 0 && CWnd_GetControlUnknown((CWnd*)control) == null && CWinFormsControl_CreateManagedControl(control, 0U, nIDC, (CWnd*)(*(int*)((byte*)pDX + 4))) == 0) {
       AfxThrowNotSupportedException();
     }
   }
@@ -122,7 +122,7 @@ internal partial class Module1
   }
 
   internal unsafe static int WinFormsControl_CreateManagedControl(Microsoft.VisualC.MFC.am* control, uint dwStyle, tagRECT* rect, CWnd* pParentWnd, int nID) {
-    int result = egl(control, typeof(AlsaVo.NOEManager), dwStyle, rect, pParentWnd, nID);
+    int result = CWinFormsControl_CreateManagedControl(control, typeof(AlsaVo.NOEManager), dwStyle, rect, pParentWnd, nID);
     return result;
   }
 
@@ -319,7 +319,7 @@ internal partial class Module1
   }
 
   internal unsafe static void LedArray_Destruct(dh* array) {
-    iky((CPtrArray*)array);
+    CPtrArray_Destructor((CPtrArray*)array);
   }
 
   internal unsafe static void KeybDialog_DoDataExchange(CAdditionalKeybDialog* dialog, CDataExchange* pDX) {
@@ -333,7 +333,7 @@ internal partial class Module1
   }
 
   internal unsafe static void IniFile_Destruct(CIniFile* iniFile) {
-    ijd((ATL.ci*)iniFile);
+    CString_Destructor((ATL.ci*)iniFile);
   }
 
   internal unsafe static void KeybDialog_OnSysCommand(CAdditionalKeybDialog* dialog, uint nID, int lParam) {
@@ -478,7 +478,7 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal unsafe static bool CString_NotEquals(ATL.ci* str1, ATL.ci* str2) {
     int notEqual;
-    if (ikf(str1, ild((ATL.cj*)str2)) != 0) {
+    if (CString_Compare(str1, CSimpleString_GetString((ATL.cj*)str2)) != 0) {
       notEqual = 1;
     } else {
       notEqual = 0;
@@ -763,7 +763,7 @@ internal partial class Module1
 
   internal unsafe static ATL.ci* CopyStrings(ATL.ci* _First, ATL.ci* _Last, ATL.ci* _Dest, std._Nonscalar_ptr_iterator_tag category) {
     while (_First != _Last) {
-      ikv(_Dest, StringSource(_First));
+      CString_Assign(_Dest, StringSource(_First));
       // Both pointers step by the 4-byte element size. The returned destination is one past the
       // last element written.
       _Dest = (ATL.ci*)((byte*)_Dest + 4);
@@ -821,7 +821,7 @@ internal partial class Module1
   }
 
   internal unsafe static void* CString_DeletingDestructor(ATL.ci* text, uint flags) {
-    ijd(text);
+    CString_Destructor(text);
     if ((flags & 1U) != 0U) {
       delete((void*)text);
     }
@@ -842,7 +842,7 @@ internal partial class Module1
     // The new element goes at index equal to the current size, which is read from offset 8. That
     // index is returned.
     int index = *(int*)((byte*)array + 8);
-    ijk(array, index, newElement);
+    CPtrArray_SetAtGrow(array, index, newElement);
     int result = index;
     return result;
   }
@@ -859,7 +859,7 @@ internal partial class Module1
   }
 
   internal unsafe static CBitmap* CBitmap_FromHandle(HBITMAP__* hBitmap) {
-    CBitmap* result = (CBitmap*)ijw((void*)hBitmap);
+    CBitmap* result = (CBitmap*)CGdiObject_FromHandle((void*)hBitmap);
     return result;
   }
 
@@ -877,7 +877,7 @@ internal partial class Module1
   }
 
   internal unsafe static int CFont_CreateFontIndirect(CFont* font, tagLOGFONTW* lpLogFont) {
-    int result = ikb((CGdiObject*)font, (void*)CreateFontIndirectW(lpLogFont));
+    int result = CGdiObject_Attach((CGdiObject*)font, (void*)CreateFontIndirectW(lpLogFont));
     return result;
   }
 
@@ -913,7 +913,7 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal unsafe static bool CString_Equals(ATL.ci* str1, ATL.ci* str2) {
     int equal;
-    if (ikf(str1, ild((ATL.cj*)str2)) == 0) {
+    if (CString_Compare(str1, CSimpleString_GetString((ATL.cj*)str2)) == 0) {
       equal = 1;
     } else {
       equal = 0;
@@ -1030,6 +1030,6 @@ internal partial class Module1
   }
 
   internal unsafe static void ApplicationEntry_Destruct(aom_or_appli* entry) {
-    ijd((ATL.ci*)((byte*)entry + 4));
+    CString_Destructor((ATL.ci*)((byte*)entry + 4));
   }
 }

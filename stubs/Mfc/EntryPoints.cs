@@ -116,8 +116,8 @@ internal unsafe class NativeEntryPoints
   internal static void delete(void* a) { }
   internal static void efv(CWnd* a, int b) { }
   internal static AFX_MSGMAP* egf() => default;
-  internal static int egl(Microsoft.VisualC.MFC.am* a, uint b, int c, CWnd* d) => default;
-  internal static int egl(Microsoft.VisualC.MFC.am* a, System.Type b, uint c, tagRECT* d, CWnd* e, int f) => default;
+  internal static int CWinFormsControl_CreateManagedControl(Microsoft.VisualC.MFC.am* a, uint b, int c, CWnd* d) => default;
+  internal static int CWinFormsControl_CreateManagedControl(Microsoft.VisualC.MFC.am* a, System.Type b, uint c, tagRECT* d, CWnd* e, int f) => default;
   internal static int egq(CDialog* a, ushort b, CWnd* c) => default;
   internal static dynamic ehf(Microsoft.VisualC.MFC.CWinFormsControlSite* a) => default;
   internal static int ehi(CWnd* a, uint b) => default;
@@ -172,12 +172,12 @@ internal unsafe class NativeEntryPoints
   internal static void etn(CWnd* a, int b, uint c) { }
   internal static AFX_MSGMAP* euc() => default;
   internal static AFX_MSGMAP* euy() => default;
-  internal static int evo(Microsoft.VisualC.MFC.gd* a, uint b, int c, int d) => default;
-  internal static int evo(Microsoft.VisualC.MFC.gd* a, System.Type b, uint c, tagRECT* d, CWnd* e, int f) => default;
-  internal static int evp(Microsoft.VisualC.MFC.ge* a, uint b, int c, int d) => default;
-  internal static int evp(Microsoft.VisualC.MFC.ge* a, System.Type b, uint c, tagRECT* d, CWnd* e, int f) => default;
-  internal static int evq(Microsoft.VisualC.MFC.gf* a, uint b, int c, int d) => default;
-  internal static int evq(Microsoft.VisualC.MFC.gf* a, System.Type b, uint c, tagRECT* d, CWnd* e, int f) => default;
+  internal static int CWinFormsControl_CreateManagedControl(Microsoft.VisualC.MFC.gd* a, uint b, int c, int d) => default;
+  internal static int CWinFormsControl_CreateManagedControl(Microsoft.VisualC.MFC.gd* a, System.Type b, uint c, tagRECT* d, CWnd* e, int f) => default;
+  internal static int CWinFormsControl_CreateManagedControl(Microsoft.VisualC.MFC.ge* a, uint b, int c, int d) => default;
+  internal static int CWinFormsControl_CreateManagedControl(Microsoft.VisualC.MFC.ge* a, System.Type b, uint c, tagRECT* d, CWnd* e, int f) => default;
+  internal static int CWinFormsControl_CreateManagedControl(Microsoft.VisualC.MFC.gf* a, uint b, int c, int d) => default;
+  internal static int CWinFormsControl_CreateManagedControl(Microsoft.VisualC.MFC.gf* a, System.Type b, uint c, tagRECT* d, CWnd* e, int f) => default;
   internal static void ewg(ATL.CImage* a, ATL.CImage.DIBOrientation b) { }
   internal static bool exw() => default;
   internal static void fff(CWnd* a) { }
@@ -295,26 +295,26 @@ internal unsafe class NativeEntryPoints
   internal static void iiz(CDialog* a) { }
   internal static CRuntimeClass* ijb() => default;
   internal static void ijc(void* a) { }
-  internal static void ijd(ATL.ci* a) { }
+  internal static void CString_Destructor(ATL.ci* a) { }
   internal static void ije(ATL.ci* a) { }
   internal static void _Xbad_alloc() { }
-  internal static void ijk(CPtrArray* a, int b, void* c) { }
+  internal static void CPtrArray_SetAtGrow(CPtrArray* a, int b, void* c) { }
   internal static void ijl(std._Container_base0* a) { }
-  internal static void* ijw(void* a) => default;
+  internal static void* CGdiObject_FromHandle(void* a) => default;
   internal static void CWnd_UpdateData(CWnd* a, int b) { }
   internal static void ijz(CWnd* a) { }
-  internal static int ikb(CGdiObject* a, void* b) => default;
-  internal static int ikf(ATL.ci* a, char* b) => default;
+  internal static int CGdiObject_Attach(CGdiObject* a, void* b) => default;
+  internal static int CString_Compare(ATL.ci* a, char* b) => default;
   internal static void CWnd_EnableWindow(CWnd* a, int b) { }
   internal static CWnd* CWnd_FromHandle(HWND__* a) => default;
   internal static void CWnd_ShowWindow(CWnd* a, int b) { }
-  internal static void ikv(ATL.ci* a, char* b) { }
-  internal static void ikv(ATL.ci* a, ATL.ci* b) { }
-  internal static void iky(CPtrArray* a) { }
-  internal static char* ild(ATL.cj* a) => default;
+  internal static void CString_Assign(ATL.ci* a, char* b) { }
+  internal static void CString_Assign(ATL.ci* a, ATL.ci* b) { }
+  internal static void CPtrArray_Destructor(CPtrArray* a) { }
+  internal static char* CSimpleString_GetString(ATL.cj* a) => default;
   internal static void ilf(CWnd* a) { }
-  internal static CMenu* ill(HMENU__* a) => default;
-  internal static int ilm(CMenu* a, HMENU__* b) => default;
+  internal static CMenu* CMenu_FromHandle(HMENU__* a) => default;
+  internal static int CMenu_Attach(CMenu* a, HMENU__* b) => default;
   internal static int ilt(_RTL_CRITICAL_SECTION* a, uint b, uint c) => default;
   internal static CRuntimeClass* imq() => default;
   internal static void ina(std.exception* a) { }

@@ -406,7 +406,7 @@ namespace MyNOEPhoneIPDesktop
                 CWnd_UpdateData((CWnd*)page, 1);
                 // The target string is picked from an array at offset 200, with 4-byte slots
                 // indexed by the int at offset 188. For example, an index of 3 selects offset 212.
-                ikv((ATL.ci*)((nint)page + 200 + *(int*)((nint)page + 188) * 4), (ATL.ci*)((nint)page + 1060));
+                CString_Assign((ATL.ci*)((nint)page + 200 + *(int*)((nint)page + 188) * 4), (ATL.ci*)((nint)page + 1060));
                 hvu(page, itemIndex);
             }
         }
@@ -442,7 +442,7 @@ namespace MyNOEPhoneIPDesktop
         /// <summary>
         /// A null path raises an invalid-argument exception and does not clear the stored name.
         /// </summary>
-        internal static void FileSetFilePath(CFile* file, char* lpszNewName) { if (lpszNewName != null) { ikv((ATL.ci*)((nint)file + 12), lpszNewName); } else { AfxThrowInvalidArgException(); } }
+        internal static void FileSetFilePath(CFile* file, char* lpszNewName) { if (lpszNewName != null) { CString_Assign((ATL.ci*)((nint)file + 12), lpszNewName); } else { AfxThrowInvalidArgException(); } }
         /// <summary>
         /// An index of -1 makes ImageList_ReplaceIcon append the icon. The return value is the new
         /// image index, or -1 on failure.
