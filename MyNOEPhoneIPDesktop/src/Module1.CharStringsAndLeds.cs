@@ -423,28 +423,28 @@ internal partial class Module1
 	{
 		std.kg* streamBuffer = (std.kg*)buffer;
 		sbyte** seekHigh = (sbyte**)((nint)buffer + 56);
-		if (inv(streamBuffer) == null)
+		if (StreamBufGptr(streamBuffer) == null)
 		{
 			return CharTraitsEof();
 		}
-		if (inv(streamBuffer) < iny(streamBuffer))
+		if (StreamBufGptr(streamBuffer) < StreamBufEgptr(streamBuffer))
 		{
-			return CharTraitsToIntType(inv(streamBuffer));
+			return CharTraitsToIntType(StreamBufGptr(streamBuffer));
 		}
 		// Flag 4 blocks reading. Without a put area or any written data past the read position
 		// there is nothing new, so this is end of input.
-		if ((*(int*)((nint)buffer + 60) & 4) != 0 || inx(streamBuffer) == null || (inx(streamBuffer) <= inv(streamBuffer) && !(*seekHigh > inv(streamBuffer))))
+		if ((*(int*)((nint)buffer + 60) & 4) != 0 || StreamBufPptr(streamBuffer) == null || (StreamBufPptr(streamBuffer) <= StreamBufGptr(streamBuffer) && !(*seekHigh > StreamBufGptr(streamBuffer))))
 		{
 			return CharTraitsEof();
 		}
 		// The high-water mark only moves forward, so bytes already written are never hidden by a
 		// later seek.
-		if (*seekHigh < inx(streamBuffer))
+		if (*seekHigh < StreamBufPptr(streamBuffer))
 		{
-			*seekHigh = inx(streamBuffer);
+			*seekHigh = StreamBufPptr(streamBuffer);
 		}
-		ioa(streamBuffer, inu(streamBuffer), inv(streamBuffer), *seekHigh);
-		return CharTraitsToIntType(inv(streamBuffer));
+		StreamBufSetg(streamBuffer, StreamBufEback(streamBuffer), StreamBufGptr(streamBuffer), *seekHigh);
+		return CharTraitsToIntType(StreamBufGptr(streamBuffer));
 	}
 
 	internal unsafe static std.lo* CharStringBegin(std.jq* str, std.lo* iterator)
@@ -474,18 +474,18 @@ internal partial class Module1
 		if ((*(int*)((nint)buffer + 60) & 1) != 0)
 		{
 			sbyte* end;
-			if (inx(streamBuffer) != null)
+			if (StreamBufPptr(streamBuffer) != null)
 			{
-				end = iob(streamBuffer);
+				end = StreamBufEpptr(streamBuffer);
 			}
 			else
 			{
-				end = iny(streamBuffer);
+				end = StreamBufEgptr(streamBuffer);
 			}
-			fhx((std.ky*)((nint)buffer + 64), inu(streamBuffer), (uint)(end - inu(streamBuffer)));
+			CharAllocatorDeallocate((std.ky*)((nint)buffer + 64), StreamBufEback(streamBuffer), (uint)(end - StreamBufEback(streamBuffer)));
 		}
-		ioa(streamBuffer, null, null, null);
-		iod(streamBuffer, null, null);
+		StreamBufSetg(streamBuffer, null, null, null);
+		StreamBufSetp(streamBuffer, null, null);
 		*(sbyte**)((nint)buffer + 56) = null;
 		*(int*)((nint)buffer + 60) &= -2;
 	}
@@ -520,7 +520,7 @@ internal partial class Module1
 			*(sbyte**)((nint)buffer + 56) = data + _Count;
 			if ((*state & 4) == 0)
 			{
-				ioa(streamBuffer, data, data, data + _Count);
+				StreamBufSetg(streamBuffer, data, data, data + _Count);
 			}
 			if ((*state & 2) == 0)
 			{
@@ -535,12 +535,12 @@ internal partial class Module1
 				{
 					next = data;
 				}
-				iod(streamBuffer, data, next, data + _Count);
+				StreamBufSetp(streamBuffer, data, next, data + _Count);
 				// A write-only buffer still gets a get area of data..data holding no chars, so
 				// later reads see the start without exposing data.
-				if (inv(streamBuffer) == null)
+				if (StreamBufGptr(streamBuffer) == null)
 				{
-					ioa(streamBuffer, data, null, data);
+					StreamBufSetg(streamBuffer, data, null, data);
 				}
 			}
 			*state |= 1;
@@ -635,15 +635,15 @@ internal partial class Module1
 	internal unsafe static std.jq* CharStringReplace(std.jq* str, uint _Off, uint _N0, std.jq* _Right, uint _Roff, uint _Count)
 	{
 		uint size = *(uint*)((nint)str + 16);
-		if (size < _Off || fhd(_Right) < _Roff)
+		if (size < _Off || CharStringSize(_Right) < _Roff)
 		{
-			fho(str);
+			CharStringXran(str);
 		}
 		if (size - _Off < _N0)
 		{
 			_N0 = size - _Off;
 		}
-		uint available = fhd(_Right) - _Roff;
+		uint available = CharStringSize(_Right) - _Roff;
 		if (available < _Count)
 		{
 			_Count = available;
@@ -652,13 +652,13 @@ internal partial class Module1
 		// size arithmetic cannot wrap.
 		if (uint.MaxValue - _Count <= size - _N0)
 		{
-			fhn(str);
+			CharStringXlen(str);
 		}
 		uint tailLength = size - _N0 - _Off;
 		uint newSize = size + _Count - _N0;
 		if (size < newSize)
 		{
-			fhl(str, newSize, false);
+			CharStringGrow(str, newSize, false);
 		}
 		sbyte* data = fht((std.lm*)str);
 		// With separate strings the source cannot overlap this buffer, so the tail is shifted
@@ -689,7 +689,7 @@ internal partial class Module1
 			CharTraitsMove(data + _Off + _Count, data + _Off + _N0, tailLength);
 			CharTraitsMove(data + _Off + _N0, data + _Roff + _Count, _Count - _N0);
 		}
-		fhk(str, newSize);
+		CharStringEos(str, newSize);
 		return str;
 	}
 

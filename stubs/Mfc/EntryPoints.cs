@@ -181,13 +181,13 @@ internal unsafe class NativeEntryPoints
   internal static void ewg(ATL.CImage* a, ATL.CImage.DIBOrientation b) { }
   internal static bool exw() => default;
   internal static void fff(CWnd* a) { }
-  internal static uint fhd(std.jq* a) => default;
-  internal static void fhk(std.jq* a, uint b) { }
-  internal static void fhl(std.jq* a, uint b, bool c) { }
-  internal static void fhn(std.jq* a) { }
-  internal static void fho(std.jq* a) { }
+  internal static uint CharStringSize(std.jq* a) => default;
+  internal static void CharStringEos(std.jq* a, uint b) { }
+  internal static void CharStringGrow(std.jq* a, uint b, bool c) { }
+  internal static void CharStringXlen(std.jq* a) { }
+  internal static void CharStringXran(std.jq* a) { }
   internal static sbyte* fht(std.lm* a) => default;
-  internal static void fhx(std.ky* a, sbyte* b, uint c) { }
+  internal static void CharAllocatorDeallocate(std.ky* a, sbyte* b, uint c) { }
   internal static void CharAllocatorConstruct(std.ky* a, sbyte** b, sbyte** c) { }
   internal static AFX_MSGMAP* fjh() => default;
   internal static AFX_MSGMAP* fkr() => default;
@@ -323,14 +323,14 @@ internal unsafe class NativeEntryPoints
   internal static int CWnd_IsWindowEnabled(CWnd* a) => default;
   internal static void ine(CCmdTarget* a) { }
   internal static void inp(std.ko* a) { }
-  internal static sbyte* inu(std.kg* a) => default;
-  internal static sbyte* inv(std.kg* a) => default;
-  internal static sbyte* inx(std.kg* a) => default;
-  internal static sbyte* iny(std.kg* a) => default;
-  internal static void ioa(std.kg* a, sbyte* b, sbyte* c, sbyte* d) { }
-  internal static sbyte* iob(std.kg* a) => default;
-  internal static void iod(std.kg* a, void* b, void* c) { }
-  internal static void iod(std.kg* a, sbyte* b, sbyte* c, sbyte* d) { }
+  internal static sbyte* StreamBufEback(std.kg* a) => default;
+  internal static sbyte* StreamBufGptr(std.kg* a) => default;
+  internal static sbyte* StreamBufPptr(std.kg* a) => default;
+  internal static sbyte* StreamBufEgptr(std.kg* a) => default;
+  internal static void StreamBufSetg(std.kg* a, sbyte* b, sbyte* c, sbyte* d) { }
+  internal static sbyte* StreamBufEpptr(std.kg* a) => default;
+  internal static void StreamBufSetp(std.kg* a, void* b, void* c) { }
+  internal static void StreamBufSetp(std.kg* a, sbyte* b, sbyte* c, sbyte* d) { }
   internal static ATL.ci* ior(CMapStringToString* a, char* b) => default;
   internal static int iti(CDocument* a) => default;
   internal static CRuntimeClass* itl() => default;
