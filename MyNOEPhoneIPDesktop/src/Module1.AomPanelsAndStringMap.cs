@@ -913,7 +913,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* GetDialogRuntimeClass()
     {
-        CRuntimeClass* runtimeClass = ijb();
+        CRuntimeClass* runtimeClass = CDialog_GetThisClass();
         return runtimeClass;
     }
 
@@ -977,7 +977,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* GetDispDialogRuntimeClass()
     {
-        CRuntimeClass* runtimeClass = ijb();
+        CRuntimeClass* runtimeClass = CDialog_GetThisClass();
         return runtimeClass;
     }
 

@@ -74,7 +74,7 @@ internal partial class Module1
     }
     internal static unsafe CRuntimeClass* MainuaDocGetRuntimeClass()
     {
-        CRuntimeClass* a = itl();
+        CRuntimeClass* a = CDocument_GetThisClass();
         return a;
     }
     internal static unsafe AFX_MSGMAP* MainuaDocGetMessageMap(CMainuaDoc* a)
@@ -86,7 +86,7 @@ internal partial class Module1
     {
         int b;
         // The result is normalized to 0 or 1 whatever nonzero value the base call returns.
-        if (iti((CDocument*)a) == 0)
+        if (CDocument_OnNewDocument((CDocument*)a) == 0)
         {
             b = 0;
         }
@@ -142,7 +142,7 @@ internal partial class Module1
     }
     internal static unsafe CRuntimeClass* MainuaViewGetRuntimeClass()
     {
-        CRuntimeClass* a = itq();
+        CRuntimeClass* a = CView_GetThisClass();
         return a;
     }
     internal static unsafe AFX_MSGMAP* MainuaViewGetMessageMap(CMainuaView* a)
@@ -152,7 +152,7 @@ internal partial class Module1
     }
     internal static unsafe int MainuaViewPreCreateWindow(CMainuaView* a, tagCREATESTRUCTW* cs)
     {
-        int b = itn((CView*)a, cs);
+        int b = CView_PreCreateWindow((CView*)a, cs);
         return b;
     }
     internal static unsafe void MainuaViewOnDraw(CMainuaView* a, CDC* pDC)
@@ -161,7 +161,7 @@ internal partial class Module1
     }
     internal static unsafe int MainuaViewOnPreparePrinting(CMainuaView* a, CPrintInfo* pInfo)
     {
-        int b = itm((CView*)a, pInfo);
+        int b = CView_DoPreparePrinting((CView*)a, pInfo);
         return b;
     }
     internal static unsafe void MainuaViewOnBeginPrinting(CMainuaView* a, CDC* pDC, CPrintInfo* pInfo)

@@ -262,7 +262,7 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* fkj()
 	{
-		return ijb();
+		return CDialog_GetThisClass();
 	}
 
 	internal unsafe static void CHTTPSDlgDoDataExchange(CHTTPSDlg* dialog, CDataExchange* pDX)
@@ -283,7 +283,7 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* fku()
 	{
-		return ijb();
+		return CDialog_GetThisClass();
 	}
 
 	internal unsafe static void HTTPSDlgDoDataExchange(HTTPSDlg* dialog, CDataExchange* pDX)

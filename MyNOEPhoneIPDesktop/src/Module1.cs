@@ -6,7 +6,7 @@ using System.Security;
 internal partial class Module1
 {
   internal unsafe static CRuntimeClass* GetBaseRuntimeClass() {
-    CRuntimeClass* result = ijb();
+    CRuntimeClass* result = CDialog_GetThisClass();
     return result;
   }
 

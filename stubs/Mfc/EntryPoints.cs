@@ -293,7 +293,7 @@ internal unsafe class NativeEntryPoints
   internal static void CDialog_OnInitDialog(CDialog* a) { }
   internal static void iiy(CWnd* a) { }
   internal static void iiz(CDialog* a) { }
-  internal static CRuntimeClass* ijb() => default;
+  internal static CRuntimeClass* CDialog_GetThisClass() => default;
   internal static void ijc(void* a) { }
   internal static void CString_Destructor(ATL.ci* a) { }
   internal static void ije(ATL.ci* a) { }
@@ -332,16 +332,16 @@ internal unsafe class NativeEntryPoints
   internal static void StreamBufSetp(std.kg* a, void* b, void* c) { }
   internal static void StreamBufSetp(std.kg* a, sbyte* b, sbyte* c, sbyte* d) { }
   internal static ATL.ci* ior(CMapStringToString* a, char* b) => default;
-  internal static int iti(CDocument* a) => default;
-  internal static CRuntimeClass* itl() => default;
-  internal static int itm(CView* a, CPrintInfo* b) => default;
-  internal static int itn(CView* a, tagCREATESTRUCTW* b) => default;
-  internal static CRuntimeClass* itq() => default;
+  internal static int CDocument_OnNewDocument(CDocument* a) => default;
+  internal static CRuntimeClass* CDocument_GetThisClass() => default;
+  internal static int CView_DoPreparePrinting(CView* a, CPrintInfo* b) => default;
+  internal static int CView_PreCreateWindow(CView* a, tagCREATESTRUCTW* b) => default;
+  internal static CRuntimeClass* CView_GetThisClass() => default;
   internal static void itt(CSkinDialog* a) { }
   internal static void itu(CWnd* a, CWnd* b) { }
   internal static void CPropertyPage_SetModified(CPropertyPage* a, int b) { }
   internal static int CWnd_OnCommand(CWnd* a, uint b, int c) => default;
-  internal static CRuntimeClass* iui() => default;
+  internal static CRuntimeClass* CPropertyPage_GetThisClass() => default;
   internal static int CPropertyPage_OnNotify(CPropertyPage* a, uint b, int c, int* d) => default;
   internal static int ius(CPropertyPage* a) => default;
   internal static CImageList* iuu(int a) => default;

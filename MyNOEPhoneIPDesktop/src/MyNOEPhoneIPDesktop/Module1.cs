@@ -2,7 +2,7 @@ namespace MyNOEPhoneIPDesktop
 {
     internal unsafe partial class Module1
     {
-        internal static CRuntimeClass* PpCallParamsGetRuntimeClass() => iui();
+        internal static CRuntimeClass* PpCallParamsGetRuntimeClass() => CPropertyPage_GetThisClass();
 
         internal static void PpCallParamsDoDataExchange(PpCallParams* page, CDataExchange* pDX)
         {
@@ -68,7 +68,7 @@ namespace MyNOEPhoneIPDesktop
         /// </summary>
         internal static void HotKeySetHotKey(CHotKeyCtrl* hotKey, ushort wVirtualKeyCode, ushort wModifiers) { SendMessage(*(int*)((nint)hotKey + 32), 1025u, (ushort)((byte)(wVirtualKeyCode & 255) | (byte)(wModifiers & 255) << 8), 0); }
         internal static int ComboFindStringExact(CComboBox* combo, int nStartAfter, char* lpszString) => SendMessage(*(int*)((nint)combo + 32), 344u, (uint)nStartAfter, lpszString);
-        internal static CRuntimeClass* PpConnectGetRuntimeClass() => iui();
+        internal static CRuntimeClass* PpConnectGetRuntimeClass() => CPropertyPage_GetThisClass();
 
         internal static void PpConnectDoDataExchange(PpConnect* page, CDataExchange* pDX)
         {
@@ -104,7 +104,7 @@ namespace MyNOEPhoneIPDesktop
         /// EM_LIMITTEXT. The count is in characters.
         /// </summary>
         internal static void EditSetLimitText(CEdit* edit, int nChars) { SendMessage(*(int*)((nint)edit + 32), 197u, (uint)nChars, 0); }
-        internal static CRuntimeClass* PpGeneralGetRuntimeClass() => iui();
+        internal static CRuntimeClass* PpGeneralGetRuntimeClass() => CPropertyPage_GetThisClass();
 
         internal static void PpGeneralDoDataExchange(PpGeneral* page, CDataExchange* pDX)
         {
@@ -232,7 +232,7 @@ namespace MyNOEPhoneIPDesktop
         /// nothing is selected.
         /// </summary>
         internal static uint ComboGetItemData(CComboBox* combo, int nIndex) => (uint)SendMessage(*(int*)((nint)combo + 32), 336u, (uint)nIndex, 0);
-        internal static CRuntimeClass* PpRecordGetRuntimeClass() => iui();
+        internal static CRuntimeClass* PpRecordGetRuntimeClass() => CPropertyPage_GetThisClass();
 
         internal static void PpRecordDoDataExchange(PpRecord* page, CDataExchange* pDX)
         {
@@ -300,7 +300,7 @@ namespace MyNOEPhoneIPDesktop
         /// the caller then owns it.
         /// </summary>
         internal static HBITMAP__* ButtonSetBitmap(CButton* button, HBITMAP__* hBitmap) => (HBITMAP__*)SendMessage(*(int*)((nint)button + 32), 247u, 0u, hBitmap);
-        internal static CRuntimeClass* PpRTPParmsGetRuntimeClass() => iui();
+        internal static CRuntimeClass* PpRTPParmsGetRuntimeClass() => CPropertyPage_GetThisClass();
 
         internal static void PpRTPParmsDoDataExchange(PpRTPParms* page, CDataExchange* pDX)
         {
@@ -377,7 +377,7 @@ namespace MyNOEPhoneIPDesktop
             CWnd_EnableWindow((CWnd*)edit, *(int*)((nint)page + 296));
         }
 
-        internal static CRuntimeClass* PpSoundsGetRuntimeClass() => iui();
+        internal static CRuntimeClass* PpSoundsGetRuntimeClass() => CPropertyPage_GetThisClass();
 
         internal static void PpSoundsDoDataExchange(PpSounds* page, CDataExchange* pDX)
         {
