@@ -460,7 +460,7 @@ internal partial class Module1
 
     internal static unsafe void NodeAllocatorDeallocate(std.fj* allocator, std.fc* _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe sbyte* NodeColor(std.fc* _Pnode)
@@ -786,7 +786,7 @@ internal partial class Module1
     {
         ess(value);
         if ((flags & 1u) != 0u) {
-            delete((void*)value);
+            delete(value);
         }
         void* result = (void*)value;
         return result;
@@ -1077,7 +1077,7 @@ internal partial class Module1
     {
         // Reading Handle forces the Windows Forms control to create its window. A null control
         // from KeyboardHostControl throws here.
-        HWND__* handle = (HWND__*)((System.Windows.Forms.Control)KeyboardHostControl(host)).Handle.ToPointer();
+        HWND__* handle = (HWND__*)KeyboardHostControl(host).Handle.ToPointer();
         return handle;
     }
 
@@ -1089,7 +1089,7 @@ internal partial class Module1
 
     internal static unsafe HWND__* Aom40HostHandle(Microsoft.VisualC.MFC.ge* host)
     {
-        HWND__* handle = (HWND__*)((System.Windows.Forms.Control)Aom40HostControl(host)).Handle.ToPointer();
+        HWND__* handle = (HWND__*)Aom40HostControl(host).Handle.ToPointer();
         return handle;
     }
 
@@ -1101,7 +1101,7 @@ internal partial class Module1
 
     internal static unsafe HWND__* Aom10HostHandle(Microsoft.VisualC.MFC.gf* host)
     {
-        HWND__* handle = (HWND__*)((System.Windows.Forms.Control)Aom10HostControl(host)).Handle.ToPointer();
+        HWND__* handle = (HWND__*)Aom10HostControl(host).Handle.ToPointer();
         return handle;
     }
 

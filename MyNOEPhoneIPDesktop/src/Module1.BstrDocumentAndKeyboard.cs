@@ -52,7 +52,7 @@ internal partial class Module1
         BstrDataDestroy(a);
         if ((A_0 & 1u) != 0u)
         {
-            delete((void*)a);
+            delete(a);
         }
         void* b = (void*)a;
         return b;
@@ -631,7 +631,7 @@ internal partial class Module1
     }
     internal static unsafe void WrapAllocatorDeallocate(std.vb* a, std.uu* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
     internal static unsafe sbyte* NodeColor(std.uu* _Pnode)
     {
@@ -925,7 +925,7 @@ internal partial class Module1
         PairDestroy(a);
         if ((A_0 & 1u) != 0u)
         {
-            delete((void*)a);
+            delete(a);
         }
         void* b = (void*)a;
         return b;

@@ -333,7 +333,7 @@ internal partial class Module1
 		flu(data);
 		if ((flags & 1U) != 0U)
 		{
-			delete((void*)data);
+			delete(data);
 		}
 		return (void*)data;
 	}
@@ -1024,7 +1024,7 @@ internal partial class Module1
 
 	internal unsafe static void ButtonAllocator_Deallocate(std.pg* allocator, CSkinButton** _Ptr, uint count)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal unsafe static CSkinButton** ButtonAllocator_Allocate(std.pg* allocator, uint _Count)

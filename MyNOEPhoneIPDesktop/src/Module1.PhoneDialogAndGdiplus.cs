@@ -331,7 +331,7 @@ internal partial class Module1
 		iek(a);
 		if ((A_0 & 1u) != 0)
 		{
-			delete((void*)a);
+			delete(a);
 		}
 		void* result = a;
 		return result;
@@ -831,7 +831,7 @@ internal partial class Module1
 	internal static unsafe void PpCallLogsDoDataExchange(PpCallLogs* a, CDataExchange* pDX)
 	{
 		ehq((CWnd*)a, pDX);
-		DDX_Control(pDX, 1045, (CWnd*)(void*)((long)a + 184L));
+		DDX_Control(pDX, 1045, (CWnd*)((long)a + 184L));
 	}
 	internal static unsafe AFX_MSGMAP* PpCallLogsGetMessageMap(PpCallLogs* a)
 	{

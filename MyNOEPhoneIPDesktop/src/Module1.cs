@@ -110,14 +110,14 @@ internal partial class Module1
     // Bit 0 of flags decides whether the memory is freed after destruction. A value of 0 only
     // destroys the object in place.
     if ((flags & 1U) != 0U) {
-      delete((void*)site);
+      delete(site);
     }
     void* result = (void*)site;
     return result;
   }
 
   internal unsafe static HWND__* WinFormsControl_GetSafeHwnd(Microsoft.VisualC.MFC.am* control) {
-    HWND__* result = (HWND__*)(void*)((System.Windows.Forms.Control)WinFormsControl_GetControl(control)).Handle;
+    HWND__* result = (HWND__*)(void*)WinFormsControl_GetControl(control).Handle;
     return result;
   }
 
@@ -680,7 +680,7 @@ internal partial class Module1
   }
 
   internal unsafe static void Allocator_Deallocate(std.dq* allocator, ATL.ci* _Ptr, uint count) {
-    delete((void*)_Ptr);
+    delete(_Ptr);
   }
 
   internal unsafe static ATL.ci* WrappedAllocator_Allocate(std.ds* allocator, uint _Count) {
@@ -823,7 +823,7 @@ internal partial class Module1
   internal unsafe static void* CString_DeletingDestructor(ATL.ci* text, uint flags) {
     CString_Destructor(text);
     if ((flags & 1U) != 0U) {
-      delete((void*)text);
+      delete(text);
     }
     void* result = (void*)text;
     return result;
