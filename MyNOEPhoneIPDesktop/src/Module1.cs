@@ -6,7 +6,7 @@ using System.Security;
 internal partial class Module1
 {
   internal unsafe static CRuntimeClass* GetBaseRuntimeClass() {
-    CRuntimeClass* result = ijb();
+    CRuntimeClass* result = CDialog_GetThisClass();
     return result;
   }
 
@@ -15,7 +15,7 @@ internal partial class Module1
   }
 
   internal unsafe static int Display_OnInitDialog(C4068_Disp* dialog) {
-    iix((CDialog*)dialog);
+    CDialog_OnInitDialog((CDialog*)dialog);
     // The window handle is read from offset 32 of the dialog, the same offset the CWnd helpers
     // below use. It must already be set by the base init call above, so this call has to come
     // after it.
@@ -76,7 +76,7 @@ internal partial class Module1
 
   internal unsafe static uint Display_StartTimer(C4068_Disp* dialog, uint timer, uint TimerDuration) {
     uint result;
-    uint timerId = ehj((CWnd*)dialog, timer, TimerDuration, 0);
+    uint timerId = CWnd_SetTimer((CWnd*)dialog, timer, TimerDuration, 0);
     result = timerId;
     return result;
   }
@@ -100,7 +100,7 @@ internal partial class Module1
     // The control is created only when it has no window handle at offset 32 and no existing window
     // to attach to. The parent comes from offset 4 of the data exchange object. If creation fails,
     // an MFC exception is thrown instead of returning.
-    if (*(int*)((byte*)control + 32) == 0 && iis((CWnd*)control) == null && egl(control, 0U, nIDC, (CWnd*)(*(int*)((byte*)pDX + 4))) == 0) {
+    if (*(int*)((byte*)control + 32) == 0 && CWnd_GetControlUnknown((CWnd*)control) == null && CWinFormsControl_CreateManagedControl(control, 0U, nIDC, (CWnd*)(*(int*)((byte*)pDX + 4))) == 0) {
       AfxThrowNotSupportedException();
     }
   }
@@ -110,19 +110,19 @@ internal partial class Module1
     // Bit 0 of flags decides whether the memory is freed after destruction. A value of 0 only
     // destroys the object in place.
     if ((flags & 1U) != 0U) {
-      delete((void*)site);
+      delete(site);
     }
     void* result = (void*)site;
     return result;
   }
 
   internal unsafe static HWND__* WinFormsControl_GetSafeHwnd(Microsoft.VisualC.MFC.am* control) {
-    HWND__* result = (HWND__*)(void*)((System.Windows.Forms.Control)WinFormsControl_GetControl(control)).Handle;
+    HWND__* result = (HWND__*)(void*)WinFormsControl_GetControl(control).Handle;
     return result;
   }
 
   internal unsafe static int WinFormsControl_CreateManagedControl(Microsoft.VisualC.MFC.am* control, uint dwStyle, tagRECT* rect, CWnd* pParentWnd, int nID) {
-    int result = egl(control, typeof(AlsaVo.NOEManager), dwStyle, rect, pParentWnd, nID);
+    int result = CWinFormsControl_CreateManagedControl(control, typeof(AlsaVo.NOEManager), dwStyle, rect, pParentWnd, nID);
     return result;
   }
 
@@ -300,7 +300,7 @@ internal partial class Module1
   }
 
   internal unsafe static void CWnd_OnActivate(CWnd* window, uint nState, CWnd* pWndOther, int bMinimized) {
-    iiu(window);
+    CWnd_Default(window);
   }
 
   internal unsafe static void CWnd_DoDataExchange(CWnd* window, CDataExchange* pDX) { }
@@ -319,7 +319,7 @@ internal partial class Module1
   }
 
   internal unsafe static void LedArray_Destruct(dh* array) {
-    iky((CPtrArray*)array);
+    CPtrArray_Destructor((CPtrArray*)array);
   }
 
   internal unsafe static void KeybDialog_DoDataExchange(CAdditionalKeybDialog* dialog, CDataExchange* pDX) {
@@ -333,7 +333,7 @@ internal partial class Module1
   }
 
   internal unsafe static void IniFile_Destruct(CIniFile* iniFile) {
-    ijd((ATL.ci*)iniFile);
+    CString_Destructor((ATL.ci*)iniFile);
   }
 
   internal unsafe static void KeybDialog_OnSysCommand(CAdditionalKeybDialog* dialog, uint nID, int lParam) {
@@ -363,22 +363,22 @@ internal partial class Module1
     // size is re-read on every pass, so LEDs added during the loop are also visited.
     for (int index = 0; index < CPtrArray_GetSize((CPtrArray*)((byte*)dialog + 536)); index++) {
       led = LedArray_GetAt((dh*)((byte*)dialog + 536), index);
-      frm(led, bqb);
-      frm(led, bqa);
-      frm(led, bpz);
-      frm(led, bpy);
-      frm(led, bpx);
-      frm(led, bpw);
+      LedEnableElement(led, bqb);
+      LedEnableElement(led, bqa);
+      LedEnableElement(led, bpz);
+      LedEnableElement(led, bpy);
+      LedEnableElement(led, bpx);
+      LedEnableElement(led, bpw);
     }
   }
 
   internal unsafe static CSkinButton* ButtonArray_GetAt(di* array, int nIndex) {
-    CSkinButton* result = (CSkinButton*)emj((CPtrArray*)array, nIndex);
+    CSkinButton* result = (CSkinButton*)CPtrArray_GetAt((CPtrArray*)array, nIndex);
     return result;
   }
 
   internal unsafe static CSkinLabel* LabelArray_GetAt(dj* array, int nIndex) {
-    CSkinLabel* result = (CSkinLabel*)emj((CPtrArray*)array, nIndex);
+    CSkinLabel* result = (CSkinLabel*)CPtrArray_GetAt((CPtrArray*)array, nIndex);
     return result;
   }
 
@@ -422,7 +422,7 @@ internal partial class Module1
   }
 
   internal unsafe static LEDComponant* LedArray_GetAt(dh* array, int nIndex) {
-    LEDComponant* result = (LEDComponant*)emj((CPtrArray*)array, nIndex);
+    LEDComponant* result = (LEDComponant*)CPtrArray_GetAt((CPtrArray*)array, nIndex);
     return result;
   }
 
@@ -478,7 +478,7 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal unsafe static bool CString_NotEquals(ATL.ci* str1, ATL.ci* str2) {
     int notEqual;
-    if (ikf(str1, ild((ATL.cj*)str2)) != 0) {
+    if (CString_Compare(str1, CSimpleString_GetString((ATL.cj*)str2)) != 0) {
       notEqual = 1;
     } else {
       notEqual = 0;
@@ -505,10 +505,10 @@ internal partial class Module1
     // Nothing happens while the spare capacity already fits the count. Otherwise the buffer grows
     // to at least size plus count.
     if (StringVector_Unused(vector) < _Count) {
-      if (eku(vector) - StringVector_Size(vector) < _Count) {
-        ekx(vector);
+      if (StringVector_MaxSize(vector) - StringVector_Size(vector) < _Count) {
+        StringVector_Xlen(vector);
       }
-      ekw(vector, StringVector_GrowTo(vector, StringVector_Size(vector) + _Count));
+      StringVector_Reallocate(vector, StringVector_GrowTo(vector, StringVector_Size(vector) + _Count));
     }
   }
 
@@ -616,7 +616,7 @@ internal partial class Module1
     // The buffer grows by half the current capacity. If that would exceed the maximum size, the
     // growth is 0, and the requested count is used instead. For example, capacity 10 grows to 15,
     // and a request for 20 gives 20.
-    if (eku(vector) - capacity / 2U < capacity) {
+    if (StringVector_MaxSize(vector) - capacity / 2U < capacity) {
       grown = 0;
     } else {
       grown = (int)(capacity + capacity / 2U);
@@ -680,7 +680,7 @@ internal partial class Module1
   }
 
   internal unsafe static void Allocator_Deallocate(std.dq* allocator, ATL.ci* _Ptr, uint count) {
-    delete((void*)_Ptr);
+    delete(_Ptr);
   }
 
   internal unsafe static ATL.ci* WrappedAllocator_Allocate(std.ds* allocator, uint _Count) {
@@ -744,7 +744,7 @@ internal partial class Module1
         memory = @new(_Count * 4U);
       }
       if (memory == null) {
-        iji();
+        _Xbad_alloc();
       }
     }
     ATL.ci* result = (ATL.ci*)memory;
@@ -763,7 +763,7 @@ internal partial class Module1
 
   internal unsafe static ATL.ci* CopyStrings(ATL.ci* _First, ATL.ci* _Last, ATL.ci* _Dest, std._Nonscalar_ptr_iterator_tag category) {
     while (_First != _Last) {
-      ikv(_Dest, StringSource(_First));
+      CString_Assign(_Dest, StringSource(_First));
       // Both pointers step by the 4-byte element size. The returned destination is one past the
       // last element written.
       _Dest = (ATL.ci*)((byte*)_Dest + 4);
@@ -821,9 +821,9 @@ internal partial class Module1
   }
 
   internal unsafe static void* CString_DeletingDestructor(ATL.ci* text, uint flags) {
-    ijd(text);
+    CString_Destructor(text);
     if ((flags & 1U) != 0U) {
-      delete((void*)text);
+      delete(text);
     }
     void* result = (void*)text;
     return result;
@@ -842,7 +842,7 @@ internal partial class Module1
     // The new element goes at index equal to the current size, which is read from offset 8. That
     // index is returned.
     int index = *(int*)((byte*)array + 8);
-    ijk(array, index, newElement);
+    CPtrArray_SetAtGrow(array, index, newElement);
     int result = index;
     return result;
   }
@@ -859,7 +859,7 @@ internal partial class Module1
   }
 
   internal unsafe static CBitmap* CBitmap_FromHandle(HBITMAP__* hBitmap) {
-    CBitmap* result = (CBitmap*)ijw((void*)hBitmap);
+    CBitmap* result = (CBitmap*)CGdiObject_FromHandle((void*)hBitmap);
     return result;
   }
 
@@ -877,7 +877,7 @@ internal partial class Module1
   }
 
   internal unsafe static int CFont_CreateFontIndirect(CFont* font, tagLOGFONTW* lpLogFont) {
-    int result = ikb((CGdiObject*)font, (void*)CreateFontIndirectW(lpLogFont));
+    int result = CGdiObject_Attach((CGdiObject*)font, (void*)CreateFontIndirectW(lpLogFont));
     return result;
   }
 
@@ -913,7 +913,7 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal unsafe static bool CString_Equals(ATL.ci* str1, ATL.ci* str2) {
     int equal;
-    if (ikf(str1, ild((ATL.cj*)str2)) == 0) {
+    if (CString_Compare(str1, CSimpleString_GetString((ATL.cj*)str2)) == 0) {
       equal = 1;
     } else {
       equal = 0;
@@ -923,11 +923,11 @@ internal partial class Module1
   }
 
   internal unsafe static void CWnd_OnTimer(CWnd* window, uint nIDEvent) {
-    iiu(window);
+    CWnd_Default(window);
   }
 
   internal unsafe static CWnd* CWnd_GetParent(CWnd* window) {
-    CWnd* result = ikk(GetParent((HWND__*)(*(int*)((byte*)window + 32))));
+    CWnd* result = CWnd_FromHandle(GetParent((HWND__*)(*(int*)((byte*)window + 32))));
     return result;
   }
 
@@ -978,7 +978,7 @@ internal partial class Module1
   }
 
   internal unsafe static void CWnd_OnSysCommand(CWnd* window, uint nID, int lParam) {
-    iiu(window);
+    CWnd_Default(window);
   }
 
   internal unsafe static void CEdit_SetLimitText(CEdit* edit, uint nMax) {
@@ -1030,6 +1030,6 @@ internal partial class Module1
   }
 
   internal unsafe static void ApplicationEntry_Destruct(aom_or_appli* entry) {
-    ijd((ATL.ci*)((byte*)entry + 4));
+    CString_Destructor((ATL.ci*)((byte*)entry + 4));
   }
 }

@@ -116,12 +116,12 @@ internal unsafe class NativeEntryPoints
   internal static void delete(void* a) { }
   internal static void efv(CWnd* a, int b) { }
   internal static AFX_MSGMAP* egf() => default;
-  internal static int egl(Microsoft.VisualC.MFC.am* a, uint b, int c, CWnd* d) => default;
-  internal static int egl(Microsoft.VisualC.MFC.am* a, System.Type b, uint c, tagRECT* d, CWnd* e, int f) => default;
+  internal static int CWinFormsControl_CreateManagedControl(Microsoft.VisualC.MFC.am* a, uint b, int c, CWnd* d) => default;
+  internal static int CWinFormsControl_CreateManagedControl(Microsoft.VisualC.MFC.am* a, System.Type b, uint c, tagRECT* d, CWnd* e, int f) => default;
   internal static int egq(CDialog* a, ushort b, CWnd* c) => default;
   internal static dynamic ehf(Microsoft.VisualC.MFC.CWinFormsControlSite* a) => default;
   internal static int ehi(CWnd* a, uint b) => default;
-  internal static uint ehj(CWnd* a, uint b, uint c, int d) => default;
+  internal static uint CWnd_SetTimer(CWnd* a, uint b, uint c, int d) => default;
   internal static void ehl(CWnd* a, int b, int c, int d, int e, int f) { }
   internal static void ehq(CWnd* a, CDataExchange* b) { }
   internal static void ehv(std.dg* a) { }
@@ -135,15 +135,15 @@ internal unsafe class NativeEntryPoints
   internal static void* ejt(dh* a, int b) => default;
   internal static void eke(std.dm* a, ATL.ci* b, ATL.ci* c) { }
   internal static void ekh(std.dm* a) { }
-  internal static uint eku(std.dm* a) => default;
-  internal static void ekw(std.dm* a, uint b) { }
-  internal static void ekx(std.dm* a) { }
+  internal static uint StringVector_MaxSize(std.dm* a) => default;
+  internal static void StringVector_Reallocate(std.dm* a, uint b) { }
+  internal static void StringVector_Xlen(std.dm* a) { }
   internal static ATL.ci* eln(ATL.ci* a) => default;
   internal static void elw(std.dq* a, ATL.ci* b, ATL.ci* c) { }
   internal static ATL.ci* eme(ATL.ci* a, ATL.ci* b, ATL.ci* c, std.ds* d, ATL.ci* e, std._Nonscalar_ptr_iterator_tag f) => default;
   internal static void emh(std._Iterator_base0* a, void* b) { }
   internal static int emi(CPtrArray* a, void* b) => default;
-  internal static void* emj(CPtrArray* a, int b) => default;
+  internal static void* CPtrArray_GetAt(CPtrArray* a, int b) => default;
   internal static void ena(CWnd* a, uint b) { }
   internal static void* endQuery;
   internal static void* endQueryCloseHandle;
@@ -172,23 +172,23 @@ internal unsafe class NativeEntryPoints
   internal static void etn(CWnd* a, int b, uint c) { }
   internal static AFX_MSGMAP* euc() => default;
   internal static AFX_MSGMAP* euy() => default;
-  internal static int evo(Microsoft.VisualC.MFC.gd* a, uint b, int c, int d) => default;
-  internal static int evo(Microsoft.VisualC.MFC.gd* a, System.Type b, uint c, tagRECT* d, CWnd* e, int f) => default;
-  internal static int evp(Microsoft.VisualC.MFC.ge* a, uint b, int c, int d) => default;
-  internal static int evp(Microsoft.VisualC.MFC.ge* a, System.Type b, uint c, tagRECT* d, CWnd* e, int f) => default;
-  internal static int evq(Microsoft.VisualC.MFC.gf* a, uint b, int c, int d) => default;
-  internal static int evq(Microsoft.VisualC.MFC.gf* a, System.Type b, uint c, tagRECT* d, CWnd* e, int f) => default;
+  internal static int CWinFormsControl_CreateManagedControl(Microsoft.VisualC.MFC.gd* a, uint b, int c, int d) => default;
+  internal static int CWinFormsControl_CreateManagedControl(Microsoft.VisualC.MFC.gd* a, System.Type b, uint c, tagRECT* d, CWnd* e, int f) => default;
+  internal static int CWinFormsControl_CreateManagedControl(Microsoft.VisualC.MFC.ge* a, uint b, int c, int d) => default;
+  internal static int CWinFormsControl_CreateManagedControl(Microsoft.VisualC.MFC.ge* a, System.Type b, uint c, tagRECT* d, CWnd* e, int f) => default;
+  internal static int CWinFormsControl_CreateManagedControl(Microsoft.VisualC.MFC.gf* a, uint b, int c, int d) => default;
+  internal static int CWinFormsControl_CreateManagedControl(Microsoft.VisualC.MFC.gf* a, System.Type b, uint c, tagRECT* d, CWnd* e, int f) => default;
   internal static void ewg(ATL.CImage* a, ATL.CImage.DIBOrientation b) { }
   internal static bool exw() => default;
   internal static void fff(CWnd* a) { }
-  internal static uint fhd(std.jq* a) => default;
-  internal static void fhk(std.jq* a, uint b) { }
-  internal static void fhl(std.jq* a, uint b, bool c) { }
-  internal static void fhn(std.jq* a) { }
-  internal static void fho(std.jq* a) { }
+  internal static uint CharStringSize(std.jq* a) => default;
+  internal static void CharStringEos(std.jq* a, uint b) { }
+  internal static void CharStringGrow(std.jq* a, uint b, bool c) { }
+  internal static void CharStringXlen(std.jq* a) { }
+  internal static void CharStringXran(std.jq* a) { }
   internal static sbyte* fht(std.lm* a) => default;
-  internal static void fhx(std.ky* a, sbyte* b, uint c) { }
-  internal static void fis(std.ky* a, sbyte** b, sbyte** c) { }
+  internal static void CharAllocatorDeallocate(std.ky* a, sbyte* b, uint c) { }
+  internal static void CharAllocatorConstruct(std.ky* a, sbyte** b, sbyte** c) { }
   internal static AFX_MSGMAP* fjh() => default;
   internal static AFX_MSGMAP* fkr() => default;
   internal static AFX_MSGMAP* flc() => default;
@@ -196,18 +196,18 @@ internal unsafe class NativeEntryPoints
   internal static void flq(CIdentityTheftDlg* a) { }
   internal static void flu(asynchData* a) { }
   internal static void fmm(std.om* a) { }
-  internal static bool foi(std.la* a, std.la* b) => default;
+  internal static bool CharWrapAllocatorEquals(std.la* a, std.la* b) => default;
   internal static AFX_MSGMAP* fox() => default;
   internal static void frl(LEDComponant* a, int b, int c) { }
   internal static int frr(LEDComponant* a, int b) => default;
   internal static void frs(LEDComponant* a, int b, int c) { }
-  internal static uint fsf(std.dk* a) => default;
-  internal static void fsh(std.dk* a, uint b) { }
-  internal static void fsi(std.dk* a) { }
-  internal static CSkinButton** fsw(CSkinButton** a, CSkinButton** b, CSkinButton** c, std._Scalar_ptr_iterator_tag d) => default;
-  internal static void fsx(CSkinButton** a, CSkinButton** b, std.pd* c, std._Scalar_ptr_iterator_tag d) { }
+  internal static uint ButtonVector_MaxSize(std.dk* a) => default;
+  internal static void ButtonVector_Reallocate(std.dk* a, uint b) { }
+  internal static void ButtonVector_Xlen(std.dk* a) { }
+  internal static CSkinButton** CopyButtons(CSkinButton** a, CSkinButton** b, CSkinButton** c, std._Scalar_ptr_iterator_tag d) => default;
+  internal static void DestroyButtons(CSkinButton** a, CSkinButton** b, std.pd* c, std._Scalar_ptr_iterator_tag d) { }
   internal static void ftd(std.pg* a, CSkinButton** b, CSkinButton** c) { }
-  internal static std._Scalar_ptr_iterator_tag fte(CSkinButton** a, CSkinButton** b) => default;
+  internal static std._Scalar_ptr_iterator_tag GetIteratorCategory(CSkinButton** a, CSkinButton** b) => default;
   internal static void fth(std.pg* a, CSkinButton** b, CSkinButton** c) { }
   internal static int gft() => default;
   internal static std.kb* gir(std.kb* a, std.kb* b, uint c, uint d) => default;
@@ -251,7 +251,7 @@ internal unsafe class NativeEntryPoints
   internal static void hay(std.vl* a) { }
   internal static bool haz(std.vl* a, std.vl* b) => default;
   internal static AFX_MSGMAP* hgw() => default;
-  internal static int hia(CPhoneDlgDlg* a, uint b, uint c, uint d) => default;
+  internal static int PhoneDlgSetTimer(CPhoneDlgDlg* a, uint b, uint c, uint d) => default;
   internal static void hio(CPhoneDlgDlg* a, int b, int c) { }
   internal static void hip(CPhoneDlgDlg* a, int b, int c) { }
   internal static void his(CPhoneDlgDlg* a, int b) { }
@@ -267,7 +267,7 @@ internal unsafe class NativeEntryPoints
   internal static AFX_MSGMAP* hni() => default;
   internal static void hnr(std.dq* a, ATL.ci* b, ATL.ci* c) { }
   internal static void hns(std.dq* a, ATL.ci* b, ATL.ci* c) { }
-  internal static _TREEITEM* hnt(CTreeCtrl* a, uint b, char* c, int d, int e, uint f, uint g, int h, _TREEITEM* i, _TREEITEM* j) => default;
+  internal static _TREEITEM* TreeCtrlInsertItem(CTreeCtrl* a, uint b, char* c, int d, int e, uint f, uint g, int h, _TREEITEM* i, _TREEITEM* j) => default;
   internal static AFX_MSGMAP* hoh() => default;
   internal static AFX_MSGMAP* hpm() => default;
   internal static AFX_MSGMAP* hqk() => default;
@@ -285,64 +285,64 @@ internal unsafe class NativeEntryPoints
   internal static void iek(UNOELeds* a) { }
   internal static void iik(CControlCreationInfo* a) { }
   internal static void iil(COleControlSiteOrWnd* a) { }
-  internal static CWnd* iir(CWnd* a, int b) => default;
-  internal static void* iis(CWnd* a) => default;
-  internal static int iiu(CWnd* a) => default;
+  internal static CWnd* CWnd_GetDlgItem(CWnd* a, int b) => default;
+  internal static void* CWnd_GetControlUnknown(CWnd* a) => default;
+  internal static int CWnd_Default(CWnd* a) => default;
   internal static void iiv(CWnd* a) { }
-  internal static int iiw(CDialog* a, tagMSG* b) => default;
-  internal static void iix(CDialog* a) { }
+  internal static int CDialog_PreTranslateMessage(CDialog* a, tagMSG* b) => default;
+  internal static void CDialog_OnInitDialog(CDialog* a) { }
   internal static void iiy(CWnd* a) { }
   internal static void iiz(CDialog* a) { }
-  internal static CRuntimeClass* ijb() => default;
+  internal static CRuntimeClass* CDialog_GetThisClass() => default;
   internal static void ijc(void* a) { }
-  internal static void ijd(ATL.ci* a) { }
+  internal static void CString_Destructor(ATL.ci* a) { }
   internal static void ije(ATL.ci* a) { }
-  internal static void iji() { }
-  internal static void ijk(CPtrArray* a, int b, void* c) { }
+  internal static void _Xbad_alloc() { }
+  internal static void CPtrArray_SetAtGrow(CPtrArray* a, int b, void* c) { }
   internal static void ijl(std._Container_base0* a) { }
-  internal static void* ijw(void* a) => default;
-  internal static void ijy(CWnd* a, int b) { }
+  internal static void* CGdiObject_FromHandle(void* a) => default;
+  internal static void CWnd_UpdateData(CWnd* a, int b) { }
   internal static void ijz(CWnd* a) { }
-  internal static int ikb(CGdiObject* a, void* b) => default;
-  internal static int ikf(ATL.ci* a, char* b) => default;
-  internal static void ikj(CWnd* a, int b) { }
-  internal static CWnd* ikk(HWND__* a) => default;
-  internal static void iko(CWnd* a, int b) { }
-  internal static void ikv(ATL.ci* a, char* b) { }
-  internal static void ikv(ATL.ci* a, ATL.ci* b) { }
-  internal static void iky(CPtrArray* a) { }
-  internal static char* ild(ATL.cj* a) => default;
+  internal static int CGdiObject_Attach(CGdiObject* a, void* b) => default;
+  internal static int CString_Compare(ATL.ci* a, char* b) => default;
+  internal static void CWnd_EnableWindow(CWnd* a, int b) { }
+  internal static CWnd* CWnd_FromHandle(HWND__* a) => default;
+  internal static void CWnd_ShowWindow(CWnd* a, int b) { }
+  internal static void CString_Assign(ATL.ci* a, char* b) { }
+  internal static void CString_Assign(ATL.ci* a, ATL.ci* b) { }
+  internal static void CPtrArray_Destructor(CPtrArray* a) { }
+  internal static char* CSimpleString_GetString(ATL.cj* a) => default;
   internal static void ilf(CWnd* a) { }
-  internal static CMenu* ill(HMENU__* a) => default;
-  internal static int ilm(CMenu* a, HMENU__* b) => default;
+  internal static CMenu* CMenu_FromHandle(HMENU__* a) => default;
+  internal static int CMenu_Attach(CMenu* a, HMENU__* b) => default;
   internal static int ilt(_RTL_CRITICAL_SECTION* a, uint b, uint c) => default;
   internal static CRuntimeClass* imq() => default;
   internal static void ina(std.exception* a) { }
   internal static void* inb(uint a) => default;
   internal static void inc(CDialog* a) { }
-  internal static int ind(CWnd* a) => default;
+  internal static int CWnd_IsWindowEnabled(CWnd* a) => default;
   internal static void ine(CCmdTarget* a) { }
   internal static void inp(std.ko* a) { }
-  internal static sbyte* inu(std.kg* a) => default;
-  internal static sbyte* inv(std.kg* a) => default;
-  internal static sbyte* inx(std.kg* a) => default;
-  internal static sbyte* iny(std.kg* a) => default;
-  internal static void ioa(std.kg* a, sbyte* b, sbyte* c, sbyte* d) { }
-  internal static sbyte* iob(std.kg* a) => default;
-  internal static void iod(std.kg* a, void* b, void* c) { }
-  internal static void iod(std.kg* a, sbyte* b, sbyte* c, sbyte* d) { }
+  internal static sbyte* StreamBufEback(std.kg* a) => default;
+  internal static sbyte* StreamBufGptr(std.kg* a) => default;
+  internal static sbyte* StreamBufPptr(std.kg* a) => default;
+  internal static sbyte* StreamBufEgptr(std.kg* a) => default;
+  internal static void StreamBufSetg(std.kg* a, sbyte* b, sbyte* c, sbyte* d) { }
+  internal static sbyte* StreamBufEpptr(std.kg* a) => default;
+  internal static void StreamBufSetp(std.kg* a, void* b, void* c) { }
+  internal static void StreamBufSetp(std.kg* a, sbyte* b, sbyte* c, sbyte* d) { }
   internal static ATL.ci* ior(CMapStringToString* a, char* b) => default;
-  internal static int iti(CDocument* a) => default;
-  internal static CRuntimeClass* itl() => default;
-  internal static int itm(CView* a, CPrintInfo* b) => default;
-  internal static int itn(CView* a, tagCREATESTRUCTW* b) => default;
-  internal static CRuntimeClass* itq() => default;
+  internal static int CDocument_OnNewDocument(CDocument* a) => default;
+  internal static CRuntimeClass* CDocument_GetThisClass() => default;
+  internal static int CView_DoPreparePrinting(CView* a, CPrintInfo* b) => default;
+  internal static int CView_PreCreateWindow(CView* a, tagCREATESTRUCTW* b) => default;
+  internal static CRuntimeClass* CView_GetThisClass() => default;
   internal static void itt(CSkinDialog* a) { }
   internal static void itu(CWnd* a, CWnd* b) { }
-  internal static void iub(CPropertyPage* a, int b) { }
-  internal static int iuh(CWnd* a, uint b, int c) => default;
-  internal static CRuntimeClass* iui() => default;
-  internal static int iuq(CPropertyPage* a, uint b, int c, int* d) => default;
+  internal static void CPropertyPage_SetModified(CPropertyPage* a, int b) { }
+  internal static int CWnd_OnCommand(CWnd* a, uint b, int c) => default;
+  internal static CRuntimeClass* CPropertyPage_GetThisClass() => default;
+  internal static int CPropertyPage_OnNotify(CPropertyPage* a, uint b, int c, int* d) => default;
   internal static int ius(CPropertyPage* a) => default;
   internal static CImageList* iuu(int a) => default;
   internal static char* iwa(char* a, char b) => default;

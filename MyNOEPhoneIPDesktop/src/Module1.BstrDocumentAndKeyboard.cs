@@ -52,7 +52,7 @@ internal partial class Module1
         BstrDataDestroy(a);
         if ((A_0 & 1u) != 0u)
         {
-            delete((void*)a);
+            delete(a);
         }
         void* b = (void*)a;
         return b;
@@ -74,7 +74,7 @@ internal partial class Module1
     }
     internal static unsafe CRuntimeClass* MainuaDocGetRuntimeClass()
     {
-        CRuntimeClass* a = itl();
+        CRuntimeClass* a = CDocument_GetThisClass();
         return a;
     }
     internal static unsafe AFX_MSGMAP* MainuaDocGetMessageMap(CMainuaDoc* a)
@@ -86,7 +86,7 @@ internal partial class Module1
     {
         int b;
         // The result is normalized to 0 or 1 whatever nonzero value the base call returns.
-        if (iti((CDocument*)a) == 0)
+        if (CDocument_OnNewDocument((CDocument*)a) == 0)
         {
             b = 0;
         }
@@ -142,7 +142,7 @@ internal partial class Module1
     }
     internal static unsafe CRuntimeClass* MainuaViewGetRuntimeClass()
     {
-        CRuntimeClass* a = itq();
+        CRuntimeClass* a = CView_GetThisClass();
         return a;
     }
     internal static unsafe AFX_MSGMAP* MainuaViewGetMessageMap(CMainuaView* a)
@@ -152,7 +152,7 @@ internal partial class Module1
     }
     internal static unsafe int MainuaViewPreCreateWindow(CMainuaView* a, tagCREATESTRUCTW* cs)
     {
-        int b = itn((CView*)a, cs);
+        int b = CView_PreCreateWindow((CView*)a, cs);
         return b;
     }
     internal static unsafe void MainuaViewOnDraw(CMainuaView* a, CDC* pDC)
@@ -161,7 +161,7 @@ internal partial class Module1
     }
     internal static unsafe int MainuaViewOnPreparePrinting(CMainuaView* a, CPrintInfo* pInfo)
     {
-        int b = itm((CView*)a, pInfo);
+        int b = CView_DoPreparePrinting((CView*)a, pInfo);
         return b;
     }
     internal static unsafe void MainuaViewOnBeginPrinting(CMainuaView* a, CDC* pDC, CPrintInfo* pInfo)
@@ -175,7 +175,7 @@ internal partial class Module1
     }
     internal static unsafe void WndOnKeyDefault(CWnd* a, uint nChar, uint nRepCnt, uint nFlags)
     {
-        iiu(a);
+        CWnd_Default(a);
     }
     internal static unsafe AFX_MSGMAP* MocDispGetMessageMap(MocDisp* a)
     {
@@ -222,7 +222,7 @@ internal partial class Module1
             }
             if (found)
             {
-                b = iiw((CDialog*)a, pMsg);
+                b = CDialog_PreTranslateMessage((CDialog*)a, pMsg);
             }
             else
             {
@@ -232,11 +232,11 @@ internal partial class Module1
         }
         else if (*(int*)((nint)pMsg + 4) == 512)
         {
-            b = iiw((CDialog*)a, pMsg);
+            b = CDialog_PreTranslateMessage((CDialog*)a, pMsg);
         }
         else
         {
-            b = iiw((CDialog*)a, pMsg);
+            b = CDialog_PreTranslateMessage((CDialog*)a, pMsg);
         }
         return b;
     }
@@ -631,7 +631,7 @@ internal partial class Module1
     }
     internal static unsafe void WrapAllocatorDeallocate(std.vb* a, std.uu* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
     internal static unsafe sbyte* NodeColor(std.uu* _Pnode)
     {
@@ -794,7 +794,7 @@ internal partial class Module1
             }
             if (a == null)
             {
-                iji();
+                _Xbad_alloc();
             }
         }
         std.uu* b = (std.uu*)a;
@@ -925,14 +925,14 @@ internal partial class Module1
         PairDestroy(a);
         if ((A_0 & 1u) != 0u)
         {
-            delete((void*)a);
+            delete(a);
         }
         void* b = (void*)a;
         return b;
     }
     internal static unsafe void PairDestroy(std.uw* a)
     {
-        ijd((ATL.ci*)a);
+        CString_Destructor((ATL.ci*)a);
     }
     internal static unsafe std.ut* TreeIteratorDecrement(std.ut* a)
     {

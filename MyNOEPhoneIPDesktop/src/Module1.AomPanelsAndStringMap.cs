@@ -53,7 +53,7 @@ internal partial class Module1
     internal static unsafe void AomStartBlinkTimer(Aom* aom)
     {
         *(sbyte*)((nint)aom + 353) = 0;
-        *(int*)((nint)aom + 356) = (int)ehj((CWnd*)aom, 2u, 5u, 0);
+        *(int*)((nint)aom + 356) = (int)CWnd_SetTimer((CWnd*)aom, 2u, 5u, 0);
     }
 
     /// <summary>
@@ -72,7 +72,7 @@ internal partial class Module1
             }
             *(sbyte*)((nint)aom + 352) = (sbyte)toggled;
             eoz(*(byte*)((nint)aom + 352) != 0);
-            iko((CWnd*)aom, 1);
+            CWnd_ShowWindow((CWnd*)aom, 1);
         }
     }
 
@@ -91,7 +91,7 @@ internal partial class Module1
             }
             *(sbyte*)((nint)aom + 352) = (sbyte)toggled;
             eoz(*(byte*)((nint)aom + 352) != 0);
-            iko((CWnd*)aom, 0);
+            CWnd_ShowWindow((CWnd*)aom, 0);
         }
     }
 
@@ -128,7 +128,7 @@ internal partial class Module1
     internal static unsafe bool CStringNotEquals(ATL.ci* str1, char* psz2)
     {
         int differs;
-        if (ikf(str1, psz2) != 0) {
+        if (CString_Compare(str1, psz2) != 0) {
             differs = 1;
         } else {
             differs = 0;
@@ -227,14 +227,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Ordering used by the map comparator: the string in str1 sorts strictly before str2 when ikf
+    /// Ordering used by the map comparator: the string in str1 sorts strictly before str2 when CString_Compare
     /// returns a negative value, so equal strings are not less than each other.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool CStringLess(ATL.ci* str1, ATL.ci* str2)
     {
         int less;
-        if (ikf(str1, ild((ATL.cj*)str2)) < 0) {
+        if (CString_Compare(str1, CSimpleString_GetString((ATL.cj*)str2)) < 0) {
             less = 1;
         } else {
             less = 0;
@@ -460,7 +460,7 @@ internal partial class Module1
 
     internal static unsafe void NodeAllocatorDeallocate(std.fj* allocator, std.fc* _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe sbyte* NodeColor(std.fc* _Pnode)
@@ -617,7 +617,7 @@ internal partial class Module1
     /// <summary>
     /// Returns null without allocating when the count is zero. Each node takes 28 bytes, so counts
     /// above 153391689 are never passed to the allocator, which keeps the 32-bit product from
-    /// wrapping; on that path, or when allocation returns null, iji is called instead.
+    /// wrapping; on that path, or when allocation returns null, _Xbad_alloc is called instead.
     /// </summary>
     internal static unsafe std.fc* AllocateNodes(uint _Count, std.fc* typeHint)
     {
@@ -630,7 +630,7 @@ internal partial class Module1
                 memory = @new(_Count * 28u);
             }
             if (memory == null) {
-                iji();
+                _Xbad_alloc();
             }
         }
         std.fc* nodes = (std.fc*)memory;
@@ -786,7 +786,7 @@ internal partial class Module1
     {
         ess(value);
         if ((flags & 1u) != 0u) {
-            delete((void*)value);
+            delete(value);
         }
         void* result = (void*)value;
         return result;
@@ -875,7 +875,7 @@ internal partial class Module1
 
     internal static unsafe void WndOnShowWindow(CWnd* wnd, int bShow, uint nStatus)
     {
-        iiu(wnd);
+        CWnd_Default(wnd);
     }
 
     internal static unsafe int MenuModify(CMenu* menu, uint nPosition, uint nFlags, uint nIDNewItem, char* lpszNewItem)
@@ -886,7 +886,7 @@ internal partial class Module1
 
     internal static unsafe CMenu* MenuGetSubMenu(CMenu* menu, int nPos)
     {
-        CMenu* subMenu = ill(GetSubMenu(*(HMENU__**)((nint)menu + 4), nPos));
+        CMenu* subMenu = CMenu_FromHandle(GetSubMenu(*(HMENU__**)((nint)menu + 4), nPos));
         return subMenu;
     }
 
@@ -894,7 +894,7 @@ internal partial class Module1
     {
         // The resource type is passed as 4, the integer form of RT_MENU, so the handle search
         // looks for a menu resource.
-        int result = ilm(menu, LoadMenuW(AfxFindResourceHandle((char*)(ushort)nIDResource, (char*)4), (char*)(ushort)nIDResource));
+        int result = CMenu_Attach(menu, LoadMenuW(AfxFindResourceHandle((char*)(ushort)nIDResource, (char*)4), (char*)(ushort)nIDResource));
         return result;
     }
 
@@ -902,7 +902,7 @@ internal partial class Module1
     internal static unsafe bool CStringEquals(ATL.ci* str1, char* psz2)
     {
         int same;
-        if (ikf(str1, psz2) == 0) {
+        if (CString_Compare(str1, psz2) == 0) {
             same = 1;
         } else {
             same = 0;
@@ -913,7 +913,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* GetDialogRuntimeClass()
     {
-        CRuntimeClass* runtimeClass = ijb();
+        CRuntimeClass* runtimeClass = CDialog_GetThisClass();
         return runtimeClass;
     }
 
@@ -938,34 +938,34 @@ internal partial class Module1
 
     /// <summary>
     /// When the check value at 156 is set on entry, the two controls at 160 and 276 start hidden.
-    /// ijy with 0 moves member values into the controls afterwards. Returning 1 lets the dialog set
+    /// CWnd_UpdateData with 0 moves member values into the controls afterwards. Returning 1 lets the dialog set
     /// default focus.
     /// </summary>
     internal static unsafe int ConfigureDlgOnInitDialog(AomConfigureDlg* dlg)
     {
-        iix((CDialog*)dlg);
+        CDialog_OnInitDialog((CDialog*)dlg);
         if (*(int*)((nint)dlg + 156) != 0) {
-            iko((CWnd*)((nint)dlg + 160), 0);
-            iko((CWnd*)((nint)dlg + 276), 0);
+            CWnd_ShowWindow((CWnd*)((nint)dlg + 160), 0);
+            CWnd_ShowWindow((CWnd*)((nint)dlg + 276), 0);
         }
-        ijy((CWnd*)dlg, 0);
+        CWnd_UpdateData((CWnd*)dlg, 0);
         int result = 1;
         return result;
     }
 
     /// <summary>
-    /// Reads the controls into members first (ijy with 1), so the check value at 156 is current
+    /// Reads the controls into members first (CWnd_UpdateData with 1), so the check value at 156 is current
     /// before the fields are shown (5, SW_SHOW) or hidden (0).
     /// </summary>
     internal static unsafe void ConfigureDlgOnCheckChanged(AomConfigureDlg* dlg)
     {
-        ijy((CWnd*)dlg, 1);
+        CWnd_UpdateData((CWnd*)dlg, 1);
         if (*(int*)((nint)dlg + 156) != 0) {
-            iko((CWnd*)((nint)dlg + 160), 0);
-            iko((CWnd*)((nint)dlg + 276), 0);
+            CWnd_ShowWindow((CWnd*)((nint)dlg + 160), 0);
+            CWnd_ShowWindow((CWnd*)((nint)dlg + 276), 0);
         } else {
-            iko((CWnd*)((nint)dlg + 160), 5);
-            iko((CWnd*)((nint)dlg + 276), 5);
+            CWnd_ShowWindow((CWnd*)((nint)dlg + 160), 5);
+            CWnd_ShowWindow((CWnd*)((nint)dlg + 276), 5);
         }
     }
 
@@ -977,7 +977,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* GetDispDialogRuntimeClass()
     {
-        CRuntimeClass* runtimeClass = ijb();
+        CRuntimeClass* runtimeClass = CDialog_GetThisClass();
         return runtimeClass;
     }
 
@@ -1029,7 +1029,7 @@ internal partial class Module1
     internal static unsafe uint DispSetTimer(Aom_Disp* disp, uint timer, uint TimerDuration)
     {
         uint result;
-        uint timerId = ehj((CWnd*)disp, timer, TimerDuration, 0);
+        uint timerId = CWnd_SetTimer((CWnd*)disp, timer, TimerDuration, 0);
         result = timerId;
         return result;
     }
@@ -1054,21 +1054,21 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DdxKeyboard(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.gd* control)
     {
-        if (*(int*)((nint)control + 32) == 0 && iis((CWnd*)control) == null && evo(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0) {
+        if (*(int*)((nint)control + 32) == 0 && CWnd_GetControlUnknown((CWnd*)control) == null && CWinFormsControl_CreateManagedControl(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0) {
             AfxThrowNotSupportedException();
         }
     }
 
     internal static unsafe void DdxAom40Keyboard(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.ge* control)
     {
-        if (*(int*)((nint)control + 32) == 0 && iis((CWnd*)control) == null && evp(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0) {
+        if (*(int*)((nint)control + 32) == 0 && CWnd_GetControlUnknown((CWnd*)control) == null && CWinFormsControl_CreateManagedControl(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0) {
             AfxThrowNotSupportedException();
         }
     }
 
     internal static unsafe void DdxAom10Keyboard(CDataExchange* pDX, int nIDC, Microsoft.VisualC.MFC.gf* control)
     {
-        if (*(int*)((nint)control + 32) == 0 && iis((CWnd*)control) == null && evq(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0) {
+        if (*(int*)((nint)control + 32) == 0 && CWnd_GetControlUnknown((CWnd*)control) == null && CWinFormsControl_CreateManagedControl(control, 0u, nIDC, *(int*)((nint)pDX + 4)) == 0) {
             AfxThrowNotSupportedException();
         }
     }
@@ -1077,37 +1077,37 @@ internal partial class Module1
     {
         // Reading Handle forces the Windows Forms control to create its window. A null control
         // from KeyboardHostControl throws here.
-        HWND__* handle = (HWND__*)((System.Windows.Forms.Control)KeyboardHostControl(host)).Handle.ToPointer();
+        HWND__* handle = (HWND__*)KeyboardHostControl(host).Handle.ToPointer();
         return handle;
     }
 
     internal static unsafe int KeyboardHostCreate(Microsoft.VisualC.MFC.gd* host, uint dwStyle, tagRECT* rect, CWnd* pParentWnd, int nID)
     {
-        int result = evo(host, typeof(AlsaVo.Aom_keyboard), dwStyle, rect, pParentWnd, nID);
+        int result = CWinFormsControl_CreateManagedControl(host, typeof(AlsaVo.Aom_keyboard), dwStyle, rect, pParentWnd, nID);
         return result;
     }
 
     internal static unsafe HWND__* Aom40HostHandle(Microsoft.VisualC.MFC.ge* host)
     {
-        HWND__* handle = (HWND__*)((System.Windows.Forms.Control)Aom40HostControl(host)).Handle.ToPointer();
+        HWND__* handle = (HWND__*)Aom40HostControl(host).Handle.ToPointer();
         return handle;
     }
 
     internal static unsafe int Aom40HostCreate(Microsoft.VisualC.MFC.ge* host, uint dwStyle, tagRECT* rect, CWnd* pParentWnd, int nID)
     {
-        int result = evp(host, typeof(AlsaVo.AOM40Keyborad), dwStyle, rect, pParentWnd, nID);
+        int result = CWinFormsControl_CreateManagedControl(host, typeof(AlsaVo.AOM40Keyborad), dwStyle, rect, pParentWnd, nID);
         return result;
     }
 
     internal static unsafe HWND__* Aom10HostHandle(Microsoft.VisualC.MFC.gf* host)
     {
-        HWND__* handle = (HWND__*)((System.Windows.Forms.Control)Aom10HostControl(host)).Handle.ToPointer();
+        HWND__* handle = (HWND__*)Aom10HostControl(host).Handle.ToPointer();
         return handle;
     }
 
     internal static unsafe int Aom10HostCreate(Microsoft.VisualC.MFC.gf* host, uint dwStyle, tagRECT* rect, CWnd* pParentWnd, int nID)
     {
-        int result = evq(host, typeof(AlsaVo.AOM10Keyboard), dwStyle, rect, pParentWnd, nID);
+        int result = CWinFormsControl_CreateManagedControl(host, typeof(AlsaVo.AOM10Keyboard), dwStyle, rect, pParentWnd, nID);
         return result;
     }
 
