@@ -125,7 +125,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool CStringNotEquals(ATL.ci* str1, char* psz2)
+    internal static unsafe bool CStringNotEquals(ATL.CStringT* str1, char* psz2)
     {
         int differs;
         if (CString_Compare(str1, psz2) != 0) {
@@ -163,21 +163,21 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe std.fb* TreeLowerBound(std.ew* tree, std.fb* result, ATL.ci* _Keyval)
+    internal static unsafe std.fb* TreeLowerBound(std.ew* tree, std.fb* result, ATL.CStringT* _Keyval)
     {
         IteratorConstruct(result, epu(tree, _Keyval), (std.fg*)tree);
         std.fb* iterator = result;
         return iterator;
     }
 
-    internal static unsafe ATL.ci* TreeKey(std.ew* tree, std.fc* _Pnode)
+    internal static unsafe ATL.CStringT* TreeKey(std.ew* tree, std.fc* _Pnode)
     {
-        ATL.ci* key = TreeValueKey(tree, NodeValue(_Pnode));
+        ATL.CStringT* key = TreeValueKey(tree, NodeValue(_Pnode));
         return key;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool KeyLess(std.ez* comparator, ATL.ci* _Left, ATL.ci* _Right)
+    internal static unsafe bool KeyLess(std.ez* comparator, ATL.CStringT* _Left, ATL.CStringT* _Right)
     {
         bool less = CStringLess(_Left, _Right);
         return less;
@@ -231,7 +231,7 @@ internal partial class Module1
     /// returns a negative value, so equal strings are not less than each other.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool CStringLess(ATL.ci* str1, ATL.ci* str2)
+    internal static unsafe bool CStringLess(ATL.CStringT* str1, ATL.CStringT* str2)
     {
         int less;
         if (CString_Compare(str1, CSimpleString_GetString((ATL.cj*)str2)) < 0) {
@@ -250,9 +250,9 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe ATL.ci* TreeValueKey(std.ew* tree, std.fe* _Val)
+    internal static unsafe ATL.CStringT* TreeValueKey(std.ew* tree, std.fe* _Val)
     {
-        ATL.ci* key = ValueKey(_Val);
+        ATL.CStringT* key = ValueKey(_Val);
         return key;
     }
 
@@ -558,7 +558,7 @@ internal partial class Module1
         return nodes;
     }
 
-    internal static unsafe std.fk* KeyTupleConstruct(std.fk* tuple, ATL.ci* key)
+    internal static unsafe std.fk* KeyTupleConstruct(std.fk* tuple, ATL.CStringT* key)
     {
         KeyTupleInit(tuple, ForwardKey(key));
         std.fk* result = tuple;
@@ -581,9 +581,9 @@ internal partial class Module1
     /// The key is the first member of the stored value, so the value address is also the key
     /// address.
     /// </summary>
-    internal static unsafe ATL.ci* ValueKey(std.fe* _Val)
+    internal static unsafe ATL.CStringT* ValueKey(std.fe* _Val)
     {
-        ATL.ci* key = (ATL.ci*)_Val;
+        ATL.CStringT* key = (ATL.CStringT*)_Val;
         return key;
     }
 
@@ -637,16 +637,16 @@ internal partial class Module1
         return nodes;
     }
 
-    internal static unsafe std.fk* KeyTupleInit(std.fk* tuple, ATL.ci* _This_arg)
+    internal static unsafe std.fk* KeyTupleInit(std.fk* tuple, ATL.CStringT* _This_arg)
     {
         ehv((std.dg*)tuple);
         TupleValueInit((std.fn*)tuple, _This_arg);
         return tuple;
     }
 
-    internal static unsafe ATL.ci* ForwardKey(ATL.ci* _Arg)
+    internal static unsafe ATL.CStringT* ForwardKey(ATL.CStringT* _Arg)
     {
-        ATL.ci* key = _Arg;
+        ATL.CStringT* key = _Arg;
         return key;
     }
 
@@ -695,9 +695,9 @@ internal partial class Module1
         esq(_Al, _Ptr, ForwardNodeLink(source));
     }
 
-    internal static unsafe std.fn* TupleValueInit(std.fn* tuple, ATL.ci* _Arg)
+    internal static unsafe std.fn* TupleValueInit(std.fn* tuple, ATL.CStringT* _Arg)
     {
-        *(ATL.ci**)tuple = ForwardKey(_Arg);
+        *(ATL.CStringT**)tuple = ForwardKey(_Arg);
         return tuple;
     }
 
@@ -851,7 +851,7 @@ internal partial class Module1
     internal static unsafe std.fk* KeyTupleCopy(std.fk* tuple, std.fk* _Right)
     {
         ehv((std.dg*)tuple, ForwardEmptyTuple(TupleBase(_Right)));
-        TupleValueInit((std.fn*)tuple, ForwardKey(*(ATL.ci**)_Right));
+        TupleValueInit((std.fn*)tuple, ForwardKey(*(ATL.CStringT**)_Right));
         return tuple;
     }
 
@@ -867,9 +867,9 @@ internal partial class Module1
         return tuple;
     }
 
-    internal static unsafe ATL.ci* TupleGetKey(std.fk* _Tuple)
+    internal static unsafe ATL.CStringT* TupleGetKey(std.fk* _Tuple)
     {
-        ATL.ci* key = ForwardKey(*(ATL.ci**)_Tuple);
+        ATL.CStringT* key = ForwardKey(*(ATL.CStringT**)_Tuple);
         return key;
     }
 
@@ -899,7 +899,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool CStringEquals(ATL.ci* str1, char* psz2)
+    internal static unsafe bool CStringEquals(ATL.CStringT* str1, char* psz2)
     {
         int same;
         if (CString_Compare(str1, psz2) == 0) {
@@ -924,7 +924,7 @@ internal partial class Module1
     internal static unsafe void ConfigureDlgDoDataExchange(AomConfigureDlg* dlg, CDataExchange* pDX)
     {
         ehq((CWnd*)dlg, pDX);
-        DDX_Text(pDX, 1093, (ATL.ci*)((nint)dlg + 152));
+        DDX_Text(pDX, 1093, (ATL.CStringT*)((nint)dlg + 152));
         DDX_Check(pDX, 1091, (int*)((nint)dlg + 156));
         DDX_Control(pDX, 1093, (CWnd*)((nint)dlg + 160));
         DDX_Control(pDX, 1092, (CWnd*)((nint)dlg + 276));

@@ -376,15 +376,15 @@ internal partial class Module1
         std.ut* c = b;
         return c;
     }
-    internal static unsafe std.ut* TreeLowerBound(std.up* a, std.ut* b, ATL.ci* _Keyval)
+    internal static unsafe std.ut* TreeLowerBound(std.up* a, std.ut* b, ATL.CStringT* _Keyval)
     {
         TreeIteratorConstruct(b, gub(a, _Keyval), (std.uy*)a);
         std.ut* c = b;
         return c;
     }
-    internal static unsafe ATL.ci* TreeNodeKey(std.up* a, std.uu* _Pnode)
+    internal static unsafe ATL.CStringT* TreeNodeKey(std.up* a, std.uu* _Pnode)
     {
-        ATL.ci* b = TreeKeyOf(a, NodeValue(_Pnode));
+        ATL.CStringT* b = TreeKeyOf(a, NodeValue(_Pnode));
         return b;
     }
     internal static unsafe std.ez* TreeKeyComp(std.uq* a, std.ez* b)
@@ -437,9 +437,9 @@ internal partial class Module1
         std.ut* c = b;
         return c;
     }
-    internal static unsafe ATL.ci* TreeKeyOf(std.up* a, std.uw* _Val)
+    internal static unsafe ATL.CStringT* TreeKeyOf(std.up* a, std.uw* _Val)
     {
-        ATL.ci* b = KeyFromValue(_Val);
+        ATL.CStringT* b = KeyFromValue(_Val);
         return b;
     }
     internal static unsafe std.uq* TreeValConstruct(std.uq* a, std.ez* __unnamed000, std.us* _Al)
@@ -726,7 +726,7 @@ internal partial class Module1
         std.uu* b = AllocateNodes(_Count, (std.uu*)null);
         return b;
     }
-    internal static unsafe std.vc* TupleConstructFrom(std.vc* a, ATL.ci* b)
+    internal static unsafe std.vc* TupleConstructFrom(std.vc* a, ATL.CStringT* b)
     {
         TupleConstruct(a, eln(b));
         std.vc* c = a;
@@ -750,9 +750,9 @@ internal partial class Module1
     /// The key is the first member of the stored pair, so the value's address is also the key's
     /// address.
     /// </summary>
-    internal static unsafe ATL.ci* KeyFromValue(std.uw* _Val)
+    internal static unsafe ATL.CStringT* KeyFromValue(std.uw* _Val)
     {
-        ATL.ci* a = (ATL.ci*)_Val;
+        ATL.CStringT* a = (ATL.CStringT*)_Val;
         return a;
     }
     internal static unsafe std.uu** ForwardNodePtr(std.uu** _Val)
@@ -800,7 +800,7 @@ internal partial class Module1
         std.uu* b = (std.uu*)a;
         return b;
     }
-    internal static unsafe std.vc* TupleConstruct(std.vc* a, ATL.ci* _This_arg)
+    internal static unsafe std.vc* TupleConstruct(std.vc* a, ATL.CStringT* _This_arg)
     {
         ehv((std.dg*)a);
         TupleValConstruct((std.vf*)a, eln(_This_arg));
@@ -891,7 +891,7 @@ internal partial class Module1
     /// Only the key's address is stored, not a copy. The key must outlive the emplace call that
     /// uses this tuple.
     /// </summary>
-    internal static unsafe std.vf* TupleValConstruct(std.vf* a, ATL.ci* _Arg)
+    internal static unsafe std.vf* TupleValConstruct(std.vf* a, ATL.CStringT* _Arg)
     {
         *(int*)a = (int)eln(_Arg);
         return a;
@@ -932,7 +932,7 @@ internal partial class Module1
     }
     internal static unsafe void PairDestroy(std.uw* a)
     {
-        CString_Destructor((ATL.ci*)a);
+        CString_Destructor((ATL.CStringT*)a);
     }
     internal static unsafe std.ut* TreeIteratorDecrement(std.ut* a)
     {
@@ -983,7 +983,7 @@ internal partial class Module1
     internal static unsafe std.vc* TupleCopyConstruct(std.vc* a, std.vc* _Right)
     {
         ehv((std.dg*)a, erv(TupleGetBase(_Right)));
-        TupleValConstruct((std.vf*)a, ForwardString((ATL.ci*)*(int*)_Right));
+        TupleValConstruct((std.vf*)a, ForwardString((ATL.CStringT*)*(int*)_Right));
         return a;
     }
     internal static unsafe std.dg* TupleGetBase(std.vc* a)
@@ -996,9 +996,9 @@ internal partial class Module1
         std.vc* a = _Arg;
         return a;
     }
-    internal static unsafe ATL.ci* TupleGetFirst(std.vc* _Tuple)
+    internal static unsafe ATL.CStringT* TupleGetFirst(std.vc* _Tuple)
     {
-        ATL.ci* a = ForwardString((ATL.ci*)*(int*)_Tuple);
+        ATL.CStringT* a = ForwardString((ATL.CStringT*)*(int*)_Tuple);
         return a;
     }
     internal static unsafe void ConfirmChangeSkinDlgDestroy(ConfirmChangeSkinDlg* a)
@@ -1029,7 +1029,7 @@ internal partial class Module1
     internal static unsafe void PasswordDlgDoDataExchange(PasswordDlg* a, CDataExchange* pDX)
     {
         ehq((CWnd*)a, pDX);
-        DDX_Text(pDX, 1141, (ATL.ci*)((nint)a + 188));
+        DDX_Text(pDX, 1141, (ATL.CStringT*)((nint)a + 188));
         DDX_Control(pDX, 1141, (CWnd*)((nint)a + 192));
     }
     internal static unsafe AFX_MSGMAP* PasswordDlgGetMessageMap(PasswordDlg* a)

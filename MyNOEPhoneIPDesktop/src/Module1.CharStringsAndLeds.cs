@@ -137,7 +137,7 @@ internal partial class Module1
 	internal unsafe static void fjf(EvalDialog* dialog, CDataExchange* pDX)
 	{
 		ehq((CWnd*)dialog, pDX);
-		DDX_Text(pDX, 1003, (ATL.ci*)((nint)dialog + 152));
+		DDX_Text(pDX, 1003, (ATL.CStringT*)((nint)dialog + 152));
 	}
 
 	internal unsafe static AFX_MSGMAP* fjg(EvalDialog* dialog)
@@ -268,8 +268,8 @@ internal partial class Module1
 	internal unsafe static void CHTTPSDlgDoDataExchange(CHTTPSDlg* dialog, CDataExchange* pDX)
 	{
 		ehq((CWnd*)dialog, pDX);
-		DDX_Text(pDX, 1099, (ATL.ci*)((nint)dialog + 152));
-		DDX_Text(pDX, 1098, (ATL.ci*)((nint)dialog + 156));
+		DDX_Text(pDX, 1099, (ATL.CStringT*)((nint)dialog + 152));
+		DDX_Text(pDX, 1098, (ATL.CStringT*)((nint)dialog + 156));
 	}
 
 	internal unsafe static AFX_MSGMAP* CHTTPSDlgGetMessageMap(CHTTPSDlg* dialog)
@@ -304,9 +304,9 @@ internal partial class Module1
 	internal unsafe static void IdentityTheftDlgDoDataExchange(CIdentityTheftDlg* dialog, CDataExchange* pDX)
 	{
 		ehq((CWnd*)dialog, pDX);
-		DDX_Text(pDX, 1161, (ATL.ci*)((nint)dialog + 188));
-		DDX_Text(pDX, 1098, (ATL.ci*)((nint)dialog + 192));
-		DDX_Text(pDX, 1163, (ATL.ci*)((nint)dialog + 196));
+		DDX_Text(pDX, 1161, (ATL.CStringT*)((nint)dialog + 188));
+		DDX_Text(pDX, 1098, (ATL.CStringT*)((nint)dialog + 192));
+		DDX_Text(pDX, 1163, (ATL.CStringT*)((nint)dialog + 196));
 	}
 
 	/// <summary>

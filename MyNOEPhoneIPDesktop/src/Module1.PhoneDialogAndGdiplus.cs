@@ -838,29 +838,29 @@ internal partial class Module1
 		AFX_MSGMAP* result = hni();
 		return result;
 	}
-	internal static unsafe ATL.ci* hnl(ATL.ci* _Val)
+	internal static unsafe ATL.CStringT* hnl(ATL.CStringT* _Val)
 	{
-		ATL.ci* result = _Val;
+		ATL.CStringT* result = _Val;
 		return result;
 	}
-	internal static unsafe void hnm(std.ds* allocator, ATL.ci* _Ptr, ATL.ci* _Val)
+	internal static unsafe void hnm(std.ds* allocator, ATL.CStringT* _Ptr, ATL.CStringT* _Val)
 	{
 		hnp((std.dq*)allocator, _Ptr, hno(_Val));
 	}
-	internal static unsafe void hnn(std.ds* allocator, ATL.ci* _Ptr, ATL.ci* _Val)
+	internal static unsafe void hnn(std.ds* allocator, ATL.CStringT* _Ptr, ATL.CStringT* _Val)
 	{
 		hnq((std.dq*)allocator, _Ptr, ers(_Val));
 	}
-	internal static unsafe ATL.ci* hno(ATL.ci* _Arg)
+	internal static unsafe ATL.CStringT* hno(ATL.CStringT* _Arg)
 	{
-		ATL.ci* result = _Arg;
+		ATL.CStringT* result = _Arg;
 		return result;
 	}
-	internal static unsafe void hnp(std.dq* _Al, ATL.ci* _Ptr, ATL.ci* _Val)
+	internal static unsafe void hnp(std.dq* _Al, ATL.CStringT* _Ptr, ATL.CStringT* _Val)
 	{
 		hns(_Al, _Ptr, hno(_Val));
 	}
-	internal static unsafe void hnq(std.dq* _Al, ATL.ci* _Ptr, ATL.ci* _Val)
+	internal static unsafe void hnq(std.dq* _Al, ATL.CStringT* _Ptr, ATL.CStringT* _Val)
 	{
 		hnr(_Al, _Ptr, ers(_Val));
 	}

@@ -333,7 +333,7 @@ internal partial class Module1
   }
 
   internal unsafe static void IniFile_Destruct(CIniFile* iniFile) {
-    CString_Destructor((ATL.ci*)iniFile);
+    CString_Destructor((ATL.CStringT*)iniFile);
   }
 
   internal unsafe static void KeybDialog_OnSysCommand(CAdditionalKeybDialog* dialog, uint nID, int lParam) {
@@ -402,13 +402,13 @@ internal partial class Module1
   }
 
   internal unsafe static std.dn* StringVector_Begin(std.dm* vector, std.dn* b) {
-    StringIterator_Construct(b, (ATL.ci*)(*(int*)vector), (std._Container_base0*)vector);
+    StringIterator_Construct(b, (ATL.CStringT*)(*(int*)vector), (std._Container_base0*)vector);
     std.dn* result = b;
     return result;
   }
 
   internal unsafe static std.dn* StringVector_End(std.dm* vector, std.dn* b) {
-    StringIterator_Construct(b, (ATL.ci*)(*(int*)((byte*)vector + 4)), (std._Container_base0*)vector);
+    StringIterator_Construct(b, (ATL.CStringT*)(*(int*)((byte*)vector + 4)), (std._Container_base0*)vector);
     std.dn* result = b;
     return result;
   }
@@ -417,7 +417,7 @@ internal partial class Module1
     ijl((std._Container_base0*)vector);
     // The elements are destroyed first, then last is reset to first. The capacity and the buffer
     // are kept.
-    eke(vector, (ATL.ci*)(*(int*)vector), (ATL.ci*)(*(int*)((byte*)vector + 4)));
+    eke(vector, (ATL.CStringT*)(*(int*)vector), (ATL.CStringT*)(*(int*)((byte*)vector + 4)));
     *(int*)((byte*)vector + 4) = *(int*)vector;
   }
 
@@ -458,8 +458,8 @@ internal partial class Module1
     return iterator;
   }
 
-  internal unsafe static ATL.ci* StringIterator_Dereference(std.dn* iterator) {
-    ATL.ci* result = StringConstIterator_Dereference((std.de*)iterator);
+  internal unsafe static ATL.CStringT* StringIterator_Dereference(std.dn* iterator) {
+    ATL.CStringT* result = StringConstIterator_Dereference((std.de*)iterator);
     return result;
   }
 
@@ -476,7 +476,7 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal unsafe static bool CString_NotEquals(ATL.ci* str1, ATL.ci* str2) {
+  internal unsafe static bool CString_NotEquals(ATL.CStringT* str1, ATL.CStringT* str2) {
     int notEqual;
     if (CString_Compare(str1, CSimpleString_GetString((ATL.cj*)str2)) != 0) {
       notEqual = 1;
@@ -488,7 +488,7 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal unsafe static bool StringVector_Inside(std.dm* vector, ATL.ci* _Ptr) {
+  internal unsafe static bool StringVector_Inside(std.dm* vector, ATL.CStringT* _Ptr) {
     int inside;
     // A pointer counts as inside only if it lies in the half-open range from first (included) to
     // last (excluded). Pointers into the unused capacity count as outside.
@@ -512,7 +512,7 @@ internal partial class Module1
     }
   }
 
-  internal unsafe static void StringVector_Orphan(std.dm* vector, ATL.ci* first, ATL.ci* last) { }
+  internal unsafe static void StringVector_Orphan(std.dm* vector, ATL.CStringT* first, ATL.CStringT* last) { }
 
   internal unsafe static std.dq* Allocator_Construct(std.dq* allocator) {
     return allocator;
@@ -563,7 +563,7 @@ internal partial class Module1
     return result;
   }
 
-  internal unsafe static std.dn* StringIterator_Construct(std.dn* iterator, ATL.ci* _Parg, std._Container_base0* _Pvector) {
+  internal unsafe static std.dn* StringIterator_Construct(std.dn* iterator, ATL.CStringT* _Parg, std._Container_base0* _Pvector) {
     StringConstIterator_Construct((std.de*)iterator, _Parg, _Pvector);
     return iterator;
   }
@@ -579,8 +579,8 @@ internal partial class Module1
     return iterator;
   }
 
-  internal unsafe static ATL.ci* StringConstIterator_Dereference(std.de* iterator) {
-    ATL.ci* result = (ATL.ci*)(*(int*)iterator);
+  internal unsafe static ATL.CStringT* StringConstIterator_Dereference(std.de* iterator) {
+    ATL.CStringT* result = (ATL.CStringT*)(*(int*)iterator);
     return result;
   }
 
@@ -634,7 +634,7 @@ internal partial class Module1
     return allocator;
   }
 
-  internal unsafe static void WrappedAllocator_Deallocate(std.ds* allocator, ATL.ci* _Ptr, uint _Count) {
+  internal unsafe static void WrappedAllocator_Deallocate(std.ds* allocator, ATL.CStringT* _Ptr, uint _Count) {
     Allocator_Deallocate((std.dq*)allocator, _Ptr, _Count);
   }
 
@@ -659,7 +659,7 @@ internal partial class Module1
 
   internal unsafe static void ButtonConstIterator_Compat(std.dp* iterator, std.dp* other) { }
 
-  internal unsafe static std.de* StringConstIterator_Construct(std.de* iterator, ATL.ci* _Parg, std._Container_base0* _Pvector) {
+  internal unsafe static std.de* StringConstIterator_Construct(std.de* iterator, ATL.CStringT* _Parg, std._Container_base0* _Pvector) {
     *(int*)iterator = (int)_Parg;
     IteratorBase_Adopt((std._Iterator_base0*)iterator, (void*)_Pvector);
     return iterator;
@@ -679,12 +679,12 @@ internal partial class Module1
     return result;
   }
 
-  internal unsafe static void Allocator_Deallocate(std.dq* allocator, ATL.ci* _Ptr, uint count) {
+  internal unsafe static void Allocator_Deallocate(std.dq* allocator, ATL.CStringT* _Ptr, uint count) {
     delete(_Ptr);
   }
 
-  internal unsafe static ATL.ci* WrappedAllocator_Allocate(std.ds* allocator, uint _Count) {
-    ATL.ci* result = Allocator_Allocate((std.dq*)allocator, _Count);
+  internal unsafe static ATL.CStringT* WrappedAllocator_Allocate(std.ds* allocator, uint _Count) {
+    ATL.CStringT* result = Allocator_Allocate((std.dq*)allocator, _Count);
     return result;
   }
 
@@ -693,8 +693,8 @@ internal partial class Module1
     return result;
   }
 
-  internal unsafe static ATL.ci* Allocator_Allocate(std.dq* allocator, uint _Count) {
-    ATL.ci* result = AllocateStrings(_Count, null);
+  internal unsafe static ATL.CStringT* Allocator_Allocate(std.dq* allocator, uint _Count) {
+    ATL.CStringT* result = AllocateStrings(_Count, null);
     return result;
   }
 
@@ -709,33 +709,33 @@ internal partial class Module1
     return result;
   }
 
-  internal unsafe static ATL.ci* MoveString(ATL.ci* _Val) {
-    ATL.ci* result = _Val;
+  internal unsafe static ATL.CStringT* MoveString(ATL.CStringT* _Val) {
+    ATL.CStringT* result = _Val;
     return result;
   }
 
-  internal unsafe static ATL.ci* ForwardString(ATL.ci* _Arg) {
-    ATL.ci* result = _Arg;
+  internal unsafe static ATL.CStringT* ForwardString(ATL.CStringT* _Arg) {
+    ATL.CStringT* result = _Arg;
     return result;
   }
 
-  internal unsafe static void WrappedAllocator_ConstructAt(std.ds* allocator, ATL.ci* _Ptr, ATL.ci* value) {
+  internal unsafe static void WrappedAllocator_ConstructAt(std.ds* allocator, ATL.CStringT* _Ptr, ATL.CStringT* value) {
     Allocator_ConstructAt((std.dq*)allocator, _Ptr, ForwardString(value));
   }
 
-  internal unsafe static ATL.ci* CopyStrings(ATL.ci* _First, ATL.ci* _Last, ATL.ci* _Dest) {
-    ATL.ci* result;
+  internal unsafe static ATL.CStringT* CopyStrings(ATL.CStringT* _First, ATL.CStringT* _Last, ATL.CStringT* _Dest) {
+    ATL.CStringT* result;
     std._Nonscalar_ptr_iterator_tag _Iter_cat = GetIteratorCategory(_First, _Dest);
     result = CopyStrings(_First, _Last, _Dest, _Iter_cat);
     return result;
   }
 
-  internal unsafe static void DestroyStrings(ATL.ci* _First, ATL.ci* _Last, std.ds* _Al) {
+  internal unsafe static void DestroyStrings(ATL.CStringT* _First, ATL.CStringT* _Last, std.ds* _Al) {
     std._Nonscalar_ptr_iterator_tag _Iter_cat = GetIteratorCategory(_First, _Last);
     DestroyStrings(_First, _Last, _Al, _Iter_cat);
   }
 
-  internal unsafe static ATL.ci* AllocateStrings(uint _Count, ATL.ci* hint) {
+  internal unsafe static ATL.CStringT* AllocateStrings(uint _Count, ATL.CStringT* hint) {
     void* memory = null;
     // A count of zero returns null without allocating. A count above the maximum leaves memory
     // null, which takes the same failure path as a failed allocation.
@@ -747,80 +747,80 @@ internal partial class Module1
         _Xbad_alloc();
       }
     }
-    ATL.ci* result = (ATL.ci*)memory;
+    ATL.CStringT* result = (ATL.CStringT*)memory;
     return result;
   }
 
-  internal unsafe static void Allocator_ConstructAt(std.dq* _Al, ATL.ci* _Ptr, ATL.ci* value) {
+  internal unsafe static void Allocator_ConstructAt(std.dq* _Al, ATL.CStringT* _Ptr, ATL.CStringT* value) {
     elw(_Al, _Ptr, ForwardString(value));
   }
 
-  internal unsafe static std._Nonscalar_ptr_iterator_tag GetIteratorCategory(ATL.ci* first, ATL.ci* second) {
+  internal unsafe static std._Nonscalar_ptr_iterator_tag GetIteratorCategory(ATL.CStringT* first, ATL.CStringT* second) {
     std._Nonscalar_ptr_iterator_tag result;
     result = default(std._Nonscalar_ptr_iterator_tag);
     return result;
   }
 
-  internal unsafe static ATL.ci* CopyStrings(ATL.ci* _First, ATL.ci* _Last, ATL.ci* _Dest, std._Nonscalar_ptr_iterator_tag category) {
+  internal unsafe static ATL.CStringT* CopyStrings(ATL.CStringT* _First, ATL.CStringT* _Last, ATL.CStringT* _Dest, std._Nonscalar_ptr_iterator_tag category) {
     while (_First != _Last) {
       CString_Assign(_Dest, StringSource(_First));
       // Both pointers step by the 4-byte element size. The returned destination is one past the
       // last element written.
-      _Dest = (ATL.ci*)((byte*)_Dest + 4);
-      _First = (ATL.ci*)((byte*)_First + 4);
+      _Dest = (ATL.CStringT*)((byte*)_Dest + 4);
+      _First = (ATL.CStringT*)((byte*)_First + 4);
     }
-    ATL.ci* result = _Dest;
+    ATL.CStringT* result = _Dest;
     return result;
   }
 
-  internal unsafe static void DestroyStrings(ATL.ci* _First, ATL.ci* _Last, std.ds* _Al, std._Nonscalar_ptr_iterator_tag category) {
+  internal unsafe static void DestroyStrings(ATL.CStringT* _First, ATL.CStringT* _Last, std.ds* _Al, std._Nonscalar_ptr_iterator_tag category) {
     while (_First != _Last) {
       WrappedAllocator_Destroy(_Al, _First);
-      _First = (ATL.ci*)((byte*)_First + 4);
+      _First = (ATL.CStringT*)((byte*)_First + 4);
     }
   }
 
-  internal unsafe static ATL.ci* StringSource(ATL.ci* _Arg) {
-    ATL.ci* result = _Arg;
+  internal unsafe static ATL.CStringT* StringSource(ATL.CStringT* _Arg) {
+    ATL.CStringT* result = _Arg;
     return result;
   }
 
-  internal unsafe static void WrappedAllocator_Destroy(std.ds* allocator, ATL.ci* _Ptr) {
+  internal unsafe static void WrappedAllocator_Destroy(std.ds* allocator, ATL.CStringT* _Ptr) {
     Allocator_DestroyAt((std.dq*)allocator, _Ptr);
   }
 
-  internal unsafe static ATL.ci* UncheckedString(ATL.ci* _Src) {
-    ATL.ci* result = _Src;
+  internal unsafe static ATL.CStringT* UncheckedString(ATL.CStringT* _Src) {
+    ATL.CStringT* result = _Src;
     return result;
   }
 
-  internal unsafe static ATL.ci* UninitializedCopyStrings(ATL.ci* _First, ATL.ci* _Last, ATL.ci* _Dest, std.ds* _Al) {
-    ATL.ci* result;
+  internal unsafe static ATL.CStringT* UninitializedCopyStrings(ATL.CStringT* _First, ATL.CStringT* _Last, ATL.CStringT* _Dest, std.ds* _Al) {
+    ATL.CStringT* result;
     std._Nonscalar_ptr_iterator_tag _Iter_cat = GetIteratorCategory(_First, _Dest);
     result = eme(_First, _Last, _Dest, _Al, StringValueTag(_First), _Iter_cat);
     return result;
   }
 
-  internal unsafe static ATL.ci** AssignStringPointer(ATL.ci** _Dest, ATL.ci* _Src) {
+  internal unsafe static ATL.CStringT** AssignStringPointer(ATL.CStringT** _Dest, ATL.CStringT* _Src) {
     *(int*)_Dest = (int)_Src;
-    ATL.ci** result = _Dest;
+    ATL.CStringT** result = _Dest;
     return result;
   }
 
-  internal unsafe static void Allocator_DestroyAt(std.dq* _Al, ATL.ci* _Ptr) {
+  internal unsafe static void Allocator_DestroyAt(std.dq* _Al, ATL.CStringT* _Ptr) {
     Allocator_Destroy(_Al, _Ptr);
   }
 
-  internal unsafe static ATL.ci* StringValueTag(ATL.ci* value) {
-    ATL.ci* result = null;
+  internal unsafe static ATL.CStringT* StringValueTag(ATL.CStringT* value) {
+    ATL.CStringT* result = null;
     return result;
   }
 
-  internal unsafe static void Allocator_Destroy(std.dq* allocator, ATL.ci* _Ptr) {
+  internal unsafe static void Allocator_Destroy(std.dq* allocator, ATL.CStringT* _Ptr) {
     CString_DeletingDestructor(_Ptr, 0U);
   }
 
-  internal unsafe static void* CString_DeletingDestructor(ATL.ci* text, uint flags) {
+  internal unsafe static void* CString_DeletingDestructor(ATL.CStringT* text, uint flags) {
     CString_Destructor(text);
     if ((flags & 1U) != 0U) {
       delete(text);
@@ -911,7 +911,7 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal unsafe static bool CString_Equals(ATL.ci* str1, ATL.ci* str2) {
+  internal unsafe static bool CString_Equals(ATL.CStringT* str1, ATL.CStringT* str2) {
     int equal;
     if (CString_Compare(str1, CSimpleString_GetString((ATL.cj*)str2)) == 0) {
       equal = 1;
@@ -1030,6 +1030,6 @@ internal partial class Module1
   }
 
   internal unsafe static void ApplicationEntry_Destruct(aom_or_appli* entry) {
-    CString_Destructor((ATL.ci*)((byte*)entry + 4));
+    CString_Destructor((ATL.CStringT*)((byte*)entry + 4));
   }
 }

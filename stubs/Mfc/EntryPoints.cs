@@ -19,11 +19,11 @@ internal unsafe class NativeEntryPoints
   internal static void* CreateEventW(int a, int b, int c, int d) => default;
   internal static void* CreateFontIndirectW(tagLOGFONTW* a) => default;
   internal static HMENU__* CreatePopupMenu() => default;
-  internal static void DDX_CBString(CDataExchange* a, int b, ATL.ci* c) { }
+  internal static void DDX_CBString(CDataExchange* a, int b, ATL.CStringT* c) { }
   internal static void DDX_Check(CDataExchange* a, int b, int* c) { }
   internal static void DDX_Control(CDataExchange* a, int b, CWnd* c) { }
   internal static void DDX_Radio(CDataExchange* a, int b, int* c) { }
-  internal static void DDX_Text(CDataExchange* a, int b, ATL.ci* c) { }
+  internal static void DDX_Text(CDataExchange* a, int b, ATL.CStringT* c) { }
   internal static void DDX_Text(CDataExchange* a, int b, int* c) { }
   internal static void DDX_Text(CDataExchange* a, int b, uint* c) { }
   internal static void DDX_Text(CDataExchange* a, int b, double* c) { }
@@ -133,14 +133,14 @@ internal unsafe class NativeEntryPoints
   internal static void eje(UNOELeds* a, int b) { }
   internal static nint eji(di* a, int b) => default;
   internal static void* ejt(dh* a, int b) => default;
-  internal static void eke(std.dm* a, ATL.ci* b, ATL.ci* c) { }
+  internal static void eke(std.dm* a, ATL.CStringT* b, ATL.CStringT* c) { }
   internal static void ekh(std.dm* a) { }
   internal static uint StringVector_MaxSize(std.dm* a) => default;
   internal static void StringVector_Reallocate(std.dm* a, uint b) { }
   internal static void StringVector_Xlen(std.dm* a) { }
-  internal static ATL.ci* eln(ATL.ci* a) => default;
-  internal static void elw(std.dq* a, ATL.ci* b, ATL.ci* c) { }
-  internal static ATL.ci* eme(ATL.ci* a, ATL.ci* b, ATL.ci* c, std.ds* d, ATL.ci* e, std._Nonscalar_ptr_iterator_tag f) => default;
+  internal static ATL.CStringT* eln(ATL.CStringT* a) => default;
+  internal static void elw(std.dq* a, ATL.CStringT* b, ATL.CStringT* c) { }
+  internal static ATL.CStringT* eme(ATL.CStringT* a, ATL.CStringT* b, ATL.CStringT* c, std.ds* d, ATL.CStringT* e, std._Nonscalar_ptr_iterator_tag f) => default;
   internal static void emh(std._Iterator_base0* a, void* b) { }
   internal static int emi(CPtrArray* a, void* b) => default;
   internal static void* CPtrArray_GetAt(CPtrArray* a, int b) => default;
@@ -156,11 +156,11 @@ internal unsafe class NativeEntryPoints
   internal static bool eoy() => default;
   internal static void eoz(bool a) { }
   internal static void epc(std.ew* a) { }
-  internal static std.fc* epu(std.ew* a, ATL.ci* b) => default;
+  internal static std.fc* epu(std.ew* a, ATL.CStringT* b) => default;
   internal static void epx(std.fd* a, std.fc* b) { }
   internal static void eqq(std.ew* a, std.fc* b) { }
   internal static std.fc* erb(std.fd* a) => default;
-  internal static ATL.ci* ers(ATL.ci* a) => default;
+  internal static ATL.CStringT* ers(ATL.CStringT* a) => default;
   internal static std.piecewise_construct_t* ert(std.piecewise_construct_t* a) => default;
   internal static std.fk* eru(std.fk* a) => default;
   internal static std.dg* erv(std.dg* a) => default;
@@ -228,7 +228,7 @@ internal unsafe class NativeEntryPoints
   internal static void gtd(NOEKeyBoard* a) { }
   internal static void gte(NOEKeyBoard* a) { }
   internal static void gtl(std.up* a) { }
-  internal static std.uu* gub(std.up* a, ATL.ci* b) => default;
+  internal static std.uu* gub(std.up* a, ATL.CStringT* b) => default;
   internal static void gue(std.uv* a, std.uu* b) { }
   internal static void gux(std.up* a, std.uu* b) { }
   internal static int gvi(std.uv* a) => default;
@@ -265,8 +265,8 @@ internal unsafe class NativeEntryPoints
   internal static void hma(Gdiplus.Image* a) { }
   internal static void hmk(Gdiplus.Brush* a) { }
   internal static AFX_MSGMAP* hni() => default;
-  internal static void hnr(std.dq* a, ATL.ci* b, ATL.ci* c) { }
-  internal static void hns(std.dq* a, ATL.ci* b, ATL.ci* c) { }
+  internal static void hnr(std.dq* a, ATL.CStringT* b, ATL.CStringT* c) { }
+  internal static void hns(std.dq* a, ATL.CStringT* b, ATL.CStringT* c) { }
   internal static _TREEITEM* TreeCtrlInsertItem(CTreeCtrl* a, uint b, char* c, int d, int e, uint f, uint g, int h, _TREEITEM* i, _TREEITEM* j) => default;
   internal static AFX_MSGMAP* hoh() => default;
   internal static AFX_MSGMAP* hpm() => default;
@@ -295,8 +295,8 @@ internal unsafe class NativeEntryPoints
   internal static void iiz(CDialog* a) { }
   internal static CRuntimeClass* CDialog_GetThisClass() => default;
   internal static void ijc(void* a) { }
-  internal static void CString_Destructor(ATL.ci* a) { }
-  internal static void ije(ATL.ci* a) { }
+  internal static void CString_Destructor(ATL.CStringT* a) { }
+  internal static void ije(ATL.CStringT* a) { }
   internal static void _Xbad_alloc() { }
   internal static void CPtrArray_SetAtGrow(CPtrArray* a, int b, void* c) { }
   internal static void ijl(std._Container_base0* a) { }
@@ -304,12 +304,12 @@ internal unsafe class NativeEntryPoints
   internal static void CWnd_UpdateData(CWnd* a, int b) { }
   internal static void ijz(CWnd* a) { }
   internal static int CGdiObject_Attach(CGdiObject* a, void* b) => default;
-  internal static int CString_Compare(ATL.ci* a, char* b) => default;
+  internal static int CString_Compare(ATL.CStringT* a, char* b) => default;
   internal static void CWnd_EnableWindow(CWnd* a, int b) { }
   internal static CWnd* CWnd_FromHandle(HWND__* a) => default;
   internal static void CWnd_ShowWindow(CWnd* a, int b) { }
-  internal static void CString_Assign(ATL.ci* a, char* b) { }
-  internal static void CString_Assign(ATL.ci* a, ATL.ci* b) { }
+  internal static void CString_Assign(ATL.CStringT* a, char* b) { }
+  internal static void CString_Assign(ATL.CStringT* a, ATL.CStringT* b) { }
   internal static void CPtrArray_Destructor(CPtrArray* a) { }
   internal static char* CSimpleString_GetString(ATL.cj* a) => default;
   internal static void ilf(CWnd* a) { }
@@ -331,7 +331,7 @@ internal unsafe class NativeEntryPoints
   internal static sbyte* StreamBufEpptr(std.kg* a) => default;
   internal static void StreamBufSetp(std.kg* a, void* b, void* c) { }
   internal static void StreamBufSetp(std.kg* a, sbyte* b, sbyte* c, sbyte* d) { }
-  internal static ATL.ci* ior(CMapStringToString* a, char* b) => default;
+  internal static ATL.CStringT* ior(CMapStringToString* a, char* b) => default;
   internal static int CDocument_OnNewDocument(CDocument* a) => default;
   internal static CRuntimeClass* CDocument_GetThisClass() => default;
   internal static int CView_DoPreparePrinting(CView* a, CPrintInfo* b) => default;

@@ -70,7 +70,7 @@ namespace ATL
   internal struct CComCriticalSection { } internal struct CComVariant { } internal struct CFileTimeSpan { }
   internal struct CHandle { } internal struct CNilStringData { } internal struct CRegKey { }
   internal struct CTime { } internal struct CTimeSpan { } internal struct CWin32Heap { }
-  internal struct IAtlStringMgr { } internal struct aad { } internal struct aae { } internal struct ci { }
+  internal struct IAtlStringMgr { } internal struct aad { } internal struct aae { } internal struct CStringT { }
   internal struct cj { } internal struct wj { } internal struct wk { } internal struct wl { }
   internal struct xu { } internal struct xv { } internal struct xw { }
   internal struct CImage { internal enum DIBOrientation { DIBOR_DEFAULT } }

@@ -7,12 +7,12 @@ namespace MyNOEPhoneIPDesktop
         internal static void PpCallParamsDoDataExchange(PpCallParams* page, CDataExchange* pDX)
         {
             ehq((CWnd*)page, pDX);
-            DDX_Text(pDX, 1123, (ATL.ci*)((nint)page + 172));
-            DDX_Text(pDX, 1113, (ATL.ci*)((nint)page + 176));
-            DDX_Text(pDX, 1124, (ATL.ci*)((nint)page + 180));
+            DDX_Text(pDX, 1123, (ATL.CStringT*)((nint)page + 172));
+            DDX_Text(pDX, 1113, (ATL.CStringT*)((nint)page + 176));
+            DDX_Text(pDX, 1124, (ATL.CStringT*)((nint)page + 180));
             DDX_Control(pDX, 1127, (CWnd*)((nint)page + 184));
             DDX_Text(pDX, 1115, (int*)((nint)page + 300));
-            DDX_Text(pDX, 1116, (ATL.ci*)((nint)page + 304));
+            DDX_Text(pDX, 1116, (ATL.CStringT*)((nint)page + 304));
             DDX_Control(pDX, 1136, (CWnd*)((nint)page + 308));
             DDX_Check(pDX, 1141, (int*)((nint)page + 424));
             DDX_Check(pDX, 1100, (int*)((nint)page + 428));
@@ -73,12 +73,12 @@ namespace MyNOEPhoneIPDesktop
         internal static void PpConnectDoDataExchange(PpConnect* page, CDataExchange* pDX)
         {
             ehq((CWnd*)page, pDX);
-            DDX_Text(pDX, 1001, (ATL.ci*)((nint)page + 172));
-            DDX_Text(pDX, 1005, (ATL.ci*)((nint)page + 176));
+            DDX_Text(pDX, 1001, (ATL.CStringT*)((nint)page + 172));
+            DDX_Text(pDX, 1005, (ATL.CStringT*)((nint)page + 176));
             DDX_Control(pDX, 1079, (CWnd*)((nint)page + 180));
-            DDX_Text(pDX, 1008, (ATL.ci*)((nint)page + 296));
-            DDX_Text(pDX, 1009, (ATL.ci*)((nint)page + 300));
-            DDX_Text(pDX, 1088, (ATL.ci*)((nint)page + 304));
+            DDX_Text(pDX, 1008, (ATL.CStringT*)((nint)page + 296));
+            DDX_Text(pDX, 1009, (ATL.CStringT*)((nint)page + 300));
+            DDX_Text(pDX, 1088, (ATL.CStringT*)((nint)page + 304));
         }
 
         internal static AFX_MSGMAP* PpConnectGetMessageMap(PpConnect* page) => hpm();
@@ -243,7 +243,7 @@ namespace MyNOEPhoneIPDesktop
             DDX_Control(pDX, 1028, (CWnd*)((nint)page + 544));
             DDX_Control(pDX, 1029, (CWnd*)((nint)page + 660));
             DDX_Check(pDX, 1024, (int*)((nint)page + 776));
-            DDX_CBString(pDX, 1037, (ATL.ci*)((nint)page + 780));
+            DDX_CBString(pDX, 1037, (ATL.CStringT*)((nint)page + 780));
             DDX_Text(pDX, 1042, (uint*)((nint)page + 784));
         }
 
@@ -387,7 +387,7 @@ namespace MyNOEPhoneIPDesktop
             DDX_Control(pDX, 5378, (CWnd*)((nint)page + 712));
             DDX_Control(pDX, 1126, (CWnd*)((nint)page + 828));
             DDX_Control(pDX, 1124, (CWnd*)((nint)page + 944));
-            DDX_Text(pDX, 1125, (ATL.ci*)((nint)page + 1060));
+            DDX_Text(pDX, 1125, (ATL.CStringT*)((nint)page + 1060));
             DDX_Check(pDX, 1059, (int*)((nint)page + 1064));
         }
 
@@ -406,7 +406,7 @@ namespace MyNOEPhoneIPDesktop
                 CWnd_UpdateData((CWnd*)page, 1);
                 // The target string is picked from an array at offset 200, with 4-byte slots
                 // indexed by the int at offset 188. For example, an index of 3 selects offset 212.
-                CString_Assign((ATL.ci*)((nint)page + 200 + *(int*)((nint)page + 188) * 4), (ATL.ci*)((nint)page + 1060));
+                CString_Assign((ATL.CStringT*)((nint)page + 200 + *(int*)((nint)page + 188) * 4), (ATL.CStringT*)((nint)page + 1060));
                 hvu(page, itemIndex);
             }
         }
@@ -442,7 +442,7 @@ namespace MyNOEPhoneIPDesktop
         /// <summary>
         /// A null path raises an invalid-argument exception and does not clear the stored name.
         /// </summary>
-        internal static void FileSetFilePath(CFile* file, char* lpszNewName) { if (lpszNewName != null) { CString_Assign((ATL.ci*)((nint)file + 12), lpszNewName); } else { AfxThrowInvalidArgException(); } }
+        internal static void FileSetFilePath(CFile* file, char* lpszNewName) { if (lpszNewName != null) { CString_Assign((ATL.CStringT*)((nint)file + 12), lpszNewName); } else { AfxThrowInvalidArgException(); } }
         /// <summary>
         /// An index of -1 makes ImageList_ReplaceIcon append the icon. The return value is the new
         /// image index, or -1 on failure.
@@ -564,7 +564,7 @@ namespace MyNOEPhoneIPDesktop
         internal static void NilStringDataSetManager(ATL.CNilStringData* data, ATL.IAtlStringMgr* pMgr) { *(int*)data = (int)pMgr; }
         internal static ATL.CFileTimeSpan* FileTimeSpanAssign(ATL.CFileTimeSpan* target, ATL.CFileTimeSpan* span) { *(long*)target = *(long*)span; return target; }
         internal static int _AfxInitManaged() => 0;
-        internal static CArchive* ArchiveAssign(CArchive* target, CArchive* arSrc) { ije((ATL.ci*)((nint)target + 20)); return target; }
+        internal static CArchive* ArchiveAssign(CArchive* target, CArchive* arSrc) { ije((ATL.CStringT*)((nint)target + 20)); return target; }
         internal static CDumpContext* DumpContextAssign(CDumpContext* target, CDumpContext* dcSrc) { return target; }
         /// <summary>
         /// Ownership of the handle moves: the source is zeroed by Detach and the target takes the
